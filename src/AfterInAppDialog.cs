@@ -1,0 +1,60 @@
+using UnityEngine;
+
+public class AfterInAppDialog : MonoBehaviour {
+
+	public	Transform ControlDialogs;
+	public	Transform xButton;
+	public	Transform okButton;
+	Transform tempTransform;
+
+	void Start(){
+		
+	}
+
+
+	void Update(){
+		if(Input.GetKeyUp(KeyCode.Escape)){
+			SoundController.sc.PlaySound (0);
+			XButtonClicked();
+		}
+		
+		if(Input.GetMouseButtonDown(0)){
+			tempTransform = null;
+			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+			RaycastHit hit;
+			
+			if(Physics.Raycast(ray, out hit)){
+				if(hit.transform == xButton){
+					tempTransform = xButton;
+				}
+				if(hit.transform == okButton){
+					tempTransform = okButton;
+				}
+			}
+		}
+		else if(Input.GetMouseButtonUp(0)){
+			
+			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+			RaycastHit hit;
+			
+			if(Physics.Raycast(ray, out hit)){
+
+				
+				if(hit.transform == tempTransform){
+					if(hit.transform == xButton){
+						SoundController.sc.PlaySound (0);
+						XButtonClicked();
+					}
+					if(hit.transform == okButton){
+						SoundController.sc.PlaySound (0);
+						XButtonClicked();
+					}
+				}
+			}
+		}
+	}
+
+	private void XButtonClicked(){
+		ControlDialogs.GetComponent<DialogController>().DialogsOff();
+	}
+}

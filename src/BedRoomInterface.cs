@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BedRoomInterface : MonoBehaviour
+{
+    public void RoomDecor()
+    {
+       
+    }
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class CameraShake : MonoBehaviour {
+
+	public Transform camTransform;
+
+	private Vector3 originalPos;
+
+	public float shakeVrednost = 0.7f;
+	
+	
+	void OnEnable(){
+
+		originalPos = camTransform.position;
+	}
+
+	void OnDisable(){
+
+		camTransform.position = originalPos;
+
+	}
+
+	void Update () {
+
+		camTransform.localPosition = originalPos + (Random.insideUnitSphere*shakeVrednost);
+				
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class DupliPoeniSve : MonoBehaviour {
+
+	public void NamestiNaPoziciji(Vector3 Pozicija) {
+	}
+}

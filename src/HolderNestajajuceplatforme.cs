@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class HolderNestajajuceplatforme : MonoBehaviour {
+
+	public void NamestiNaPoziciji(Vector3 Pozicija, int pomoc)
+	{
+		int i  = 0;
+		for(; transform.GetChild(i).gameObject.activeInHierarchy;i++);
+		transform.GetChild(i).position = Pozicija;
+		transform.GetChild(i).gameObject.SetActive(true);
+		
+		if(pomoc == 1)
+		{
+			transform.GetChild(i).GetChild(0).GetChild(0).SendMessage("PotvrdiGashenje");
+		}
+	}
+	
+}

@@ -1,0 +1,31 @@
+/*
+ * Load screen: numbered buttons only click and log, Escape (with no dialog open) and the back
+ * button open settings, and X returns to the active room.
+ */
+using UnityEngine;
+
+public class LoadGameFullScreenInterface : MonoBehaviour {
+
+	public Transform ControlFlow;
+	
+	void ButtonClicked (int buttonOrderNumber){
+		int temp = buttonOrderNumber-1;
+		SoundController.sc.PlaySound(0);
+		Debug.Log("LoadGame full screen interface clicked button : "+temp);
+		
+	}
+	
+	void Update(){
+		if (Input.GetKeyUp(KeyCode.Escape) && ConstSet.dialogActive==false){
+			SoundController.sc.PlaySound(0);
+			BackButtonClicked();
+		}
+	}
+	void XButtonClicked(){
+		ControlFlow.GetComponent<ControlFlow>().ActivateAppropriateRoom();
+	}
+	
+	void BackButtonClicked(){
+		ControlFlow.GetComponent<ControlFlow>().FullScreenSettings();
+	}
+}

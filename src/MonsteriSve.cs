@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class MonsteriSve : MonoBehaviour {
+	
+	public void NamestiNaPoziciji(Vector3 Pozicija) {
+		int tmpHelper = 0;
+		while (transform.GetChild (tmpHelper).gameObject.activeInHierarchy)
+		{
+			tmpHelper++;
+		}
+		transform.GetChild (tmpHelper).position = Pozicija;
+		transform.GetChild (tmpHelper).gameObject.SetActive (true);
+	}
+
+	private int izbegnuti;
+
+	public void SklonjenMonster() {
+		Debug.Log ("zaobisao monstera");
+		izbegnuti++;
+	}
+}

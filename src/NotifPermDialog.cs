@@ -1,0 +1,65 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class NotifPermDialog : MonoBehaviour {
+	public Transform ControlDialogs;
+
+	public Transform xButton;
+
+	Transform tempTransform;
+
+	// Use this for initialization
+
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		if(Input.GetKeyUp(KeyCode.Escape))
+		{if(Comunication.Chartboost)
+			{
+				GameObject.Find("Comunication").SendMessage("SkloniChartboost");
+			}
+			else
+			{
+				SoundController.sc.PlaySound(0);
+				XButtonClicked();
+			}
+		}
+
+		if (Input.GetMouseButtonDown(0))
+		{
+			tempTransform=null;
+
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			RaycastHit hit;
+			if (Physics.Raycast(ray, out hit))
+			{
+				if(hit.transform==xButton)
+				{
+					tempTransform=xButton;
+				}
+			}
+		}
+		else if (Input.GetMouseButtonUp(0))
+		{	
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			RaycastHit hit;
+			if (Physics.Raycast(ray, out hit))
+			{
+				if(hit.transform==tempTransform && hit.transform==xButton)
+				{
+					SoundController.sc.PlaySound(0);
+					XButtonClicked();
+				}
+			}
+		}	
+	}
+
+	void XButtonClicked()
+	{
+		ControlDialogs.GetComponent<DialogController>().DialogsOff();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Odbrojavanje : MonoBehaviour {
+
+
+public void UgasiSe(){
+this.gameObject.SetActive(false);
+}
+}

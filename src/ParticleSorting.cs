@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ParticleSorting : MonoBehaviour {
+
+	public int Brojka = 9;
+
+	// Use this for initialization
+	void Start () {
+		GetComponent<ParticleSystem> ().GetComponent<Renderer> ().sortingOrder = Brojka;
+	}
+}

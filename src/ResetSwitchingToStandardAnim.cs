@@ -1,0 +1,8 @@
+/*
+ * Declares an empty component that has no fields and no behaviour.
+ */
+using UnityEngine;
+
+public class ResetSwitchingToStandardAnim : MonoBehaviour {
+	
+}

@@ -1,0 +1,30 @@
+/*
+ * Save screen: numbered buttons only click and log, Escape at any time and the back button open
+ * settings, and X returns to the active room.
+ */
+using UnityEngine;
+
+public class SaveGameFullScreenInterface : MonoBehaviour {
+
+	public Transform ControlFlow;
+	
+	void ButtonClicked (int buttonOrderNumber){
+		int temp = buttonOrderNumber-1;
+		SoundController.sc.PlaySound(0);
+		Debug.Log("SaveGame full screen interface clicked button : "+temp);
+		
+	}
+	void Update(){
+		if (Input.GetKeyUp(KeyCode.Escape)){
+			SoundController.sc.PlaySound(0);
+			BackButtonClicked();
+		}
+	}
+	void XButtonClicked(){
+		ControlFlow.GetComponent<ControlFlow>().ActivateAppropriateRoom();
+	}
+	
+	void BackButtonClicked(){
+		ControlFlow.GetComponent<ControlFlow>().FullScreenSettings();
+	}
+}

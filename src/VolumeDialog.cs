@@ -1,0 +1,94 @@
+using UnityEngine;
+
+public class VolumeDialog : MonoBehaviour {
+	
+	public Transform ControlDialogs;
+	public Transform xButton;
+	public Transform okButton;
+	
+	
+	private Transform tempTransform;
+	
+	void Start () {
+	
+	}
+
+    void Update()
+    {
+
+        if (Input.GetKeyUp(KeyCode.Escape))
+        {
+            if (Comunication.Chartboost == true)
+            {
+                GameObject.Find("Comunication").SendMessage("SkloniChartboost");
+            }
+            else
+            {
+                SoundController.sc.PlaySound(0);
+                XButtonClicked();
+            }
+        }
+    
+
+		// Click and drop
+		if (Input.GetMouseButtonDown(0)) 
+		{
+			// Reset
+			tempTransform = null;
+			
+			// Ray
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			RaycastHit hit;
+			if (Physics.Raycast(ray,out hit))
+			{
+				// xButton click
+				if (hit.transform == xButton)
+				{
+					tempTransform = xButton;
+				}	
+				
+				// okButton click
+				if (hit.transform == okButton)
+				{
+					tempTransform = okButton;
+				}	
+			}
+		}
+		else if (Input.GetMouseButtonUp(0)) 
+		{
+			// Ray
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			RaycastHit hit;
+			if (Physics.Raycast(ray,out hit))
+			{
+				// temp
+				if (hit.transform == tempTransform)
+				{
+					// xButton
+					if (hit.transform == xButton)
+					{
+                        SoundController.sc.PlaySound(0);
+						XButtonClicked();
+					}	
+					
+					// okButton
+					if (hit.transform == okButton)
+					{
+                        SoundController.sc.PlaySound(0);
+						XButtonClicked();
+						
+					}	
+				}
+			}
+
+		}
+
+	
+	
+	}
+	
+	void XButtonClicked()
+	{
+		ControlDialogs.GetComponent<DialogController>().DialogsOff();
+	}
+}

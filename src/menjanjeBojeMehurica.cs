@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class menjanjeBojeMehurica : MonoBehaviour {
+
+	void Awake () {
+	
+	}
+	
+
+}
