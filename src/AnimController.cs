@@ -366,7 +366,7 @@ public class AnimController : MonoBehaviour {
     {
         ForbidListening();
         int[] animIndexes = { 17,26,27,0,0 };
-        if (ConstSet.myRatio == ConstSet.Ratio._19_9)
+        if (ConstSet.myRatio == ConstSet.Ratio._9_16)
         {
             animIndexes[3] = 28;
             animIndexes[4] = 29;

@@ -68,7 +68,7 @@ public class BuyFullGameFullScreenInterface : MonoBehaviour {
         }
         if (Input.GetKeyUp(KeyCode.Escape))
         {
-            SoundController.sc.PlaySound(SoundController.Sounds.UIClick);
+            SoundController.sc.PlaySound(0);
             XButtonClicked();
         }
         if (Input.GetMouseButtonDown(0))
@@ -99,12 +99,12 @@ public class BuyFullGameFullScreenInterface : MonoBehaviour {
                 {
                     if (hit.transform == xButton)
                     {
-                        SoundController.sc.PlaySound(SoundController.Sounds.UIClick);
+                        SoundController.sc.PlaySound(0);
                         XButtonClicked();
                     }
                     if (hit.transform == buyFullGameButton)
                     {
-                        SoundController.sc.PlaySound(SoundController.Sounds.UIClick);
+                        SoundController.sc.PlaySound(0);
                         buyFullGameButtonClicked();
                     }
                 }

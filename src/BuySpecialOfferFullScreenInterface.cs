@@ -74,7 +74,7 @@ public class BuySpecialOfferFullScreenInterface : MonoBehaviour {
         }
         if (Input.GetKeyUp(KeyCode.Escape))
         {
-            SoundController.sc.PlaySound(SoundController.Sounds.UIClick);
+            SoundController.sc.PlaySound(0);
             XButtonClicked();
         }
         if (Input.GetMouseButtonDown(0))
@@ -105,12 +105,12 @@ public class BuySpecialOfferFullScreenInterface : MonoBehaviour {
                 {
                     if (hit.transform == xButton)
                     {
-                        SoundController.sc.PlaySound(SoundController.Sounds.UIClick);
+                        SoundController.sc.PlaySound(0);
                         XButtonClicked();
                     }
                     if (hit.transform == buyFullGameButton)
                     {
-                        SoundController.sc.PlaySound(SoundController.Sounds.UIClick);
+                        SoundController.sc.PlaySound(0);
                         buyFullGameButtonClicked();
                     }
                 }

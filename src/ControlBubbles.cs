@@ -185,7 +185,7 @@ public class ControlBubbles : MonoBehaviour {
     {
         Vector3 positionTo = new Vector3(0,0,0);
 
-        if(ControlAvatarPositionInRooms.GetComponent<ControlCharacterPositionInRooms>().GetRoom() == ControlCharacterPositionInRooms.type.Living)
+        if(ControlAvatarPositionInRooms.GetComponent<ControlCharacterPositionInRooms>().GetRoom() == ControlCharacterPositionInRooms.type.LivingRoom)
         {
             switch(ConstSet.size)
             {

@@ -968,7 +968,7 @@ public class EnergyController : MonoBehaviour
 
 	public void ShowPercentages(ConstSet.Rooms roomType)
 	{
-		if (roomType== ConstSet.Rooms.Living)
+		if (roomType== ConstSet.Rooms.LivingRoom)
 		{
 			if (IconAnimLiving.GetComponent<Animator>().GetInteger("param")==0)
 			{

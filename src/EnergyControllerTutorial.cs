@@ -495,7 +495,7 @@ public class EnergyControllerTutorial : MonoBehaviour
 			ConstSet.isSleeping = false;
 			Debug.Log("!!!!! BUDJENJEEEEEEE !!!!! "+m_bedRoomEnergy);
 			SoundController.sc.StopLoopSound(
-				SoundController.Sounds.Sleep
+				20
 				);
 			AnimController.AnimCtrl.PlayDefaultAnimation();
 		}

@@ -7,6 +7,14 @@ public class SoundController : MonoBehaviour
 
     public AudioSource[] Sounds;
 
+    // Slots of Sounds that nothing else uses.
+    public static class MusicLoops
+    {
+        public const int EntrySceneTheme = 32;
+    }
+
+    public enum Sound { teeth_broken = 42, dentrist_caries = 43, dentrist_corrosion = 56, dentrist_dirt = 61 }
+
     public static SoundController sc;
 
     public MicControlC miccc;

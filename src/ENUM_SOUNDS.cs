@@ -1,0 +1,4 @@
+public enum ENUM_SOUNDS
+{
+	BUTTON_PRESS = 0
+}
