@@ -15,21 +15,48 @@ public static class Scene1
 	const int Items = 5;
 	static readonly Color[] Palette = { Color.white, Color.red, Color.green, Color.blue };
 
+	// What the parts of the scene share, set by Core.
+	static MediatorAnimatorController mediator;
+	static Camera hudCamera;
+	static GameObject flowObject, hud, avatar;
+	static ControlFlow flow;
+	static ControlRooms rooms;
+	static ControlRoomsInterface roomsInterface;
+	static FullScreenController fullScreens;
+	static DialogController dialogs;
+	static ControlCharacterPositionInRooms position;
+	static ControlBubbles bubbles;
+	static LevelController level;
+	static CoinsController coins;
+	static EnergyController energy;
+	static DressLiving decorLiving;
+
 	public static void Build()
+	{
+		Core();
+		LivingRoom();
+		Kitchen();
+		BathRoom();
+		BedRoom();
+		FullScreens();
+		Dialogs();
+	}
+
+	static void Core()
 	{
 		GameObject cameraObject = Make.Obj("Main Camera", null, new Vector3(0, 0, -10), typeof(Camera), typeof(MediatorAnimatorController));
 		cameraObject.tag = "MainCamera";
-		MediatorAnimatorController mediator = cameraObject.GetComponent<MediatorAnimatorController>();
-		Camera hudCamera = Make.Obj("HudCamera", null, new Vector3(0, 0, -10), typeof(Camera)).GetComponent<Camera>();
+		mediator = cameraObject.GetComponent<MediatorAnimatorController>();
+		hudCamera = Make.Obj("HudCamera", null, new Vector3(0, 0, -10), typeof(Camera)).GetComponent<Camera>();
 
 		// ControlFlow and the parts it switches
-		GameObject flowObject = Make.Obj("ControlFlow", null, typeof(ControlFlow), typeof(ControlRooms), typeof(ControlRoomsInterface),
+		flowObject = Make.Obj("ControlFlow", null, typeof(ControlFlow), typeof(ControlRooms), typeof(ControlRoomsInterface),
 			typeof(FullScreenController), typeof(DialogController));
-		ControlFlow flow = flowObject.GetComponent<ControlFlow>();
-		ControlRooms rooms = flow.controlRooms = flowObject.GetComponent<ControlRooms>();
-		ControlRoomsInterface roomsInterface = flow.controlRoomsInterface = flowObject.GetComponent<ControlRoomsInterface>();
-		FullScreenController fullScreens = flow.fullScreenController = flowObject.GetComponent<FullScreenController>();
-		DialogController dialogs = flow.dialogController = flowObject.GetComponent<DialogController>();
+		flow = flowObject.GetComponent<ControlFlow>();
+		rooms = flow.controlRooms = flowObject.GetComponent<ControlRooms>();
+		roomsInterface = flow.controlRoomsInterface = flowObject.GetComponent<ControlRoomsInterface>();
+		fullScreens = flow.fullScreenController = flowObject.GetComponent<FullScreenController>();
+		dialogs = flow.dialogController = flowObject.GetComponent<DialogController>();
 		fullScreens.ControlFlow = flowObject.transform;
 		mediator.ControlFlow = flowObject.transform;
 
@@ -54,7 +81,7 @@ public static class Scene1
 		for (int i = 0; i < dialogs.dialogs.Length; i++)
 			dialogs.dialogs[i] = Make.Off(Make.Obj(((DialogController.type)i).ToString(), dialogHolder));
 
-		GameObject hud = flow.CommonInterfaceAndBubbles = Make.Obj("CommonInterfaceAndBubbles", null);
+		hud = flow.CommonInterfaceAndBubbles = Make.Obj("CommonInterfaceAndBubbles", null);
 		flow.roomsTransitionEffect = Make.Obj("RoomsTransitionEffect", null);
 
 		// The pet
@@ -62,10 +89,10 @@ public static class Scene1
 		rooms.avatarRootParent = avatarRoot;
 		dialogs.avatarRootParent = avatarRoot;
 		Transform avatarParent = Make.Obj("AvatarParent", avatarRoot.transform).transform;
-		GameObject avatar = Make.Obj("Avatar", avatarParent, typeof(Animator));
+		avatar = Make.Obj("Avatar", avatarParent, typeof(Animator));
 		mediator.animCharacter = avatar.GetComponent<Animator>();
 		mediator.listenBubble = Make.Off(Make.Obj("ListenBubble", hud.transform));
-		ControlCharacterPositionInRooms position = flow.controlCharacterPosInRooms =
+		position = flow.controlCharacterPosInRooms =
 			Make.Obj("ControlCharacterPositionInRooms", null, typeof(ControlCharacterPositionInRooms)).GetComponent<ControlCharacterPositionInRooms>();
 		position.AvatarParent = avatarParent;
 
@@ -81,7 +108,7 @@ public static class Scene1
 		listen.AvatarAnimator = mediator.animCharacter;
 		listen.MikrofonSkripta = mic;
 
-		ControlBubbles bubbles = Make.Obj("ControlBubbles", hud.transform, typeof(ControlBubbles)).GetComponent<ControlBubbles>();
+		bubbles = Make.Obj("ControlBubbles", hud.transform, typeof(ControlBubbles)).GetComponent<ControlBubbles>();
 		bubbles.Obj4Listening = listening;
 		bubbles.ControlAvatarPositionInRooms = position.transform;
 		bubbles.Bubbles = new GameObject[5];
@@ -89,7 +116,7 @@ public static class Scene1
 			bubbles.Bubbles[i] = Make.Off(Make.Obj(((ControlBubbles.type)i) + "Bubble", bubbles.transform));
 
 		// Energies, levels and coins
-		LevelController level = Make.Obj("LevelController", hud.transform, typeof(LevelController)).GetComponent<LevelController>();
+		level = Make.Obj("LevelController", hud.transform, typeof(LevelController)).GetComponent<LevelController>();
 		level.ControlFlow = flowObject.transform;
 		level.DialogController = flowObject.transform;
 		level.textLevel = Make.Text("TextLevel", level.transform, Vector3.zero);
@@ -102,13 +129,13 @@ public static class Scene1
 		level.vreme2 = Make.Text("Vreme2", level.transform, Vector3.zero);
 		level.specialOfferDugme = Make.Obj("SpecialOfferButton", hud.transform);
 
-		CoinsController coins = Make.Obj("CoinsController", hud.transform, typeof(CoinsController)).GetComponent<CoinsController>();
+		coins = Make.Obj("CoinsController", hud.transform, typeof(CoinsController)).GetComponent<CoinsController>();
 		coins.HudCamera = hudCamera;
 		coins.coinsHolder = Make.Button("CoinsHolder", hud.transform, new Vector3(3, 8, 0)).transform;
 		coins.coinsTexts = new[] { Make.Text("CoinsText", coins.coinsHolder, Vector3.zero) };
 		mediator.ControlCoins = coins.transform;
 
-		EnergyController energy = Make.Obj("EnergyController", null, typeof(EnergyController)).GetComponent<EnergyController>();
+		energy = Make.Obj("EnergyController", null, typeof(EnergyController)).GetComponent<EnergyController>();
 		energy.lc = level;
 		energy.ControlFlow = flowObject.transform;
 		energy.ControlCharacterPositionAndScale = position.transform;
@@ -133,8 +160,7 @@ public static class Scene1
 		energy.BarLiving = bars[0]; energy.BarKitchen = bars[1]; energy.BarBathroom = bars[2]; energy.BarBedroom = bars[3];
 		energy.waveLivingRoom = waves[0]; energy.waveKitchen = waves[1]; energy.waveBathroom = waves[2]; energy.waveBedroom = waves[3];
 
-		// The living room
-		DressLiving decorLiving = Make.Obj("DressLiving", null, typeof(DressLiving)).GetComponent<DressLiving>();
+		decorLiving = Make.Obj("DressLiving", null, typeof(DressLiving)).GetComponent<DressLiving>();
 		Transform livingProps = Make.Obj("LivingRoomProps", rooms.accessoriesLivingRoom.transform).transform;
 		decorLiving.catArray = new[] {
 			LivingCategory("Floor", DressLiving.Category.Type.Floor, livingProps, 15),
@@ -147,6 +173,21 @@ public static class Scene1
 			decorLiving.palette[i] = new DressLiving.ColoringPalette { name = "Palette" + i, list = Palette };
 		decorLiving.MainDressUpBadge = Make.Off(Make.Obj("MainDressUpBadge", hud.transform));
 		decorLiving.newElementsCountBadge = Make.Text("NewElementsCount", decorLiving.MainDressUpBadge.transform, Vector3.zero);
+		mediator.LoaderGoogleGlavna = Make.Off(Make.Obj("LoaderGoogleGlavna", null, typeof(Loader))).transform;
+		mediator.EfekatMax = Make.Off(Make.Obj("EfekatMax", null)).transform;
+		mediator.EfekatEnergy = Make.Off(Make.Obj("EfekatEnergy", null)).transform;
+		mediator.EfekatHungry = Make.Off(Make.Obj("EfekatHungry", null)).transform;
+		mediator.EfekatSize = Make.Off(Make.Obj("EfekatSize", null)).transform;
+		mediator.CoinsShop = fullScreens.fullScreen[(int)FullScreenController.type.CoinsShop].transform;
+
+		Localization localization = Make.Obj("Localization", null, typeof(Localization)).GetComponent<Localization>();
+		localization.DecorLiving = decorLiving;
+		localization.ControlNotif = energy.ControlNotif.GetComponent<ControlNotifications>();
+		Make.Obj("FirstStart", null, typeof(FirstStart));
+	}
+
+	static void LivingRoom()
+	{
 		GameObject livingRoom = rooms.rooms3D[0];
 		livingRoom.AddComponent<LivingRoomMain>();
 		LivingRoomMain living = livingRoom.GetComponent<LivingRoomMain>();
@@ -158,18 +199,57 @@ public static class Scene1
 		living.dentistConsoleButtons = new[] { Make.Button("DentistConsole", livingRoom.transform, new Vector3(3, -2, 0)).transform };
 		living.Kovceg = Make.Button("Kovceg", livingRoom.transform, new Vector3(0, -5, 0));
 		mediator.LivingRoom = livingRoom.transform;
-		mediator.CoinsShop = fullScreens.fullScreen[(int)FullScreenController.type.CoinsShop].transform;
+	}
 
-		Localization localization = Make.Obj("Localization", null, typeof(Localization)).GetComponent<Localization>();
-		localization.DecorLiving = decorLiving;
-		localization.ControlNotif = energy.ControlNotif.GetComponent<ControlNotifications>();
+	static void Kitchen()
+	{
+	}
 
-		mediator.LoaderGoogleGlavna = Make.Off(Make.Obj("LoaderGoogleGlavna", null, typeof(Loader))).transform;
-		mediator.EfekatMax = Make.Off(Make.Obj("EfekatMax", null)).transform;
-		mediator.EfekatEnergy = Make.Off(Make.Obj("EfekatEnergy", null)).transform;
-		mediator.EfekatHungry = Make.Off(Make.Obj("EfekatHungry", null)).transform;
-		mediator.EfekatSize = Make.Off(Make.Obj("EfekatSize", null)).transform;
-		Make.Obj("FirstStart", null, typeof(FirstStart));
+	static void BathRoom()
+	{
+	}
+
+	static void BedRoom()
+	{
+	}
+
+	/// <summary>The full screens, fullScreen[i] in the order of FullScreenController.type.</summary>
+	static void FullScreens()
+	{
+		MiniGames(fullScreens.fullScreen[(int)FullScreenController.type.MiniGames]);
+	}
+
+	/// <summary>
+	/// The mini-games menu: eight game buttons (scenes 3 to 10) and four other-game buttons, numbered by
+	/// SliderClicker; X and Back to the room.
+	/// </summary>
+	static void MiniGames(GameObject screen)
+	{
+		MiniGamesFullScreenInterface menu = screen.AddComponent<MiniGamesFullScreenInterface>();
+		menu.ControlFlow = flowObject.transform;
+		menu.xButton = Make.Button("XButton", screen.transform, new Vector3(4, 8, 0)).transform;
+		menu.backButton = Make.Button("BackButton", screen.transform, new Vector3(-4, 8, 0)).transform;
+		Transform list = NumberedButtons(screen, "MiniGame", new[] { "BubbleSmash", "Flappy", "XO", "Spikes", "Snake", "WatchOut",
+			"Jump", "BananaMania", "LadyDog", "Panda", "Pinocchio", "Dog" });
+	}
+
+	/// <summary>
+	/// A full screen's numbered buttons: child 0 of the screen holds SliderClicker, its child 0 the list of buttons.
+	/// </summary>
+	static Transform NumberedButtons(GameObject screen, string prefix, string[] names)
+	{
+		GameObject clicker = Make.Obj("Buttons", screen.transform, typeof(SliderClicker));
+		clicker.transform.SetAsFirstSibling();
+		Transform list = Make.Obj("List", clicker.transform).transform;
+		for (int i = 0; i < names.Length; i++)
+			Make.Button(names[i], list, new Vector3(0, 6 - i, 0));
+		clicker.GetComponent<SliderClicker>().brojElemenata = names.Length;
+		return list;
+	}
+
+	/// <summary>The dialogs, dialogs[i] in the order of DialogController.type.</summary>
+	static void Dialogs()
+	{
 	}
 
 	/// <summary>
