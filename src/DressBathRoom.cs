@@ -1,138 +1,42 @@
 /*
- * The bathroom's decor catalogue, in the same role as DressLiving: five categories (btn0..btn4 of
- * BathroomDecorInterface); category 2 is colourable, its element i coloured from palette[i] like
- * the living room's rug. The chosen (active) element of category c is kept under "bathActive"+c,
- * the colour of element i of category 2 under "colorActiveBathC2E"+i, seen and bought flags under
- * "BathroomSeen"+c and "boughtBathroom"+c, the keys SaveGame reads and writes.
+ * The bathroom's decor catalogue: five categories (btn0..btn4 of BathroomDecorInterface). Category 2 is
+ * colourable, its element i coloured from palette[i] like the living room's rug; the colour of element i
+ * is kept under "colorActiveBathC2E"+i, the key SaveGame reads and writes.
  */
-using System.Collections.Generic;
 using UnityEngine;
 
-public class DressBathRoom : MonoBehaviour 
+public class DressBathRoom : DressRoom
 {
-	[System.Serializable]
-	public class Category
-	{
-		public Element[] elements;
-	}
-
-	[System.Serializable] 
-	public class Element
-	{
-		public string elementName;	
-		public bool bought;
-		public bool seen;
-		public bool active;
-		public bool current;
-		public bool premium;
-		public int unlockAtLvl;
-		public int price;
-
-		public GameObject Object1;
-		public GameObject Object2;
-
-		public int currentColorIndex;
-	}
-
 	[System.Serializable]
 	public class ColoringPalette
 	{
 		public Color[] list;
 	}
 
-	public Category[] catArray;
-
 	public ColoringPalette[] palette;
 
-	public GameObject MainDressUpBadge;
-	public TextMesh newElementsCountBadge;
-
-	int currentCategoryIndex;
 	int colorCategoryIndex = 2;
-	bool start = true;
+	int[] currentColorIndex = new int[0];
 
-	public void SetNewElementsBadgeMainInterface()
-	{
-		int newElementsSum = 0;
-		foreach (int count in GetCategoryIndecesAndElementsNumberForUnseenElements())
-		{
-			newElementsSum += count;
-		}
-		MainDressUpBadge.SetActive(newElementsSum != 0);
-		newElementsCountBadge.text = newElementsSum.ToString();
-	}
+	protected override string ActiveKey { get { return "bathActive"; } }
+	protected override string SeenKey { get { return "BathroomSeen"; } }
+	protected override string BoughtKey { get { return "boughtBathroom"; } }
 
-	public List<int> GetCategoryIndecesAndElementsNumberForUnseenElements()
+	protected override void Viewed(int categoryIndex, int elementIndex)
 	{
-		List<int> newElements = new List<int>();
-		for (int i = 0; i < catArray.Length; i++)
-		{
-			newElements.Add(getUnseenElements(i).Count);
-		}
-		return newElements;
-	}
-
-	public List<int> getUnseenElements(int categoryIndex)
-	{
-		List<int> newElements = new List<int>();
-		for (int i = 0; i < catArray[categoryIndex].elements.Length; i++)
-		{
-			if (IsUnseen(catArray[categoryIndex].elements[i]))
-			{
-				newElements.Add(i);
-			}
-		}
-		return newElements;
-	}
-
-	bool IsUnseen(Element element)
-	{
-		return !element.seen && ConstSet.level >= element.unlockAtLvl && element.unlockAtLvl > 1;
-	}
-
-	void SetElement(int categoryIndex, int elementIndex)
-	{
-		ViewElement(categoryIndex, elementIndex);
-		SetActiveProp(categoryIndex, elementIndex);
-	}
-
-	public void SetActiveProp(int categoryIndex, int elementIndex)
-	{
-		for (int i = 0; i < catArray[categoryIndex].elements.Length; i++)
-		{
-			catArray[categoryIndex].elements[i].active = (i == elementIndex);
-		}
-	}
-
-	public void ResetOtherElements(int exceptThisCat)
-	{
-		for (int i = 0; i < catArray.Length; i++)
-		{
-			if (i != exceptThisCat && getActiveElementIndex(i) != 1000)
-			{
-				ViewElement(i, getActiveElementIndex(i));
-			}
-		}
-	}
-
-	public void ViewElement(int categoryIndex, int elementIndex)
-	{
-		for (int i = 0; i < catArray[categoryIndex].elements.Length; i++)
-		{
-			Element element = catArray[categoryIndex].elements[i];
-			element.Object1.SetActive(i == elementIndex);
-			element.Object2.SetActive(i == elementIndex);
-			element.current = (i == elementIndex);
-		}
-		if (ConstSet.level >= catArray[categoryIndex].elements[elementIndex].unlockAtLvl)
-		{
-			catArray[categoryIndex].elements[elementIndex].seen = true;
-		}
 		if (categoryIndex == colorCategoryIndex)
 		{
 			ColorElement(categoryIndex, elementIndex, getCurrentColorIndex(categoryIndex, elementIndex));
 		}
-		currentCategoryIndex = categoryIndex;
+	}
+
+	protected override void RestoreColours()
+	{
+		currentColorIndex = new int[catArray[colorCategoryIndex].elements.Length];
+		for (int i = 0; i < currentColorIndex.Length; i++)
+		{
+			ColorElement(colorCategoryIndex, i, PlayerPrefs.GetInt("colorActiveBathC2E"+i.ToString(), 0));
+		}
 	}
 
 	public void ColorElement(int categoryIndex, int elementIndex, int palletteColorIndex)
@@ -143,18 +47,13 @@ public class DressBathRoom : MonoBehaviour
 			element.Object1.transform.GetChild(i).GetComponent<SpriteRenderer>().color = palette[elementIndex].list[palletteColorIndex];
 			element.Object2.transform.GetChild(i).GetComponent<SpriteRenderer>().color = palette[elementIndex].list[palletteColorIndex];
 		}
-		element.currentColorIndex = palletteColorIndex;
+		currentColorIndex[elementIndex] = palletteColorIndex;
 		PlayerPrefs.SetInt("colorActiveBathC2E"+elementIndex.ToString(), palletteColorIndex);
-	}
-
-	public int getCurrentCategoryIndex()
-	{
-		return currentCategoryIndex;
 	}
 
 	public int getCurrentColorIndex(int categoryIndex, int elementIndex)
 	{
-		return catArray[categoryIndex].elements[elementIndex].currentColorIndex;
+		return currentColorIndex[elementIndex];
 	}
 
 	public int getColorPaletteLengthForCurrentElement(int elementIndex)
@@ -179,204 +78,5 @@ public class DressBathRoom : MonoBehaviour
 			return null;
 		}
 		return (Color[])palette[elementIndex].list.Clone();
-	}
-
-	public int getNextElementIndex(int categoryIndex)
-	{
-		int index = getCurrentElementIndex(categoryIndex) + 1;
-		if (index > catArray[categoryIndex].elements.Length - 1)
-		{
-			index = 0;
-		}
-		return index;
-	}
-
-	public int getPreviousElementIndex(int categoryIndex)
-	{
-		int index = getCurrentElementIndex(categoryIndex) - 1;
-		if (index < 0)
-		{
-			index = catArray[categoryIndex].elements.Length - 1;
-		}
-		if (index > catArray[categoryIndex].elements.Length - 1)
-		{
-			index = 0;
-		}
-		return index;
-	}
-
-	public void ViewNextUnseenElement(int categoryIndex)
-	{
-		List<int> unseen = getUnseenElements(categoryIndex);
-		if (unseen.Count > 0)
-		{
-			ViewElement(categoryIndex, unseen[0]);
-		}
-	}
-
-	public void ViewNextElement(int categoryIndex)
-	{
-		ViewElement(categoryIndex, getNextElementIndex(categoryIndex));
-	}
-
-	public void ViewPrevElement(int categoryIndex)
-	{
-		ViewElement(categoryIndex, getPreviousElementIndex(categoryIndex));
-	}
-
-	public int getCurrentElementIndex(int categoryIndex)
-	{
-		for (int i = 0; i < catArray[categoryIndex].elements.Length; i++)
-		{
-			if (catArray[categoryIndex].elements[i].current)
-			{
-				return i;
-			}
-		}
-		return 1000;
-	}
-
-	public int getActiveElementIndex(int categoryIndex)
-	{
-		for (int i = 0; i < catArray[categoryIndex].elements.Length; i++)
-		{
-			if (catArray[categoryIndex].elements[i].active)
-			{
-				return i;
-			}
-		}
-		return 1000;
-	}
-
-	Element CurrentElement()
-	{
-		return catArray[getCurrentCategoryIndex()].elements[getCurrentElementIndex(getCurrentCategoryIndex())];
-	}
-
-	public string GetCurrentElementName()
-	{
-		return CurrentElement().elementName;
-	}
-
-	public bool IsCurrentElementSelected()
-	{
-		return CurrentElement().active;
-	}
-
-	public bool IsCurrentElementLocked()
-	{
-		Element element = CurrentElement();
-		return element.unlockAtLvl > ConstSet.level && !element.premium && element.price <= 0;
-	}
-
-	public bool IsCurrentElementSelect()
-	{
-		Element element = CurrentElement();
-		if (element.unlockAtLvl > ConstSet.level)
-		{
-			return false;
-		}
-		if (element.premium && !ConstSet.fullGame)
-		{
-			return false;
-		}
-		return !(element.price > 0 && !element.bought);
-	}
-
-	public bool IsCurrentElementPremium()
-	{
-		return CurrentElement().premium;
-	}
-
-	public bool IsCurrentElementBuyable()
-	{
-		return CurrentElement().price > 0 && !CurrentElement().bought;
-	}
-
-	public void SetCurrentElementBought()
-	{
-		CurrentElement().bought = true;
-	}
-
-	public int getCurrentElementPrice()
-	{
-		return CurrentElement().price;
-	}
-
-	public int getCurrentElementUnlockLvl()
-	{
-		return CurrentElement().unlockAtLvl;
-	}
-
-	void GetSeenAndBought()
-	{
-		for (int i = 0; i < catArray.Length; i++)
-		{
-			bool[] seenElements = PlayerPrefsX.GetBoolArray("BathroomSeen"+i.ToString(), false, catArray[i].elements.Length);
-			bool[] boughtElements = PlayerPrefsX.GetBoolArray("boughtBathroom"+i.ToString(), false, catArray[i].elements.Length);
-			for (int j = 0; j < catArray[i].elements.Length; j++)
-			{
-				catArray[i].elements[j].seen = seenElements[j];
-				catArray[i].elements[j].bought = boughtElements[j];
-			}
-		}
-	}
-
-	void SetSeenAndBought()
-	{
-		for (int i = 0; i < catArray.Length; i++)
-		{
-			bool[] seenElements = new bool[catArray[i].elements.Length];
-			bool[] boughtElements = new bool[catArray[i].elements.Length];
-			for (int j = 0; j < catArray[i].elements.Length; j++)
-			{
-				seenElements[j] = catArray[i].elements[j].seen;
-				boughtElements[j] = catArray[i].elements[j].bought;
-			}
-			PlayerPrefsX.SetBoolArray("BathroomSeen"+i.ToString(), seenElements);
-			PlayerPrefsX.SetBoolArray("boughtBathroom"+i.ToString(), boughtElements);
-		}
-	}
-
-	void OnEnable()
-	{
-		GetSeenAndBought();
-		GetActiveData();
-	}
-
-	public void SetOnEnd()
-	{
-		SetSeenAndBought();
-		PlayerPrefs.Save();
-	}
-
-	public void SetActiveDataForCategory(int categoryIndex)
-	{
-		PlayerPrefs.SetInt("bathActive"+categoryIndex.ToString(), getCurrentElementIndex(categoryIndex));
-		SetElement(categoryIndex, getCurrentElementIndex(categoryIndex));
-	}
-
-	public void GetActiveData()
-	{
-		for (int i = 0; i < catArray[colorCategoryIndex].elements.Length; i++)
-		{
-			ColorElement(colorCategoryIndex, i, PlayerPrefs.GetInt("colorActiveBathC2E"+i.ToString(), 0));
-		}
-		for (int i = 0; i < catArray.Length; i++)
-		{
-			SetElement(i, PlayerPrefs.GetInt("bathActive"+i.ToString(), getActiveElementIndex(i)));
-		}
-	}
-
-	void OnApplicationPause(bool paused)
-	{
-		if (!paused && !start)
-		{
-			GetActiveData();
-		}
-		else if (start)
-		{
-			start = false;
-		}
 	}
 }
