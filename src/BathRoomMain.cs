@@ -565,6 +565,9 @@ public class BathRoomMain : MonoBehaviour {
 				showerNonEditedPos.y = -3.25f;
 			}
 			Shower.position = showerNonEditedPos;
+			if(SoapHolder.childCount > 0) {
+				Destroy(SoapHolder.GetChild(0).gameObject);
+			}
 		}
 
 		if(activeTowel) {

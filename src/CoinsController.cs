@@ -70,6 +70,7 @@ public class CoinsController : MonoBehaviour
 		if(	broj <= ConstSet.coinsCount	)
 		{
 			ConstSet.coinsCount -= broj;
+			PlayerPrefs.SetInt("coinsCount", ConstSet.coinsCount);
 			return true;
 		}
 		else

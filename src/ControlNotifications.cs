@@ -178,13 +178,13 @@ public class ControlNotifications : MonoBehaviour
         //pravimo najranije vreme u koj ce da stigne notifikacija
         DateTime temp = VratiVremeNotifikacije(zaKojeVreme);
 
-        // Times from 22:00 on are moved forward by nine hours, then by 24 minus the resulting
-        // hour. Times before 09:00 are moved up to hour 9 with the minutes kept, e.g. 06:40
-        // becomes 09:40.
+        // Times from 22:00 on are moved forward by nine hours, then up to hour 9 of that next
+        // morning, e.g. 22:40 becomes 09:40. Times before 09:00 are moved up to hour 9 with the
+        // minutes kept, e.g. 06:40 becomes 09:40.
         if (temp.Hour > 21)
         {
             temp = temp.AddHours(9);
-            temp = temp.AddHours(24 - temp.Hour);
+            temp = temp.AddHours(9 - temp.Hour);
         }
         //ukoliko je ispod 9 ujutru
         else if (temp.Hour < 9)

@@ -53,6 +53,9 @@ public class EmailSubscription : MonoBehaviour {
 	//loader kada se salju info
 	public GameObject loader;
 
+	//adresa newslettera
+	public string subscribeUrl = "http://newsletter.example/subscribe";
+
 
 	void Start () {
 	}
@@ -367,7 +370,7 @@ public class EmailSubscription : MonoBehaviour {
 		Dictionary<string, string> headers = form.headers;
 		//www
 
-		WWW w = new WWW("http://newsletter.example/subscribe", form.data, headers);
+		WWW w = new WWW(subscribeUrl, form.data, headers);
 
 		yield return w;
 

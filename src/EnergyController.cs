@@ -204,9 +204,9 @@ public class EnergyController : MonoBehaviour
 		{
 			// za svaku odigranu mini igru lik dobija 10 living energije, a gubi po 3 kitchen i bedroom energije
 			ConstSet.fromMiniGames = true;
-			ChangeEnergyLivingRoom(ConstSet.miniGamesCounter * 10);
 			ChangeEnergyKitchen(-ConstSet.miniGamesCounter * 3);
 			ChangeEnergyBedroom(-ConstSet.miniGamesCounter * 3);
+			ChangeEnergyLivingRoom(ConstSet.miniGamesCounter * 10);
 
 
 			ConstSet.coinsfromminigames = PlayerPrefs.GetInt("brojKoina", 0);

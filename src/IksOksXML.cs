@@ -72,6 +72,7 @@ public class IksOksXML : MonoBehaviour {
 	}
 	void SrediArapskiObicni(){
 		for (int i = 0; i < brojkeZaTekstove.Length; i ++){
+			Tekstovi[i].text = ArabicSupport.ArabicFixer.Fix(Tekstovi[i].text);
 		}
 	}
 }

@@ -571,7 +571,7 @@ public class KontrolaMatriceExpert : MonoBehaviour {
 			PoceoJeIgru=true;
 			objasnjenjePocetak.SetActive(false);
 			gameplayPocetak.SetActive(true);
-			StartCoroutine(Odbrojavanje());
+			StartCoroutine("Odbrojavanje");
 		}
 		
 		
@@ -1445,7 +1445,7 @@ public class KontrolaMatriceExpert : MonoBehaviour {
 		UgasiSpecijalku();
 		
 		if(mozeOdbrojavanje){
-		StartCoroutine(Odbrojavanje());
+		StartCoroutine("Odbrojavanje");
 		}
 	}
 	

@@ -52,7 +52,7 @@ public class KontrolaWatchOut : MonoBehaviour {
 
 	public void PromeniBoju()
 	{	
-		BojaPoRedu++;
+		BojaPoRedu = (BojaPoRedu + 1) % Boje.Length;
 		
 		Belo.color = Boje[BojaPoRedu];
 	}

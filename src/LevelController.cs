@@ -672,7 +672,7 @@ public class LevelController : MonoBehaviour {
                 {
 
 
-                    if (!PlayerPrefs.HasKey("KupioIgru") && !PlayerPrefs.HasKey("KupioIgruSpecial"))
+                    if (PlayerPrefs.GetInt("fullGame", 0) != 1)
                     {
 
                         PlayerPrefs.SetString("UpaliSpecialOffer", "sss");
@@ -685,7 +685,7 @@ public class LevelController : MonoBehaviour {
         else
         {
 
-            if (!PlayerPrefs.HasKey("KupioIgru") && !PlayerPrefs.HasKey("KupioIgruSpecial"))
+            if (PlayerPrefs.GetInt("fullGame", 0) != 1)
             {
                 PlayerPrefs.SetString("UpaliSpecialOffer", "sss");
                 ProveriSpecialOffer();

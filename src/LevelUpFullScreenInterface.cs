@@ -159,9 +159,8 @@ public class LevelUpFullScreenInterface : MonoBehaviour {
 		numberOfElements ++;
 	}
 	void SetIconsFinished () {
-		if(numberOfElements == 2){
-			// sakrij slobodno trecu ikonu
-			unlockObjects[2].gameObject.SetActive(false);
+		for(int i = 0; i < unlockObjects.Length; i++){
+			unlockObjects[i].gameObject.SetActive(i < numberOfElements);
 		}
 		numberOfElements = 0;
 	}

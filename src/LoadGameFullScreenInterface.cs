@@ -1,6 +1,6 @@
 /*
- * Load screen: numbered buttons only click and log, Escape (with no dialog open) and the back
- * button open settings, and X returns to the active room.
+ * Load screen: a numbered button loads the saved game (which then restarts the main scene), Escape
+ * (with no dialog open) and the back button open settings, and X returns to the active room.
  */
 using UnityEngine;
 
@@ -12,7 +12,7 @@ public class LoadGameFullScreenInterface : MonoBehaviour {
 		int temp = buttonOrderNumber-1;
 		SoundController.sc.PlaySound(0);
 		Debug.Log("LoadGame full screen interface clicked button : "+temp);
-		
+		SaveGame.control.Load();
 	}
 	
 	void Update(){

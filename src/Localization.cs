@@ -4,7 +4,8 @@
  * PlayerPrefs "language" (the same name the mini-games, notifications and the logo read).
  * GetText2 gives one text by its number. ChangeLanguageByIndex turns the language screen's
  * langIndex into that name and passes the item names, the subscription screen's texts and the
- * reminder texts to the objects that wait for them; Start does the same for the saved language.
+ * reminder texts to the objects that wait for them, and has the level label written again; Start
+ * does the same for the saved language.
  * Arabic texts that go straight onto the screen are shaped with ArabicFixer; reminder texts are
  * not, because ControlNotifications shapes them itself.
  */
@@ -18,6 +19,7 @@ public class Localization : MonoBehaviour
 	public DressLiving DecorLiving;
 	public EmailSubscription Subscription;
 	public ControlNotifications ControlNotif;
+	public LevelController Level;
 
 	// In the order of the language screen's buttons; langIndex 0 (the default) is English.
 	private static string[] languages = {"Engleski", "Arapski"};
@@ -66,6 +68,10 @@ public class Localization : MonoBehaviour
 		if(ControlNotif != null)
 		{
 			ControlNotif.SetNotifTexts(notifTexts);
+		}
+		if(Level != null)
+		{
+			Level.SetLevelText();
 		}
 	}
 

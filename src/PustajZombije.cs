@@ -176,15 +176,18 @@ public class PustajZombije : MonoBehaviour
     void Pokreni(int arg)
     {
         int zbir = 0;
-        for (int i = 0; i < max; i++)
+        for (int i = min; i < max; i++)
         {
             if (obicniHolder.GetChild(i).gameObject.activeInHierarchy == false)
                 zbir++;
 
         }
-        pomocniNiz = new int[zbir];
-        int brojac = 0;
-        for (int i = 0; i < max; i++)
+        if (zbir == 0)
+            return;
+        // the free zombies of the window [min, max) from index min on, where Random.Range(min, pomocniNiz.Length) picks
+        pomocniNiz = new int[min + zbir];
+        int brojac = min;
+        for (int i = min; i < max; i++)
         {
             if (obicniHolder.GetChild(i).gameObject.activeInHierarchy == false)
             {

@@ -219,9 +219,9 @@ public class SaveGame : MonoBehaviour
 		public void Setuj_Podatke()
 		{
 			Debug.Log("setuj podatke pozvano");
-			if (GameObject.Find("EnergyKontroler")!=null)
+			if (GameObject.Find("EnergyControler")!=null)
 			{
-				GameObject.Find("EnergyKontroler").SendMessage("SacuvajEnergije");
+				GameObject.Find("EnergyControler").SendMessage("SaveEnergies");
 			}
 			DeviceID=SystemInfo.deviceName;
 			Debug.Log("!!!!! NEIMPLEMENTIRANO !!!!!!");

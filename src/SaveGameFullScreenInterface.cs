@@ -1,6 +1,6 @@
 /*
- * Save screen: numbered buttons only click and log, Escape at any time and the back button open
- * settings, and X returns to the active room.
+ * Save screen: a numbered button saves the game and a dialog tells whether it was saved, Escape at
+ * any time and the back button open settings, and X returns to the active room.
  */
 using UnityEngine;
 
@@ -12,7 +12,15 @@ public class SaveGameFullScreenInterface : MonoBehaviour {
 		int temp = buttonOrderNumber-1;
 		SoundController.sc.PlaySound(0);
 		Debug.Log("SaveGame full screen interface clicked button : "+temp);
-		
+		try
+		{
+			SaveGame.control.Save();
+			ControlFlow.GetComponent<ControlFlow>().DialogSuccessfulSave();
+		}
+		catch(System.Exception)
+		{
+			ControlFlow.GetComponent<ControlFlow>().DialogErrorSaving();
+		}
 	}
 	void Update(){
 		if (Input.GetKeyUp(KeyCode.Escape)){

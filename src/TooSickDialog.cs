@@ -143,6 +143,7 @@ public class TooSickDialog : MonoBehaviour {
 			GameObject.Find("Comunication").SendMessage("LogujFlurryDogadjaj","Ordinacija iz Dijaloga");
 		}
 
+		XButtonClicked();
 		SceneManager.LoadScene(2);
 	}
 

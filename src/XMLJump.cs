@@ -102,7 +102,7 @@ public class XMLJump : MonoBehaviour {
 		
 		
 		for(int i = 0;i<brojkeZaTekstove.Length;i++){
-			
+			Tekstovi[i].text = ArabicSupport.ArabicFixer.Fix(Tekstovi[i].text);
 		}
 		
 	}

@@ -75,6 +75,7 @@ public class XMLMini : MonoBehaviour {
 	
 	void SrediArapskiObicni(){
 		for (int i = 0; i < brojkeZaTekstove.Length; i ++){
+			Tekstovi[i].text = ArabicSupport.ArabicFixer.Fix(Tekstovi[i].text);
 		}
 	}
 }

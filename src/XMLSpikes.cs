@@ -88,6 +88,7 @@ public class XMLSpikes : MonoBehaviour {
 	{
 		for (int i = 0; i < brojkeZaTekstove.Length; i++)
 		{
+			Tekstovi[i].text = ArabicFixer.Fix(Tekstovi[i].text);
 		}
 		
 	}

@@ -92,7 +92,7 @@ public class XMLWatchOut : MonoBehaviour {
 	{
 		for(int i=0; i<brojkeZaTekstove.Length; i++)
 		{
-			
+			Tekstovi[i].text = ArabicSupport.ArabicFixer.Fix(Tekstovi[i].text);
 		}
 	}
 }

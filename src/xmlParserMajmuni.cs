@@ -100,6 +100,7 @@ public class xmlParserMajmuni : MonoBehaviour {
     {
         for (int i = 0; i < brojkeZaTekstove.Length; i++)
         {
+            Tekstovi[i].text = ArabicSupport.ArabicFixer.Fix(Tekstovi[i].text);
             Debug.Log("ARAPSKI");
         }
     }

@@ -111,6 +111,7 @@ public class xmlParserSmash: MonoBehaviour
 	void SrediArapskiObicni(){
 		for(int i=0;i<brojkeZaTekstove.Length;i++)
         {
+			Tekstovi[i].text = ArabicSupport.ArabicFixer.Fix(Tekstovi[i].text);
 		}
 	}
 }

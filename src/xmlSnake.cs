@@ -92,6 +92,7 @@ private string[] languages =
 
 	private void SrediArapskiObicni(){
 		for(int i = 0; i< brojkeZaTekstove.Length; i++){
+			Tekstovi[i].text = ArabicSupport.ArabicFixer.Fix(Tekstovi[i].text);
 		}
 	}
 	private void SrediRuski(){

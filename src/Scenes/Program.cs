@@ -7,10 +7,22 @@ using UnityEngine;
 
 public static class Program
 {
+	/// <summary>The newsletter server's address (env NEWSLETTER_URL), or null for the one EmailSubscription holds.</summary>
+	public static string NewsletterUrl;
+
 	public static void Main(string[] args)
 	{
+		NewsletterUrl = Environment.GetEnvironmentVariable("NEWSLETTER_URL");
 		Engine.RegisterScene(0, Scene0.Build);
 		Engine.RegisterScene(1, Scene1.Build);
+		Engine.RegisterScene(2, Scene2.Build);
+		Engine.RegisterScene(7, Scene7.Build);
+		Engine.RegisterScene(8, Scene8.Build);
+		Engine.RegisterScene(3, Scene3.Build);
+		Engine.RegisterScene(4, Scene4.Build);
+		Engine.RegisterScene(5, Scene5.Build);
+		Engine.RegisterScene(11, Scene11.Build);
+		Engine.RegisterScene(12, Scene12.Build);
 		Engine.Boot(0);
 		Player.Run(Console.In);
 	}

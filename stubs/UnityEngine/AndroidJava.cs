@@ -3,8 +3,9 @@
 // (as UnitySendMessage does): UpaljenUnity -> Comunication.UpaliIgru("pali"); ProveriInternet -> ProverioNet("ima");
 // ProveraVideoReklama -> ProverioVideoReklame("ima"); ProveriVideoReklame -> KomunikacijaZmija.ProverioReklame("ima");
 // PustiVideoReklame -> OdgledaoVideoReklame; ProveriInstaliraneAplikacije -> PodesavamAkoNemaInstalirane for every app;
-// CallFollowVK etc. -> the matching "done" callback; SkloniChartboost -> ChartboostOff. Purchases are never answered
-// (unpaid). NotifikacijaStandardna is kept by id, CancelNotifications clears them. Everything else is only printed.
+// CallFollowVK etc. -> the matching "done" callback; SkloniChartboost -> ChartboostOff; OtvoriLink opens its page
+// (`[url]`). Purchases are never answered (unpaid). NotifikacijaStandardna is kept by id, CancelNotifications clears
+// them. Everything else is only printed.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -76,6 +77,7 @@ namespace UnityEngine
 				case "CallFollowOnTwitter": Answer("Comunication", "ZapratioTW", ""); break;
 				case "CallGoogleInvite": Answer("Comunication", "GoogleInviteSuccesfull", ""); break;
 				case "SkloniChartboost": Answer("Comunication", "ChartboostOff", ""); break;
+				case "OtvoriLink": Engine.Print("[url] " + shown[0]); break;
 				case "NotifikacijaStandardna":
 					int seconds = Convert.ToInt32(args[2]);
 					notifications[Convert.ToInt32(args[1])] = "in " + seconds + " s (at "

@@ -32,10 +32,11 @@ namespace UnityEngine
 
 		public static void OpenURL(string url) { Engine.Print("[url] " + url); }
 
-		// A 1x1 blank PNG, written where the game asks (relative paths under the data folder).
+		// A 1x1 blank PNG, written where the game asks: as on the phone, the name is appended to the data folder
+		// (a path already inside the data folder is kept).
 		public static void CaptureScreenshot(string filename, int superSize = 0)
 		{
-			string path = Path.Combine(persistentDataPath, filename);
+			string path = filename.StartsWith(persistentDataPath) ? filename : Path.Join(persistentDataPath, filename);
 			Directory.CreateDirectory(Path.GetDirectoryName(path));
 			File.WriteAllBytes(path, Convert.FromBase64String(
 				"iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8/5+hHgAHggJ/PchI7wAAAABJRU5ErkJggg=="));

@@ -274,9 +274,12 @@ namespace UnityEngine
 				}
 		}
 
+		// As the app closes: OnApplicationQuit, then every object goes (OnDisable, OnDestroy), then the prefs are written.
 		public static void Quit()
 		{
 			SendToAll("OnApplicationQuit", null);
+			foreach (GameObject go in objects.ToArray())
+				if (go.transform.parent == null && !go.destroyed) DestroyNow(go);
 			Quitting?.Invoke();
 		}
 	}

@@ -108,6 +108,9 @@ namespace UnityEngine
 			if (go == null) return;
 			Vector3 s;
 			CameraFor(go, out s);
+			// A tap on an input field gives it the focus, as the UI's event system does.
+			UI.InputField field = go.GetComponent<UI.InputField>();
+			if (field != null && field.isActiveAndEnabled) field.ActivateInputField();
 			Input.PressedObject = go;
 			Input.Press(s);
 			Frame();
@@ -143,17 +146,19 @@ namespace UnityEngine
 			Frame();
 		}
 
-		// drag NAME X Y: press on NAME, move the finger to the world point (X, Y), release there.
+		// drag NAME X Y [SECONDS]: press on NAME, move the finger to the world point (X, Y), keep it there
+		// SECONDS (default none), release there.
 		static void Drag(string rest)
 		{
 			string[] w = rest.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-			float x, y;
-			if (w.Length < 3 || !Number(w[w.Length - 2], out x) || !Number(w[w.Length - 1], out y))
+			float x, y, hold = 0f;
+			int n = w.Length >= 4 && Number(w[w.Length - 3], out x) && Number(w[w.Length - 1], out hold) ? w.Length - 1 : w.Length;
+			if (n < 3 || !Number(w[n - 2], out x) || !Number(w[n - 1], out y))
 			{
-				Engine.Print("usage: drag NAME X Y");
+				Engine.Print("usage: drag NAME X Y [SECONDS]");
 				return;
 			}
-			string name = string.Join(" ", w, 0, w.Length - 2);
+			string name = string.Join(" ", w, 0, n - 2);
 			GameObject go = Target(name);
 			if (go == null) return;
 			Vector3 start;
@@ -163,7 +168,7 @@ namespace UnityEngine
 			Input.Press(start);
 			Frame();
 			Input.PressedObject = null;
-			Move(start, end);
+			Move(start, end, hold);
 		}
 
 		// swipe DX DY: from the screen centre, DX and DY pixels.
@@ -182,14 +187,16 @@ namespace UnityEngine
 			Move(start, start + new Vector3(dx, dy, 0f));
 		}
 
-		// Moves the held finger over several frames, then releases it and runs one more frame.
-		static void Move(Vector3 start, Vector3 end)
+		// Moves the held finger over several frames, keeps it still `hold` seconds, then releases it and runs
+		// one more frame.
+		static void Move(Vector3 start, Vector3 end, float hold = 0f)
 		{
 			for (int i = 1; i <= MoveFrames; i++)
 			{
 				Input.MoveTo(Vector3.Lerp(start, end, (float)i / MoveFrames));
 				Frame();
 			}
+			if (hold > 0f) Engine.RunSeconds(hold);
 			Input.Release();
 			Frame();
 			Frame();

@@ -1,5 +1,6 @@
 // Stand-in for Unity's WWW and WWWForm: the request is made for real with HttpClient, in the background.
-// A coroutine that yields a WWW waits while its keepWaiting is true.
+// A coroutine that yields a WWW waits while its keepWaiting is true; each frame it waits for the answer at most a
+// frame's time of real time, so that game time runs no faster than the clock while an answer is due.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -14,6 +15,7 @@ namespace UnityEngine
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) };
 
 		volatile bool done;
+		readonly Task sending;
 		string errorText;
 		string body;
 
@@ -33,7 +35,7 @@ namespace UnityEngine
 						request.Content.Headers.TryAddWithoutValidation(h.Key, h.Value);
 				}
 			}
-			Task.Run(() => Send(request));
+			sending = Task.Run(() => Send(request));
 		}
 
 		async Task Send(HttpRequestMessage request)
@@ -66,7 +68,14 @@ namespace UnityEngine
 
 		public string text { get { return done ? body : ""; } }
 
-		public bool keepWaiting { get { return !done; } }
+		public bool keepWaiting
+		{
+			get
+			{
+				if (!done) sending.Wait(TimeSpan.FromSeconds(Engine.FrameSeconds));
+				return !done;
+			}
+		}
 	}
 
 	public class WWWForm

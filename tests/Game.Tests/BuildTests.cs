@@ -22,6 +22,7 @@ public class BuildTests
 			camera.tag = "MainCamera";
 			new GameObject("ConstSet", typeof(ConstSet));
 		});
+		PlayerPrefs.DeleteAll();
 		Engine.Boot(90);
 
 		Assert.Equal(1000, PlayerPrefs.GetInt("coinsCount"));

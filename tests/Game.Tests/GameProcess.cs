@@ -11,6 +11,9 @@ public sealed class GameProcess : IDisposable
 
 	public GameProcess() { Directory.CreateDirectory(DataFolder); }
 
+	/// <summary>More environment variables for the game (e.g. NEWSLETTER_URL).</summary>
+	public readonly Dictionary<string, string> Env = new Dictionary<string, string>();
+
 	/// <summary>Starts the game, types the commands (and quit), and returns everything it printed.</summary>
 	public string Run(params string[] commands)
 	{
@@ -24,6 +27,7 @@ public sealed class GameProcess : IDisposable
 		};
 		info.Environment["GAME_DATA"] = DataFolder;
 		info.Environment["GAME_SEED"] = "1";
+		foreach (KeyValuePair<string, string> e in Env) info.Environment[e.Key] = e.Value;
 		using (Process p = Process.Start(info))
 		{
 			var error = p.StandardError.ReadToEndAsync();
