@@ -1241,7 +1241,7 @@ public void ScheduleNotifications()
 		int t_bathSchedule = m_bathRoomEnergy * t_downBathE * 2;
 		int t_cleannesSchedule = m_cleannesEnergy * t_downBathE * 2;
 
-		int t_AddBedRoomTime	= m_bedRoomEnergy * t_upBedE;
+		int t_AddBedRoomTime	= (100 - m_bedRoomEnergy) * t_upBedE;
 		int t_sendinSeconds = 24 * 60 * 60;
 		
 		if(t_StillSleeping < 0) 

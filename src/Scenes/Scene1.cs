@@ -17,20 +17,20 @@ public static class Scene1
 
 	// What the parts of the scene share, set by Core.
 	static MediatorAnimatorController mediator;
-	static Camera hudCamera;
-	static GameObject flowObject, hud, avatar;
+	internal static Camera hudCamera;
+	internal static GameObject flowObject, hud, avatar;
 	static ControlFlow flow;
-	static ControlRooms rooms;
+	internal static ControlRooms rooms;
 	static ControlRoomsInterface roomsInterface;
 	static FullScreenController fullScreens;
 	static DialogController dialogs;
 	static ControlCharacterPositionInRooms position;
 	static ControlBubbles bubbles;
 	static LevelController level;
-	static CoinsController coins;
-	static EnergyController energy;
+	internal static CoinsController coins;
+	internal static EnergyController energy;
 	static DressLiving decorLiving;
-	static AnimController anim;
+	internal static AnimController anim;
 	static Localization localization;
 	// The other rooms' decor catalogues, set by Kitchen, BathRoom and BedRoom, and the pet's wardrobe (Wardrobe).
 	static DressKitchen decorKitchen;
@@ -46,13 +46,14 @@ public static class Scene1
 		BathRoom();
 		BedRoom();
 		FullScreens();
-		Dialogs();
 		Decor();
 		DressUp();
+		Dialogs();
 		Hud();
 	}
 
-	static void Core()
+	/// <summary>The parts every room needs; the tutorial (scene 11) counts no session (FirstStart).</summary>
+	internal static void Core(bool tutorial = false)
 	{
 		// LevelController and then EnergyController start before ControlFlow: back from the brushing room
 		// EnergyController opens the bathroom, and only then does ControlFlow clear
@@ -204,11 +205,11 @@ public static class Scene1
 		decorLiving = Make.Obj("DressLiving", null, typeof(DressLiving)).GetComponent<DressLiving>();
 		Transform livingProps = Make.Obj("LivingRoomProps", rooms.accessoriesLivingRoom.transform).transform;
 		decorLiving.catArray = new[] {
-			LivingCategory("Floor", DressLiving.Category.Type.Floor, livingProps, 15),
-			LivingCategory("Wall", DressLiving.Category.Type.Wall, livingProps, 20),
-			LivingCategory("Rug", DressLiving.Category.Type.Rug, livingProps, 10),
-			LivingCategory("GameConsole", DressLiving.Category.Type.GameConsole, livingProps, 0),
-			LivingCategory("DentistConsole", DressLiving.Category.Type.DentistConsole, livingProps, 5) };
+			LivingCategory(6, "Floor", DressLiving.Category.Type.Floor, livingProps, 15),
+			LivingCategory(7, "Wall", DressLiving.Category.Type.Wall, livingProps, 20),
+			LivingCategory(8, "Rug", DressLiving.Category.Type.Rug, livingProps, 10),
+			LivingCategory(9, "GameConsole", DressLiving.Category.Type.GameConsole, livingProps, 0),
+			LivingCategory(10, "DentistConsole", DressLiving.Category.Type.DentistConsole, livingProps, 5) };
 		decorLiving.palette = new DressLiving.ColoringPalette[Items];
 		for (int i = 0; i < Items; i++)
 			decorLiving.palette[i] = new DressLiving.ColoringPalette { name = "Palette" + i, list = Palette };
@@ -224,10 +225,11 @@ public static class Scene1
 		localization = Make.Obj("Localization", null, typeof(Localization)).GetComponent<Localization>();
 		localization.DecorLiving = decorLiving;
 		localization.ControlNotif = energy.ControlNotif.GetComponent<ControlNotifications>();
-		Make.Obj("FirstStart", null, typeof(FirstStart));
+		if (!tutorial) Make.Obj("FirstStart", null, typeof(FirstStart));
 	}
 
-	static void LivingRoom()
+	/// <summary>The living room; in the tutorial without the consoles (no mini-games, no dentist).</summary>
+	internal static void LivingRoom(bool tutorial = false)
 	{
 		GameObject livingRoom = rooms.rooms3D[0];
 		livingRoom.AddComponent<LivingRoomMain>();
@@ -236,8 +238,8 @@ public static class Scene1
 		living.ControlRoomDecor = decorLiving.transform;
 		living.EnergyControllerTrans = energy.transform;
 		living.ControlBubbles = bubbles.transform;
-		living.gameConsoleButtons = new[] { Make.Button("GameConsole", livingRoom.transform, new Vector3(-3, -2, 0)).transform };
-		living.dentistConsoleButtons = new[] { Make.Button("DentistConsole", livingRoom.transform, new Vector3(3, -2, 0)).transform };
+		living.gameConsoleButtons = tutorial ? new Transform[0] : new[] { Make.Button("GameConsole", livingRoom.transform, new Vector3(-3, -2, 0)).transform };
+		living.dentistConsoleButtons = tutorial ? new Transform[0] : new[] { Make.Button("DentistConsole", livingRoom.transform, new Vector3(3, -2, 0)).transform };
 		living.Kovceg = Make.Button("Kovceg", livingRoom.transform, new Vector3(0, -5, 0));
 		mediator.LivingRoom = livingRoom.transform;
 	}
@@ -309,7 +311,7 @@ public static class Scene1
 	/// eaten. On its interface the arrows and the potions button (to the food shop). DressKitchen shows each decor
 	/// element's Object1 in the kitchen and Object2 in the decor kitchen.
 	/// </summary>
-	static void Kitchen()
+	internal static void Kitchen()
 	{
 		GameObject room = rooms.rooms3D[1];
 		Transform roomInterface = roomsInterface.RoomsInterface[1].transform;
@@ -380,7 +382,7 @@ public static class Scene1
 	/// its last child, the stink with its particles), the scrub icon and its loader (scene 12). The avatar gets the
 	/// collider BathRoomMain switches while the pet needs the toilet.
 	/// </summary>
-	static void BathRoom()
+	internal static void BathRoom()
 	{
 		GameObject room = rooms.rooms3D[2];
 		BathRoomMain bath = room.AddComponent<BathRoomMain>();
@@ -450,7 +452,7 @@ public static class Scene1
 	/// The bedroom (rooms3D[3]): the lamps (the decor chooses one; a tap on it puts the pet to sleep or wakes it), the
 	/// darkness with its effect, and on its interface the energy potion button with the count of energy potions.
 	/// </summary>
-	static void BedRoom()
+	internal static void BedRoom()
 	{
 		GameObject room = rooms.rooms3D[3];
 		BedRoomMain bed = room.AddComponent<BedRoomMain>();
@@ -578,7 +580,7 @@ public static class Scene1
 	}
 
 	/// <summary>A level-up screen's colliders: the one that holds it (returned), the background, X and Back.</summary>
-	static GameObject LevelUpFrame(GameObject screen, out Transform background, out Transform xButton, out Transform backButton)
+	internal static GameObject LevelUpFrame(GameObject screen, out Transform background, out Transform xButton, out Transform backButton)
 	{
 		GameObject forbid = Make.Button("ColliderForbid", screen.transform, new Vector3(0, 0, -2));
 		forbid.transform.localScale = new Vector3(6, 10, 1);
@@ -1242,17 +1244,18 @@ public static class Scene1
 	}
 
 	/// <summary>
-	/// A decor category: the first element is the one the room starts with; the others unlock level by level,
-	/// cost coins, and the last is premium. Each element shows two objects (with a colourable part).
+	/// A decor category of the living room (icon: its level-up icon): the first element is the one the room starts
+	/// with; the others unlock level by level (UnlockLevel), cost coins, and the last is premium. Each element shows
+	/// two objects (with a colourable part).
 	/// </summary>
-	static DressLiving.Category LivingCategory(string name, DressLiving.Category.Type type, Transform parent, int localization)
+	static DressLiving.Category LivingCategory(int icon, string name, DressLiving.Category.Type type, Transform parent, int localization)
 	{
 		DressLiving.Category category = new DressLiving.Category { categoryName = name, categoryType = type,
 			elements = new DressLiving.Element[Items] };
 		for (int k = 0; k < Items; k++)
 		{
 			DressLiving.Element e = category.elements[k] = new DressLiving.Element { elementName = name + k, unlocked = k == 0,
-				bought = k == 0, seen = k == 0, active = k == 0, unlockAtLvl = 1 + 2 * k, price = 50 * k, premium = k == Items - 1,
+				bought = k == 0, seen = k == 0, active = k == 0, unlockAtLvl = UnlockLevel(icon, k), price = 50 * k, premium = k == Items - 1,
 				localizationIndex = localization + k, mat = new Material(), materialElements = new DressLiving.MaterialProps { xTiling = 1, yTiling = 1 } };
 			e.Object1 = Make.Off(Make.Obj(name + k, parent));
 			e.Object2 = Make.Off(Make.Obj(name + k + "Shadow", parent));

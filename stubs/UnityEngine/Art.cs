@@ -69,8 +69,15 @@ namespace UnityEngine
 	// `sharedMaterial` is the one that may be shared. Both start as a blank material.
 	public class Renderer : Component
 	{
+		static readonly System.Collections.Generic.List<Renderer> renderers = new System.Collections.Generic.List<Renderer>();
 		Material shared;
 		bool ownCopy; // `shared` is this renderer's own copy, made by `material`
+		bool seen; // in an enabled camera's view at the end of the last frame
+
+		public Renderer()
+		{
+			renderers.Add(this);
+		}
 
 		public bool enabled { get; set; } = true;
 		public int sortingOrder { get; set; }
@@ -114,6 +121,32 @@ namespace UnityEngine
 		{
 			base.ResetState();
 			ownCopy = false;
+			seen = false;
+			renderers.Add(this);
+		}
+
+		// At the end of each frame: OnBecameVisible / OnBecameInvisible to the scripts of an active object whose enabled
+		// renderer came into or went out of every enabled camera's view (its box: the object's position and lossy scale,
+		// against the camera's orthographic view). An object switched off is out of view without a message.
+		internal static void UpdateVisibility()
+		{
+			renderers.RemoveAll(r => r == null);
+			System.Collections.Generic.List<Camera> cameras = Camera.All().FindAll(c => c.isActiveAndEnabled);
+			foreach (Renderer r in renderers.ToArray())
+			{
+				bool active = r.gameObject.activeInHierarchy;
+				bool now = active && r.enabled && cameras.Exists(c => Sees(c, r.transform));
+				if (now == r.seen) continue;
+				r.seen = now;
+				if (active) r.gameObject.SendMessage(now ? "OnBecameVisible" : "OnBecameInvisible", SendMessageOptions.DontRequireReceiver);
+			}
+		}
+
+		static bool Sees(Camera c, Transform t)
+		{
+			Vector3 p = t.position, s = t.lossyScale, cam = c.transform.position;
+			float halfHeight = c.orthographicSize, halfWidth = halfHeight * Screen.width / Screen.height;
+			return Math.Abs(p.x - cam.x) <= halfWidth + Math.Abs(s.x) / 2f && Math.Abs(p.y - cam.y) <= halfHeight + Math.Abs(s.y) / 2f;
 		}
 	}
 

@@ -212,6 +212,7 @@ namespace UnityEngine
 			RunInvokes();
 			Each(live, "LateUpdate");
 			Resume(c => c.waitingFor is WaitForEndOfFrame);
+			Guard(Renderer.UpdateVisibility);
 			AfterFrame?.Invoke();
 
 			foreach (var d in destroyQueue.ToArray())

@@ -97,7 +97,7 @@ public class ScreensATests
 	{
 		using (var game = new GameProcess())
 		{
-			string run = game.Run("wait 2", "type Zubko", "show NameYourPet/PetName", "type VeryLongToothName", "show NameYourPet/PetName",
+			string run = game.Run("wait 2", "tap SkipTutorialBut", "type Zubko", "show NameYourPet/PetName", "type VeryLongToothName", "show NameYourPet/PetName",
 				"prefs ImeKaraktera", "type", "show NameYourPet/PetName", "prefs ImeKaraktera", "tap EditDugme", "wait 1", "type Mali",
 				"tap OkDugme", "wait 3", "show Rooms/LivingRoom");
 			Assert.Contains("Loader: loading scene 11", run);
