@@ -98,12 +98,10 @@ public class GPlayScript : MonoBehaviour {
 		}
 	}
 
-	// Sent by SaveGame.Load once the loaded game is in PlayerPrefs: the progress is read again, a
-	// second ConstSet reads the loaded experience, level, coins and settings (and then removes itself),
-	// and the main scene is reloaded so the restored state shows.
+	// Sent by SaveGame.Load once the loaded game is in PlayerPrefs: the progress is read again and
+	// the main scene reloaded so the restored state shows.
 	void Restartuj(){
 		koraci = PlayerPrefsX.GetIntArray("progresiAchievementa",0,50);
-		new GameObject("ConstSet", typeof(ConstSet));
 		SceneManager.LoadScene(1);
 	}
 }

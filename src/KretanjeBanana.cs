@@ -59,6 +59,7 @@ public class KretanjeBanana : MonoBehaviour
 		
 		
         kreni = false;
+        kontrolaMajmuni.blokirajPucanje = false;
 
         if (collider.gameObject.name.Contains("Granica"))
         {

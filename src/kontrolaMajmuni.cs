@@ -251,7 +251,6 @@ public class kontrolaMajmuni : MonoBehaviour {
 	{
 		aktivnaBomba = false;
 		aktivnoSmanjivanje = false;
-		blokirajPucanje = false;
 		if(pustiZvuk != null)
 			pustiZvuk.ZaustaviZvuk(7);
 		if(rand < verovatnocaPojavljivaljaBombe){

@@ -55,6 +55,9 @@ public static class Scene1
 	/// <summary>The parts every room needs; the tutorial (scene 11) counts no session (FirstStart).</summary>
 	internal static void Core(bool tutorial = false)
 	{
+		// The scene's own ConstSet reads the saved progress again (what the tutorial, a mini-game or a loaded save
+		// wrote) and then gives way to the one from scene 0.
+		Make.Obj("ConstSet", null, typeof(ConstSet));
 		// LevelController and then EnergyController start before ControlFlow: back from the brushing room
 		// EnergyController opens the bathroom, and only then does ControlFlow clear
 		// ConstSet.fromBrushingRoomForControlFlow; EnergyController's start adds XP through LevelController.
