@@ -22,6 +22,7 @@ public static class Program
 		Engine.RegisterScene(3, Scene3.Build);
 		Engine.RegisterScene(4, Scene4.Build);
 		Engine.RegisterScene(5, Scene5.Build);
+		Engine.RegisterScene(6, Scene6.Build);
 		Engine.RegisterScene(11, Scene11.Build);
 		Engine.RegisterScene(12, Scene12.Build);
 		Engine.Boot(0);

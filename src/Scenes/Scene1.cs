@@ -151,7 +151,7 @@ public static class Scene1
 		bubbles.gameObject.AddComponent<PosBubbles>().HudCamera = hudCamera;
 
 		// Energies, levels and coins
-		level.transform.SetParent(hud.transform, false);
+		// LevelController sits outside the HUD: a level-up switches the HUD off while its coroutines still run.
 		level.ControlFlow = flowObject.transform;
 		level.DialogController = flowObject.transform;
 		level.textLevel = Make.Text("TextLevel", level.transform, Vector3.zero);
@@ -517,10 +517,6 @@ public static class Scene1
 			wardrobe.catArray[c] = new DressCharacter.Category { elements = elements };
 		}
 		level.DUCharacter = wardrobe.transform;
-		level.star.gameObject.AddComponent<Animator>();
-		// A level-up switches the HUD off while LevelController's coroutines still run (FinishStarAnim frees the next
-		// level's animation): LevelController must sit outside the HUD.
-		level.transform.SetParent(null, false);
 	}
 
 	/// <summary>

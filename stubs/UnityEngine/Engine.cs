@@ -275,12 +275,17 @@ namespace UnityEngine
 				}
 		}
 
-		// As the app closes: OnApplicationQuit, then every object goes (OnDisable, OnDestroy), then the prefs are written.
+		// As the app closes: OnApplicationQuit, then every script is disabled, then destroyed, then the prefs are written.
 		public static void Quit()
 		{
 			SendToAll("OnApplicationQuit", null);
+			List<MonoBehaviour> all = scripts.FindAll(mb => !mb.destroyed && mb.awoken);
+			foreach (MonoBehaviour mb in all)
+				if (!mb.destroyed && mb.isActiveAndEnabled) Messages.Call(mb, "OnDisable", null, false);
+			foreach (MonoBehaviour mb in all)
+				if (!mb.destroyed) Messages.Call(mb, "OnDestroy", null, false);
 			foreach (GameObject go in objects.ToArray())
-				if (go.transform.parent == null && !go.destroyed) DestroyNow(go);
+				if (go.transform.parent == null && !go.destroyed) MarkTree(go.transform);
 			Quitting?.Invoke();
 		}
 	}
