@@ -1060,7 +1060,7 @@ public class Manager : MonoBehaviour
 							Unesi(8, 1);
 						}
 					}
-					else if (text == "Easy")
+					else if (text == "Easy" && mozeDaIgra)
 					{
 						if (Tezina != 1)
 						{
@@ -1070,7 +1070,7 @@ public class Manager : MonoBehaviour
 							brojPobedaNaTezini = 0;
 						}
 					}
-					else if (text == "Medium")
+					else if (text == "Medium" && mozeDaIgra)
 					{
 						if (Tezina != 2)
 						{
@@ -1080,14 +1080,14 @@ public class Manager : MonoBehaviour
 							brojPobedaNaTezini = 0;
 						}
 					}
-					else if (text == "Hard")
+					else if (text == "Hard" && mozeDaIgra)
 					{
 						if (Tezina != 3)
 						{
 							Resetuj(3);
 							brojPobedaNaTezini = 0;
 						}
-					} else if (text == "Expert") {
+					} else if (text == "Expert" && mozeDaIgra) {
 						if (Tezina != 4)
 						{
 							PostaviTezinu(3);

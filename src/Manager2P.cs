@@ -32,6 +32,7 @@ public class Manager2P : MonoBehaviour {
     int brojNereseno;
 
     bool Igrac1;
+    bool mozeDaIgra = true;
 
     //Linije koje se ukljucuju posle pobede
     public GameObject[] Linije;
@@ -95,6 +96,7 @@ public class Manager2P : MonoBehaviour {
 
     //Poruke i cekanje pre restart-a
     private IEnumerator SacekajIResetuj(float t,int rez) {
+        mozeDaIgra = false;
 
         switch(rez) {
             case 1:
@@ -183,6 +185,7 @@ public class Manager2P : MonoBehaviour {
 
     //Vrsi potez u zadato polje i izmenjuje igraca
     private void Unesi(int polje,int igrac) {
+        if(!mozeDaIgra) return;
         if(igrac == 0) {
             Stanje[polje] = 0;
             Igrac1 = false;
@@ -205,6 +208,7 @@ public class Manager2P : MonoBehaviour {
 
     //Resetuje ceo tablevisnu na pocetak
     public void Resetuj(int tez) {
+        mozeDaIgra = true;
 
         if(Stanje.Length > 4) {
             for(int i = 0;i < 9;i++) {

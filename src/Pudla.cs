@@ -631,7 +631,7 @@ public class Pudla : MonoBehaviour
 			HighScoreText.text = PlayerPrefs.GetInt ("PoeniBroj").ToString ();
 			int pom = PlayerPrefs.GetInt ("PoeniBroj");
 			if (GameObject.Find ("Comunication") != null) {
-				GameObject.Find ("Comunication").SendMessage ("ScorezaJump", pom);
+				GameObject.Find ("Comunication").SendMessage ("ScoreZaJump", pom);
 			}
 
 		}

@@ -18,6 +18,7 @@ public static class Program
 		Engine.RegisterScene(2, Scene2.Build);
 		Engine.RegisterScene(7, Scene7.Build);
 		Engine.RegisterScene(8, Scene8.Build);
+		Engine.RegisterScene(9, Scene9.Build);
 		Engine.RegisterScene(10, Scene10.Build);
 		Engine.RegisterScene(3, Scene3.Build);
 		Engine.RegisterScene(4, Scene4.Build);

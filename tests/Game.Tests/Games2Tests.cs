@@ -34,7 +34,7 @@ public class Games2Tests
 	/// <summary>What each `show NAME` printed: the lines under NAME.</summary>
 	static string[] Shown(string output, string name)
 	{
-		return Regex.Matches(output, "\n" + name + "\n((?:  .*\n)*)").Select(m => m.Groups[1].Value).ToArray();
+		return Regex.Matches(output, "(?m)^" + name + "\n((?:  .*\n)*)").Select(m => m.Groups[1].Value).ToArray();
 	}
 
 	/// <summary>A shown board, cell by cell: X, O or '.'.</summary>
@@ -50,6 +50,7 @@ public class Games2Tests
 	public void XOPlaysTheBotAtEachDifficultyCountsWinsLossesAndDrawsPlaysTwoPlayersAndCarriesTheCoinsHome()
 	{
 		string[] levels = { "Easy", "Medium", "Hard", "Expert" };
+		// most turns at Easy, where the bot loses and draws most often
 		int[] turns = { 180, 18, 30, 30 };
 		using (var game = new GameProcess())
 		{
@@ -68,8 +69,9 @@ public class Games2Tests
 				"wait 2.2" });
 			foreach (int cell in new[] { 0, 1, 2, 4, 3, 5, 7, 6, 8 })
 				commands.Add("tap Polje" + cell);
-			commands.AddRange(new[] { "show Multiplayer", "wait 2.2", "show Multiplayer", "tap 1PL", "show GLAVNI", "tap ExitDugme", "wait 2",
-				"prefs coinsCount", "tap XO", "wait 1", "prefs EnergyLiving", "key Escape", "wait 2", "prefs" });
+			// back to one player, and out by the back button
+			commands.AddRange(new[] { "show Multiplayer", "wait 2.2", "show Multiplayer", "tap 1PL", "show GLAVNI", "key Escape", "wait 2",
+				"prefs coinsCount", "prefs" });
 			string output = game.Run(commands.ToArray());
 
 			string played = output.Substring(0, output.IndexOf("Loader: loading scene 1", output.IndexOf("Ulaz X-O")));
@@ -111,9 +113,78 @@ public class Games2Tests
 			Assert.DoesNotContain("GornjiMulti", back);
 			Assert.Contains("BrojPobedaX \"" + x + "\"", back);
 
-			MatchCollection energies = Regex.Matches(output, "EnergyLiving = (\\d+)");
-			Assert.True(int.Parse(energies[1].Groups[1].Value) > int.Parse(energies[0].Groups[1].Value));
-			Assert.Contains("Loader: loading scene 1", output.Substring(output.LastIndexOf("Ulaz X-O")));
+			Assert.True(int.Parse(game.Prefs()["EnergyLiving"]) > Pref(output, "EnergyLiving"));
+		}
+	}
+
+	/// <summary>
+	/// One life of Spikes: a tap (on the floor or a wall, where a tap lands in the game) about every 0.83 seconds, which
+	/// keeps the fish about level, sometimes a little sooner or later; then no more taps, and it falls.
+	/// </summary>
+	static IEnumerable<string> Swim()
+	{
+		string[] taps = { "tap Quad", "tap levo", "tap desno" }, waits = { "wait 0.733", "wait 0.733", "wait 0.6", "wait 0.85" };
+		for (int i = 0; i < 30; i++)
+		{
+			yield return taps[i % taps.Length];
+			yield return waits[i % waits.Length];
+		}
+		yield return "wait 3";
+	}
+
+	[Fact]
+	public void SpikesScoresTheWallsOffersARevivedSwimKeepsTheBestAndCarriesTheCoinsHome()
+	{
+		using (var game = new GameProcess())
+		{
+			game.Run("wait 1");
+			var commands = new List<string>(ToTheMenu) { "tap Spikes", "wait 1", "prefs EnergyLiving", "show Objashnjenje", "tap Quad",
+				// a finger put on the pause button and lifted off it: no pause; then the back button, the pause button and
+				// the app sent away each pause, and the game goes on
+				"press PauzaDugme", "release levo", "show PauzaMeni", "key Escape", "show PauzaMeni", "wait 1", "key Escape",
+				"tap PauzaDugme", "show PauzaMeni", "tap ResumeDugme", "pause", "resume", "wait 1", "show PauzaMeni", "tap ResumeDugme",
+				"show HUD" };
+			// the first loss: the video, a tap, the same game goes on; then no video (No, the back button, No)
+			commands.AddRange(Swim());
+			commands.AddRange(new[] { "show revievEkran", "tap YesDugme", "wait 0.5", "show Objashnjenje", "tap RevivekKolajder" });
+			commands.AddRange(Swim());
+			foreach (string no in new[] { "tap NoDugme", "key Escape", "tap NoDugme" })
+			{
+				commands.AddRange(new[] { "show KrajEkran", "tap RestartDugme", "wait 1" });
+				commands.AddRange(Swim());
+				commands.AddRange(new[] { "show revievEkran", no });
+			}
+			commands.AddRange(new[] { "show KrajEkran", "tap QuitDugme", "wait 2", "prefs coinsCount", "prefs brojKoina" });
+			string output = game.Run(commands.ToArray());
+
+			string played = output.Substring(0, output.IndexOf("Loader: loading scene 1", output.IndexOf("Ulaz Spikes")));
+			Assert.DoesNotContain("Exception", played);
+			Assert.Contains("TapToSwim \"Tap to swim\"", played);
+			int started = played.IndexOf("\nObjashnjenje\n");
+			Assert.True(played.IndexOf("no such active object", started) < played.IndexOf("\nPauzaMeni\n", started));
+			Assert.Equal(3, Regex.Matches(played, "Pauza \"Paused\"").Count);
+			Assert.Contains("Progress", Shown(played, "HUD")[0]);
+
+			Assert.Equal(4, Shown(played, "revievEkran").Count(s => s.Contains("Nastavi \"Continue?\"")));
+			Assert.Single(Regex.Matches(played, "\\[platform\\] PustiVideoReklame"));
+			Assert.Contains("TapToSwim", Shown(played, "Objashnjenje")[1]);
+
+			MatchCollection ends = Regex.Matches(played, "Score \"(\\d+)\"\\n  Best \"(\\d+)\"\\n  Coins \"(\\d+)\"");
+			Assert.Equal(4, ends.Count);
+			int best = 0, coins = 0;
+			foreach (Match end in ends)
+			{
+				best = Math.Max(best, int.Parse(end.Groups[1].Value));
+				coins += int.Parse(end.Groups[3].Value);
+				Assert.Equal(best, int.Parse(end.Groups[2].Value));
+			}
+			Assert.True(best > 0 && coins > 0, "best " + best + ", coins " + coins);
+			Assert.Equal(best.ToString(), game.Prefs()["score"]);
+
+			MatchCollection coinCounts = Regex.Matches(output, "coinsCount = (\\d+)");
+			Assert.Equal(int.Parse(coinCounts[0].Groups[1].Value) + coins, int.Parse(coinCounts[1].Groups[1].Value));
+			Assert.Contains("brojKoina = 0", output);
+			Assert.True(int.Parse(game.Prefs()["EnergyLiving"]) > Pref(output, "EnergyLiving"));
 		}
 	}
 
@@ -127,11 +198,12 @@ public class Games2Tests
 			var commands = new List<string>(ToTheMenu) { "tap XO", "wait 1", "tap 2PL" };
 			foreach (int cell in new[] { 0, 3, 1, 4, 2, 8 })
 				commands.Add("tap Polje" + cell);
-			commands.AddRange(new[] { "wait 2.5", "show Multiplayer", "prefs brojPobedaXMulti", "prefs brojPobedaOMulti" });
+			commands.AddRange(new[] { "wait 2.5", "show Multiplayer", "prefs brojPobedaXMulti", "prefs brojPobedaOMulti", "tap ExitDugme", "wait 1" });
 			string output = game.Run(commands.ToArray());
 
 			Assert.Equal(1, Pref(output, "brojPobedaXMulti") + Pref(output, "brojPobedaOMulti"));
 			Assert.Equal(".........", Board(Shown(output, "Multiplayer")[0]));
+			Assert.Contains("Loader: loading scene 1", output.Substring(output.IndexOf("Ulaz X-O")));
 		}
 	}
 
