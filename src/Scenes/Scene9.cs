@@ -35,7 +35,6 @@ public static class Scene9
 		GameObject dog = Make.Obj("kobeGlavni", null, new Vector3(0, -3, 0), typeof(Pudla), typeof(Rigidbody2D));
 		dog.AddComponent<BoxCollider2D>().size = new Vector2(0.6f, 1.2f);
 		cameraObject.GetComponent<Prati>().Kuche = dog.transform;
-		dog.AddComponent<Lift>();
 		Pudla pudla = dog.GetComponent<Pudla>();
 		pudla.ManjaPudla = Make.Obj("ManjaPudla", dog.transform, typeof(SpriteRenderer), typeof(Animator));
 		Transform effects = Make.Obj("Efekti", dog.transform).transform;
@@ -248,6 +247,4 @@ public static class Scene9
 			SendMessage("Nestajem");
 		}
 	}
-
-	class Lift : MonoBehaviour { void FixedUpdate() { if (!Pudla.Mrtav) { GetComponent<Rigidbody2D>().velocity = new Vector2(0, 12); } } }
 }
