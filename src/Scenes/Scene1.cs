@@ -361,7 +361,7 @@ public static class Scene1
 			DressKitchen.Element[] elements = new DressKitchen.Element[Items];
 			for (int k = 0; k < Items; k++)
 				elements[k] = new DressKitchen.Element { elementName = "Kitchen" + names[c] + k, bought = k == 0, seen = k == 0,
-					active = k == 0, premium = k == Items - 1, unlockAtLvl = UnlockLevel(11 + c, k), price = 50 * k,
+					active = k == 0, premium = k == Items - 1, unlockAtLvl = UnlockLevel(11 + c, k), price = Price(k),
 					Object1 = Make.Off(Make.Obj(names[c] + k, room.transform)), Object2 = Make.Off(Make.Obj(names[c] + k, rooms.rooms3D[5].transform)) };
 			decorKitchen.catArray[c] = new DressKitchen.Category { elements = elements };
 		}
@@ -369,13 +369,19 @@ public static class Scene1
 	}
 
 	/// <summary>
-	/// The level at which element k of a decor category unlocks: the first from the start, the others in four rounds
-	/// over all categories in the order of the level-up icons (icon: the category's icon index, 0..27), so that a
-	/// level unlocks two or three elements.
+	/// The five elements of a decor category: 0 is there from the start, 1 and 2 come free with a level, 3 is bought
+	/// with coins, 4 is premium (the full game). UnlockLevel gives the level of 1 and 2 in two rounds over all
+	/// categories in the order of the level-up icons (icon: the category's icon index, 0..27), so that a level
+	/// unlocks two or three elements; the others are open from level 1.
 	/// </summary>
 	static int UnlockLevel(int icon, int k)
 	{
-		return k == 0 ? 1 : 2 + icon * 2 / 5 + 11 * (k - 1);
+		return k == 1 || k == 2 ? 2 + icon * 2 / 5 + 11 * (k - 1) : 1;
+	}
+
+	static int Price(int k)
+	{
+		return k == 3 ? 100 : 0;
 	}
 
 	/// <summary>
@@ -435,7 +441,7 @@ public static class Scene1
 			for (int k = 0; k < Items; k++)
 			{
 				DressBathRoom.Element e = elements[k] = new DressBathRoom.Element { elementName = "Bathroom" + names[c] + k, bought = k == 0,
-					seen = k == 0, active = k == 0, premium = k == Items - 1, unlockAtLvl = UnlockLevel(17 + c, k), price = 50 * k };
+					seen = k == 0, active = k == 0, premium = k == Items - 1, unlockAtLvl = UnlockLevel(17 + c, k), price = Price(k) };
 				e.Object1 = Make.Off(c == 3 ? Make.Button(names[c] + k, bath.ToiletHolder, Vector3.zero, typeof(Animator)) : Make.Obj(names[c] + k, room.transform));
 				e.Object2 = Make.Off(Make.Obj(names[c] + k, rooms.rooms3D[6].transform));
 				if (c == 2)
@@ -478,7 +484,7 @@ public static class Scene1
 			DressBedRoom.Element[] elements = new DressBedRoom.Element[Items];
 			for (int k = 0; k < Items; k++)
 				elements[k] = new DressBedRoom.Element { elementName = "Bedroom" + names[c] + k, bought = k == 0, seen = k == 0,
-					active = k == 0, premium = k == Items - 1, unlockAtLvl = UnlockLevel(22 + c, k), price = 50 * k,
+					active = k == 0, premium = k == Items - 1, unlockAtLvl = UnlockLevel(22 + c, k), price = Price(k),
 					Object1 = Make.Off(c == 3 ? Make.Button(names[c] + k, bed.LapmsHolder, Vector3.zero) : Make.Obj(names[c] + k, room.transform)),
 					Object2 = Make.Off(Make.Obj(names[c] + k, rooms.rooms3D[7].transform)) };
 			decorBedRoom.catArray[c] = new DressBedRoom.Category { elements = elements };
@@ -505,7 +511,7 @@ public static class Scene1
 			for (int k = 0; k < Items; k++)
 			{
 				DressCharacter.Element e = elements[k] = new DressCharacter.Element { elementName = "Pet" + names[c] + k, bought = k == 0,
-					seen = k == 0, active = k == 0, premium = k == Items - 1, unlockAtLvl = UnlockLevel(c, k), price = 50 * k,
+					seen = k == 0, active = k == 0, premium = k == Items - 1, unlockAtLvl = UnlockLevel(c, k), price = Price(k),
 					colorable = c == names.Length - 1, Object1 = Make.Off(Make.Obj(names[c] + k, avatar.transform)),
 					Object2 = Make.Off(Make.Obj(names[c] + k, rooms.rooms3D[8].transform)) };
 				if (e.colorable)
@@ -1243,9 +1249,8 @@ public static class Scene1
 	}
 
 	/// <summary>
-	/// A decor category of the living room (icon: its level-up icon): the first element is the one the room starts
-	/// with; the others unlock level by level (UnlockLevel), cost coins, and the last is premium. Each element shows
-	/// two objects (with a colourable part).
+	/// A decor category of the living room (icon: its level-up icon), its elements as UnlockLevel says. Each element
+	/// shows two objects (with a colourable part).
 	/// </summary>
 	static DressLiving.Category LivingCategory(int icon, string name, DressLiving.Category.Type type, Transform parent, int localization)
 	{
@@ -1254,7 +1259,7 @@ public static class Scene1
 		for (int k = 0; k < Items; k++)
 		{
 			DressLiving.Element e = category.elements[k] = new DressLiving.Element { elementName = name + k, unlocked = k == 0,
-				bought = k == 0, seen = k == 0, active = k == 0, unlockAtLvl = UnlockLevel(icon, k), price = 50 * k, premium = k == Items - 1,
+				bought = k == 0, seen = k == 0, active = k == 0, unlockAtLvl = UnlockLevel(icon, k), price = Price(k), premium = k == Items - 1,
 				localizationIndex = localization + k, mat = new Material(), materialElements = new DressLiving.MaterialProps { xTiling = 1, yTiling = 1 } };
 			e.Object1 = Make.Off(Make.Obj(name + k, parent));
 			e.Object2 = Make.Off(Make.Obj(name + k + "Shadow", parent));

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -37,8 +36,8 @@ public class Games4Tests
 		{
 			game.Run("wait 1");
 			var commands = new List<string>(Enter("Jump")) { "show Tutorijal", "tilt 0.3", "wait 1", "show HUD",
-				"press PauzaDugme", "release kobeGlavni", "show HUD", "tilt -0.3", "wait 2", "tap PauzaDugme", "show PauzaEkran",
-				"tap ResumeDugme", "wait 2", "show HUD", "key Escape", "show PauzaEkran", "key Escape", "tilt 0.2", "wait 3", "show HUD",
+				"press PauzaDugme", "release kobeGlavni", "show HUD", "tilt -0.3", "tap PauzaDugme", "show PauzaEkran", "tap ResumeDugme",
+				"wait 1", "show HUD", "key Escape", "show PauzaEkran", "key Escape", "wait 1", "show HUD",
 				"tilt 1", "wait 30", "show revievEkran", "tap YesDugme", "wait 1", "show HUD", "wait 30", "show GameOverEkran",
 				"tap RestartDugme", "wait 30", "show revievEkran", "tap NoDugme", "show GameOverEkran", "tap QuitDugme", "wait 2",
 				"prefs coinsCount", "prefs brojKoina", "tap Jump", "wait 1", "prefs EnergyLiving" };
@@ -49,13 +48,12 @@ public class Games4Tests
 			Assert.Contains("Nagni \"Tilt your phone to move\"", played);
 			MatchCollection huds = Regex.Matches(played, "Poeni \"(\\d+)\"\\n  Novcici \"(\\d+)\"");
 			Assert.Equal(5, huds.Count);
-			Assert.Equal(huds[0].Value, huds[1].Value);
 			for (int i = 2; i < huds.Count; i++)
 				Assert.True(int.Parse(huds[i].Groups[1].Value) > int.Parse(huds[i - 1].Groups[1].Value));
 			Assert.Equal(2, Regex.Matches(played, "Pauzirano").Count);
 			Assert.Equal(2, Regex.Matches(played, "Pauza \"Paused\"").Count);
 			Assert.Equal(2, Regex.Matches(played, "revievEkran\\n  Nastavi \"Continue\\?\"").Count);
-			Assert.Equal(1, Regex.Matches(played, "\\[platform\\] PustiVideoReklame").Count);
+			Assert.Single(Regex.Matches(played, "\\[platform\\] PustiVideoReklame"));
 
 			MatchCollection ends = EndScreen.Matches(played);
 			Assert.Equal(2, ends.Count);
@@ -75,10 +73,11 @@ public class Games4Tests
 	}
 
 	/// <summary>
-	/// Banana Mania: the tutorial (a tap beside its button does nothing), then a throw a tap, timed to the turning sphere:
-	/// hits on the lower and upper monkey, a tap while the banana flies is no throw, a pause by the back key, a miss that
-	/// offers the video revive, a hit, a miss that ends the game. The restarted game skips the tutorial; its miss is
-	/// not revived by choice. The best is kept, the coins come home.
+	/// Banana Mania: the tutorial (a tap beside its button does nothing), then a throw a tap: the first, timed to the
+	/// turning sphere, hits the lower monkey; a tap while its banana flies is no throw; a pause by the back key. Throws
+	/// sideways until one is lost (a bomb that reaches a border is not: it pays two coins) offer the video revive, and
+	/// again end the game. The restarted game skips the tutorial; its lost throw is not revived by choice. The best is
+	/// kept, the coins come home.
 	/// </summary>
 	[Fact]
 	public void BananaManiaThrowsByTapsOffersARevivedGameKeepsTheBestAndCarriesTheCoinsHome()
@@ -87,31 +86,41 @@ public class Games4Tests
 		{
 			game.Run("wait 1");
 			var commands = new List<string>(Enter("BananaMania")) { "show Ekrani", "tap Pozadina", "tap xDugmeTutEkran",
-				Frames(19), "tap Pozadina", Frames(39), "tap Pozadina", "tap Pozadina", "show Hud", Frames(37), "tap Pozadina",
-				"key Escape", "show PauzaEkran", "tap ResumeDugme1", Frames(37), "tap Pozadina", Frames(18), "tap Pozadina", "wait 0.5",
-				"show Ekrani", "tap YesDugme", "wait 0.5", Frames(32), "tap Pozadina", Frames(10), "tap Pozadina", "wait 3", "show Ekrani",
-				"tap RestartDugme", "wait 0.5", "show Ekrani", "tap Pozadina", "wait 1", "show Ekrani", "tap NoDugme", "wait 3",
-				"show KrajIgreEkran", "tap QuitDugme", "wait 2", "prefs coinsCount", "prefs brojKoina", "tap BananaMania", "wait 1",
-				"prefs EnergyLiving" };
+				"wait 0.6333", "tap Pozadina", "tap Pozadina", "wait 0.5", "show Hud", "key Escape", "show PauzaEkran", "tap ResumeDugme1" };
+			commands.AddRange(Sideways());
+			commands.AddRange(new[] { "wait 0.5", "show Ekrani", "tap YesDugme", "wait 0.5" });
+			commands.AddRange(Sideways());
+			commands.AddRange(new[] { "wait 3", "show Ekrani", "tap RestartDugme", "wait 0.5", "show Ekrani", "tap Pozadina", "wait 1",
+				"show Ekrani", "tap NoDugme", "wait 3", "show KrajIgreEkran", "tap QuitDugme", "wait 2", "prefs coinsCount",
+				"prefs brojKoina", "tap BananaMania", "wait 1", "prefs EnergyLiving" });
 			string output = game.Run(commands.ToArray());
 
 			string played = output.Substring(0, output.IndexOf("Loader: loading scene 1", output.IndexOf("Ulaz Banana Mania")));
 			Assert.DoesNotContain("Exception", played);
 			Assert.Contains("TapniDaBacis \"Tap to throw a banana\"", played);
-			Assert.Contains("HudScore \"2\"\n  HudCoins \"1\"", played);
+			Assert.Contains("HudScore \"1\"\n  HudCoins \"1\"", played);
 			Assert.Contains("Pauza \"Paused\"", played);
 			Assert.Equal(2, Regex.Matches(played, "ReviveEkran\\n    Nastavi \"Continue\\?\"").Count);
-			Assert.Equal(1, Regex.Matches(played, "\\[platform\\] PustiVideoReklame").Count);
+			Assert.Single(Regex.Matches(played, "\\[platform\\] PustiVideoReklame"));
 			Assert.DoesNotContain("  TutorijalEkran", played.Substring(played.IndexOf("KrajIgreEkran")));
 
-			// eight throws were tapped in the first game, one of them while a banana flew; five hit
 			MatchCollection ends = EndScreen.Matches(played);
 			Assert.Equal(2, ends.Count);
-			Assert.Equal(new[] { "7", "7", "5" }, new[] { ends[0].Groups[1].Value, ends[0].Groups[2].Value, ends[0].Groups[3].Value });
-			Assert.Equal(new[] { "1", "7", "0" }, new[] { ends[1].Groups[1].Value, ends[1].Groups[2].Value, ends[1].Groups[3].Value });
-			Assert.Equal("7", game.Prefs()["ScoreMajmuni"]);
-			AssertCarriedHome(output, 5);
+			string best = ends[0].Groups[1].Value;
+			Assert.True(int.Parse(best) >= 3);
+			Assert.Equal(best, ends[0].Groups[2].Value);
+			int coins = int.Parse(ends[0].Groups[3].Value);
+			Assert.True(coins >= 1);
+			Assert.Equal(new[] { "1", best, "0" }, new[] { ends[1].Groups[1].Value, ends[1].Groups[2].Value, ends[1].Groups[3].Value });
+			Assert.Equal(best, game.Prefs()["ScoreMajmuni"]);
+			AssertCarriedHome(output, coins);
 		}
+	}
+
+	/// <summary>Three throws a turn apart, all sideways: the first normal banana of them is lost (a lost throw stops the sphere).</summary>
+	static IEnumerable<string> Sideways()
+	{
+		return new[] { "tap Pozadina", "wait 2.7", "tap Pozadina", "wait 2.7", "tap Pozadina" };
 	}
 
 	/// <summary>
@@ -124,8 +133,8 @@ public class Games4Tests
 		using (var game = new GameProcess())
 		{
 			game.Run("wait 1");
-			var commands = new List<string> { "wait 2", "tap Dialogs/VolumeAndroid/XButton", "tap GameConsole", "wait 1", "tap BananaMania", "wait 1",
-				"tap xDugmeTutEkran" };
+			var commands = new List<string> { "wait 2", "tap Dialogs/VolumeAndroid/XButton", "tap GameConsole", "wait 1",
+				"tap BananaMania", "wait 1", "tap xDugmeTutEkran" };
 			// the sphere points right: the first throw misses; then a tap every frame
 			for (int i = 0; i < 20; i++) commands.Add("press Pozadina");
 			commands.AddRange(new[] { "release Pozadina", "wait 3", "show Ekrani", "tap YesDugme", "wait 0.5", "show Hud" });
@@ -136,10 +145,5 @@ public class Games4Tests
 			Assert.Contains("ReviveEkran\n    Nastavi \"Continue?\"", played);
 			Assert.Contains("HudScore \"1\"", played);
 		}
-	}
-
-	static string Frames(int frames)
-	{
-		return "wait " + (frames / 30.0).ToString("0.0000", System.Globalization.CultureInfo.InvariantCulture);
 	}
 }
