@@ -16,14 +16,14 @@ public static class Program
 		Engine.RegisterScene(0, Scene0.Build);
 		Engine.RegisterScene(1, Scene1.Build);
 		Engine.RegisterScene(2, Scene2.Build);
-		Engine.RegisterScene(7, Scene7.Build);
-		Engine.RegisterScene(8, Scene8.Build);
-		Engine.RegisterScene(9, Scene9.Build);
-		Engine.RegisterScene(10, Scene10.Build);
 		Engine.RegisterScene(3, Scene3.Build);
 		Engine.RegisterScene(4, Scene4.Build);
 		Engine.RegisterScene(5, Scene5.Build);
 		Engine.RegisterScene(6, Scene6.Build);
+		Engine.RegisterScene(7, Scene7.Build);
+		Engine.RegisterScene(8, Scene8.Build);
+		Engine.RegisterScene(9, Scene9.Build);
+		Engine.RegisterScene(10, Scene10.Build);
 		Engine.RegisterScene(11, Scene11.Build);
 		Engine.RegisterScene(12, Scene12.Build);
 		Engine.Boot(0);
