@@ -8,7 +8,6 @@
 // them. Everything else is only printed.
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Text;
 
 namespace UnityEngine
@@ -44,9 +43,6 @@ namespace UnityEngine
 		static readonly List<string> calledOrder = new List<string>();
 		static readonly Dictionary<string, int> counts = new Dictionary<string, int>();
 		static readonly SortedDictionary<int, string> notifications = new SortedDictionary<int, string>();
-
-		[ModuleInitializer]
-		internal static void Init() { Engine.PlatformReport = Report; }
 
 		public static void Call(string method, object[] args)
 		{
@@ -97,7 +93,7 @@ namespace UnityEngine
 			});
 		}
 
-		static string Report()
+		internal static string Report()
 		{
 			StringBuilder sb = new StringBuilder("platform calls:");
 			if (calledOrder.Count == 0) sb.Append(" none");

@@ -22,7 +22,8 @@ namespace UnityEngine
 		public static int CurrentScene { get; private set; } = -1;
 		public static bool Building { get { return buildList != null; } }
 		public static bool QuitRequested;
-		public static Func<string> PlatformReport;
+		// What the phone stand-in was asked and holds (the typed command `platform`).
+		public static Func<string> PlatformReport = AndroidActivity.Report;
 
 		public static event Action BeforeFrame;
 		public static event Action FixedStep;

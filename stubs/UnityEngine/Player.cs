@@ -48,7 +48,7 @@ namespace UnityEngine
 				case "resume": Engine.SendToAll("OnApplicationPause", false); Frame(); break;
 				case "show": Show(rest); break;
 				case "prefs": Engine.Print(PlayerPrefs.Dump(rest.Length == 0 ? null : rest) ?? ""); break;
-				case "platform": if (Engine.PlatformReport != null) Engine.Print(Engine.PlatformReport()); break;
+				case "platform": Engine.Print(Engine.PlatformReport()); break;
 				case "quit": Engine.QuitRequested = true; break;
 				default: Engine.Print("unknown command"); break;
 			}

@@ -140,7 +140,7 @@ public class ScreensATests
 				server.Kill();
 			}
 			string recorded = server.StandardOutput.ReadToEnd();
-			Assert.Equal(1, Regex.Matches(recorded, "subscribed ").Count);
+			Assert.Single(Regex.Matches(recorded, "subscribed "));
 			Assert.Contains("subscribed name=Ana email=ana@mail.com list=LIST_ID_ENGLISH game=MyVirtualTooth", recorded);
 		}
 	}
@@ -155,7 +155,7 @@ public class ScreensATests
 				"tap ShareButton", "tap SaveButton", "wait 1", "show FullScreens", "tap ScreenshotBut", "wait 2", "key Escape", "wait 1",
 				"show FullScreens");
 			Assert.Contains("ShareImage\n  SaveButton\n  ShareButton\n  Picture", run);
-			Assert.Equal(1, Regex.Matches(run, Regex.Escape("[platform] ShareSlikeDefault(" + photo + ")")).Count);
+			Assert.Single(Regex.Matches(run, Regex.Escape("[platform] ShareSlikeDefault(" + photo + ")")));
 			Assert.Contains("[platform] OsveziGaleriju(" + photo + ")", run);
 			Assert.Equal(2, Regex.Matches(run, "\nFullScreens\n(?! )").Count);
 			Assert.True(File.Exists(photo));
