@@ -1,3 +1,4 @@
+using UnityEngine;
 using System;
 using System.IO;
 using System.Linq;
@@ -93,5 +94,28 @@ public class DentistTests
 			Assert.Contains("Loader: loading scene 1", output.Substring(output.IndexOf("Loader: loading scene 12")));
 			Assert.Equal("1010", game.Prefs()["coinsCount"]);
 		}
+	}
+}
+
+/// <summary>The phone's own way into the brushing room (from its brushing reminder): Comunication.Scrub.</summary>
+[Collection("engine")]
+public class BrushingRoomRulesTests
+{
+	[Fact]
+	public void ThePhonesScrubCallOpensTheBrushingRoomFromTheMainScene()
+	{
+		PlayerPrefs.SetString("TutorialShown", "aaa");
+		Engine.RegisterScene(0, Scene0.Build);
+		Engine.RegisterScene(1, Scene1.Build);
+		Engine.RegisterScene(12, Scene12.Build);
+		Engine.Boot(0);
+		Engine.RunSeconds(1);
+		Assert.Equal(1, Engine.CurrentScene);
+
+		GameObject.Find("Comunication").SendMessage("Scrub", "");
+		Engine.RunSeconds(0.5f);
+
+		Assert.Equal(12, Engine.CurrentScene);
+		Assert.NotNull(GameObject.Find("WelcomeScrubDialog"));
 	}
 }
