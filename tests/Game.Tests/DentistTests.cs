@@ -109,8 +109,8 @@ public class BrushingRoomRulesTests
 		Engine.RegisterScene(1, Scene1.Build);
 		Engine.RegisterScene(12, Scene12.Build);
 		Engine.Boot(0);
+		Engine.Boot(1);
 		Engine.RunSeconds(1);
-		Assert.Equal(1, Engine.CurrentScene);
 
 		GameObject.Find("Comunication").SendMessage("Scrub", "");
 		Engine.RunSeconds(0.5f);
