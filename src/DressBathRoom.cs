@@ -7,16 +7,9 @@ using UnityEngine;
 
 public class DressBathRoom : DressRoom
 {
-	[System.Serializable]
-	public class ColoringPalette
-	{
-		public Color[] list;
-	}
-
 	public ColoringPalette[] palette;
 
 	int colorCategoryIndex = 2;
-	int[] currentColorIndex = new int[0];
 
 	protected override string ActiveKey { get { return "bathActive"; } }
 	protected override string SeenKey { get { return "BathroomSeen"; } }
@@ -32,8 +25,7 @@ public class DressBathRoom : DressRoom
 
 	protected override void RestoreColours()
 	{
-		currentColorIndex = new int[catArray[colorCategoryIndex].elements.Length];
-		for (int i = 0; i < currentColorIndex.Length; i++)
+		for (int i = 0; i < catArray[colorCategoryIndex].elements.Length; i++)
 		{
 			ColorElement(colorCategoryIndex, i, PlayerPrefs.GetInt("colorActiveBathC2E"+i.ToString(), 0));
 		}
@@ -47,13 +39,13 @@ public class DressBathRoom : DressRoom
 			element.Object1.transform.GetChild(i).GetComponent<SpriteRenderer>().color = palette[elementIndex].list[palletteColorIndex];
 			element.Object2.transform.GetChild(i).GetComponent<SpriteRenderer>().color = palette[elementIndex].list[palletteColorIndex];
 		}
-		currentColorIndex[elementIndex] = palletteColorIndex;
+		element.currentColorIndex = palletteColorIndex;
 		PlayerPrefs.SetInt("colorActiveBathC2E"+elementIndex.ToString(), palletteColorIndex);
 	}
 
 	public int getCurrentColorIndex(int categoryIndex, int elementIndex)
 	{
-		return currentColorIndex[elementIndex];
+		return catArray[categoryIndex].elements[elementIndex].currentColorIndex;
 	}
 
 	public int getColorPaletteLengthForCurrentElement(int elementIndex)

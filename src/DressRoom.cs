@@ -1,8 +1,9 @@
 /*
- * What the kitchen's, the bedroom's and the bathroom's decor catalogues share, in the same role as
- * DressLiving: categories of elements, each element showing its two objects when viewed. The chosen
- * (active) element of category c is kept under ActiveKey+c, seen and bought flags under SeenKey+c
- * and BoughtKey+c: the keys SaveGame reads and writes for that room.
+ * What the kitchen's, the bedroom's and the bathroom's decor catalogues and the pet's wardrobe share,
+ * in the same role as DressLiving: categories of elements, each element showing its two objects when
+ * viewed. The chosen (active) element of category c is kept under ActiveKey+c, seen and bought flags
+ * under SeenKey+c and BoughtKey+c: the keys SaveGame reads and writes for that catalogue. Colours
+ * (the bathroom, the wardrobe) and new elements (the wardrobe) are their own catalogues' business.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,6 +14,7 @@ public abstract class DressRoom : MonoBehaviour
 	public class Category
 	{
 		public Element[] elements;
+		public int paletteIndex;
 	}
 
 	[System.Serializable] 
@@ -29,6 +31,16 @@ public abstract class DressRoom : MonoBehaviour
 
 		public GameObject Object1;
 		public GameObject Object2;
+
+		public bool colorable;
+		public int currentColorIndex;
+		public bool boolNew;
+	}
+
+	[System.Serializable]
+	public class ColoringPalette
+	{
+		public Color[] list;
 	}
 
 	public Category[] catArray;
@@ -86,7 +98,7 @@ public abstract class DressRoom : MonoBehaviour
 		return !element.seen && ConstSet.level >= element.unlockAtLvl && element.unlockAtLvl > 1;
 	}
 
-	void SetElement(int categoryIndex, int elementIndex)
+	protected void SetElement(int categoryIndex, int elementIndex)
 	{
 		ViewElement(categoryIndex, elementIndex);
 		SetActiveProp(categoryIndex, elementIndex);
@@ -111,14 +123,22 @@ public abstract class DressRoom : MonoBehaviour
 		}
 	}
 
-	public void ViewElement(int categoryIndex, int elementIndex)
+	// Shows the objects of one element of the category and hides the others (-1: none shown).
+	protected void ShowElement(int categoryIndex, int elementIndex)
 	{
 		for (int i = 0; i < catArray[categoryIndex].elements.Length; i++)
 		{
-			Element element = catArray[categoryIndex].elements[i];
-			element.Object1.SetActive(i == elementIndex);
-			element.Object2.SetActive(i == elementIndex);
-			element.current = (i == elementIndex);
+			catArray[categoryIndex].elements[i].Object1.SetActive(i == elementIndex);
+			catArray[categoryIndex].elements[i].Object2.SetActive(i == elementIndex);
+		}
+	}
+
+	public void ViewElement(int categoryIndex, int elementIndex)
+	{
+		ShowElement(categoryIndex, elementIndex);
+		for (int i = 0; i < catArray[categoryIndex].elements.Length; i++)
+		{
+			catArray[categoryIndex].elements[i].current = (i == elementIndex);
 		}
 		if (ConstSet.level >= catArray[categoryIndex].elements[elementIndex].unlockAtLvl)
 		{
@@ -302,13 +322,13 @@ public abstract class DressRoom : MonoBehaviour
 		PlayerPrefs.Save();
 	}
 
-	public void SetActiveDataForCategory(int categoryIndex)
+	public virtual void SetActiveDataForCategory(int categoryIndex)
 	{
 		PlayerPrefs.SetInt(ActiveKey+categoryIndex.ToString(), getCurrentElementIndex(categoryIndex));
 		SetElement(categoryIndex, getCurrentElementIndex(categoryIndex));
 	}
 
-	public void GetActiveData()
+	public virtual void GetActiveData()
 	{
 		RestoreColours();
 		for (int i = 0; i < catArray.Length; i++)
