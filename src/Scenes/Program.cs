@@ -71,6 +71,31 @@ public static class Make
 		return source;
 	}
 
+	/// <summary>
+	/// A mini-game's end screen (KrajIgrice), switched off: its titles Score, Best and Coins (into texts from
+	/// `first` on, for the game's XML), the values (score, best, coins), Restart, Quit and Leaderboard. game is its
+	/// leaderboard index, adParameter the name it logs; click is its click sound (null: a sound of its own).
+	/// </summary>
+	public static KrajIgrice EndScreen(string name, Transform parent, Vector3 localPosition, int game, string adParameter,
+		GameObject loader, AudioSource click, TextMesh[] texts, int first, out TextMesh score, out TextMesh best, out TextMesh coins)
+	{
+		KrajIgrice end = Off(Obj(name, parent, localPosition, typeof(KrajIgrice))).GetComponent<KrajIgrice>();
+		end.KlikZvuk = click ?? Sound("KlikZvuk", end.transform, 0.2f);
+		end.KojaIgrica = game;
+		end.reklameParametar = adParameter;
+		end.loader = loader;
+		texts[first] = Text("ScoreNaslov", end.transform, new Vector3(-1, 2, 0));
+		texts[first + 1] = Text("BestNaslov", end.transform, new Vector3(-1, 1, 0));
+		texts[first + 2] = Text("CoinsNaslov", end.transform, new Vector3(-1, 0, 0));
+		score = Text("Score", end.transform, new Vector3(1, 2, 0));
+		best = Text("Best", end.transform, new Vector3(1, 1, 0));
+		coins = Text("Coins", end.transform, new Vector3(1, 0, 0));
+		Button("RestartDugme", end.transform, new Vector3(-1.5f, -2, 0));
+		Button("QuitDugme", end.transform, new Vector3(0, -2, 0));
+		Button("LeaderboardDugme", end.transform, new Vector3(1.5f, -2, 0));
+		return end;
+	}
+
 	public static TextMesh Text(string name, Transform parent, Vector3 localPosition, string text = "")
 	{
 		TextMesh mesh = Obj(name, parent, localPosition, typeof(TextMesh)).GetComponent<TextMesh>();

@@ -94,21 +94,8 @@ public static class Scene4
 		Make.Button("ResumeDugme1", pause.sveMasterTut.transform, new Vector3(0, -2, 0));
 
 		// the end screen: this flight, the best, the coins won (one a pole)
-		k.KrajEkran = Make.Off(Make.Obj("KrajEkran", view, new Vector3(0, 0, -3), typeof(KrajIgrice)));
-		KrajIgrice end = k.KrajEkran.GetComponent<KrajIgrice>();
-		end.KlikZvuk = k.dugme;
-		end.KojaIgrica = 1;
-		end.reklameParametar = "KrajMiniIgriceFlappy";
-		end.loader = loader;
-		texts[1] = Make.Text("ScoreNaslov", k.KrajEkran.transform, new Vector3(-1, 2, 0));
-		texts[2] = Make.Text("BestNaslov", k.KrajEkran.transform, new Vector3(-1, 1, 0));
-		texts[3] = Make.Text("CoinsNaslov", k.KrajEkran.transform, new Vector3(-1, 0, 0));
-		k.ScoreText = Make.Text("Score", k.KrajEkran.transform, new Vector3(1, 2, 0));
-		k.HighScoreText = Make.Text("Best", k.KrajEkran.transform, new Vector3(1, 1, 0));
-		k.coinsWon = Make.Text("Coins", k.KrajEkran.transform, new Vector3(1, 0, 0));
-		Make.Button("RestartDugme", k.KrajEkran.transform, new Vector3(-1.5f, -2, 0));
-		Make.Button("QuitDugme", k.KrajEkran.transform, new Vector3(0, -2, 0));
-		Make.Button("LeaderboardDugme", k.KrajEkran.transform, new Vector3(1.5f, -2, 0));
+		k.KrajEkran = Make.EndScreen("KrajEkran", view, new Vector3(0, 0, -3), 1, "KrajMiniIgriceFlappy", loader, k.dugme, texts, 1,
+			out k.ScoreText, out k.HighScoreText, out k.coinsWon).gameObject;
 
 		XMLMini xml = Make.Obj("XMLMini", null, typeof(XMLMini)).GetComponent<XMLMini>();
 		xml.ObicanFont = new Font();

@@ -117,21 +117,8 @@ public static class Scene6
 		Make.Button("ResumeDugme1", pause.sveMasterTut.transform, new Vector3(0, -2, 0));
 
 		// the end screen: this game's points, the best, the coins picked up
-		k.KrajEkran = Make.Off(Make.Obj("KrajEkran", null, new Vector3(0, 0, -3), typeof(KrajIgrice)));
-		KrajIgrice end = k.KrajEkran.GetComponent<KrajIgrice>();
-		end.KlikZvuk = k.dugme;
-		end.KojaIgrica = 2;
-		end.reklameParametar = "KrajMiniIgriceSpikes";
-		end.loader = loader;
-		texts[1] = Make.Text("ScoreNaslov", k.KrajEkran.transform, new Vector3(-1, 2, 0));
-		texts[2] = Make.Text("BestNaslov", k.KrajEkran.transform, new Vector3(-1, 1, 0));
-		texts[3] = Make.Text("CoinsNaslov", k.KrajEkran.transform, new Vector3(-1, 0, 0));
-		k.Score = Make.Text("Score", k.KrajEkran.transform, new Vector3(1, 2, 0));
-		k.HighScore = Make.Text("Best", k.KrajEkran.transform, new Vector3(1, 1, 0));
-		k.brojCoinaKraj = Make.Text("Coins", k.KrajEkran.transform, new Vector3(1, 0, 0));
-		Make.Button("RestartDugme", k.KrajEkran.transform, new Vector3(-1.5f, -2, 0));
-		Make.Button("QuitDugme", k.KrajEkran.transform, new Vector3(0, -2, 0));
-		Make.Button("LeaderboardDugme", k.KrajEkran.transform, new Vector3(1.5f, -2, 0));
+		k.KrajEkran = Make.EndScreen("KrajEkran", null, new Vector3(0, 0, -3), 2, "KrajMiniIgriceSpikes", loader, k.dugme, texts, 1,
+			out k.Score, out k.HighScore, out k.brojCoinaKraj).gameObject;
 
 		XMLSpikes xml = Make.Obj("XMLSpikes", null, typeof(XMLSpikes)).GetComponent<XMLSpikes>();
 		xml.ObicanFont = new Font();

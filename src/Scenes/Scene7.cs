@@ -72,17 +72,9 @@ public static class Scene7
 		texts[3] = Make.Text("Tekst", Make.Button("YesDugme", revive.transform, new Vector3(-1.2f, -1.5f, 0)).transform, Vector3.zero);
 		texts[4] = Make.Text("Tekst", Make.Button("NoDugme", revive.transform, new Vector3(1.2f, -1.5f, 0)).transform, Vector3.zero);
 
-		KrajIgrice end = Make.Off(Make.Obj("KrajEkran", screens.transform, typeof(KrajIgrice))).GetComponent<KrajIgrice>();
-		end.KojaIgrica = 3;
-		end.reklameParametar = "Snake";
-		end.loader = loader;
-		end.KlikZvuk = Make.Sound("KlikZvuk", end.transform, 0.2f);
-		texts[5] = Make.Text("ScoreNaslov", end.transform, new Vector3(-1f, 2f, 0));
-		texts[6] = Make.Text("BestNaslov", end.transform, new Vector3(-1f, 1.4f, 0));
-		texts[7] = Make.Text("CoinsNaslov", end.transform, new Vector3(-1f, 0.8f, 0));
-		Make.Button("RestartDugme", end.transform, new Vector3(-1.3f, -1.5f, 0));
-		Make.Button("QuitDugme", end.transform, new Vector3(1.3f, -1.5f, 0));
-		Make.Button("LeaderboardDugme", end.transform, new Vector3(0, -2.8f, 0));
+		TextMesh score, best, coins;
+		KrajIgrice end = Make.EndScreen("KrajEkran", screens.transform, Vector3.zero, 3, "Snake", loader, null, texts, 5,
+			out score, out best, out coins);
 		screens.Ekrani = new GameObject[] { revive.gameObject, end.gameObject };
 
 		// The dialogs: [0] pause
@@ -108,9 +100,9 @@ public static class Scene7
 		flow.loader = loader;
 		flow.Muzika = Make.Off(Make.Obj("Muzika", null, typeof(AudioSource)));
 		flow.ceoHUD = hud;
-		flow.brojOsvojenihPoena = Make.Text("Score", end.transform, new Vector3(1f, 2f, 0));
-		flow.highscorePoena = Make.Text("Best", end.transform, new Vector3(1f, 1.4f, 0));
-		flow.brojOsvojenihCoina = Make.Text("Coins", end.transform, new Vector3(1f, 0.8f, 0));
+		flow.brojOsvojenihPoena = score;
+		flow.highscorePoena = best;
+		flow.brojOsvojenihCoina = coins;
 
 		xmlSnake xml = Make.Obj("xmlSnake", null, typeof(xmlSnake)).GetComponent<xmlSnake>();
 		xml.Tekstovi = texts;

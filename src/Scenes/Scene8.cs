@@ -66,21 +66,8 @@ public static class Scene8
 		game.PauzaEkran = pause.gameObject;
 
 		// The game-over screen
-		KrajIgrice end = Make.Off(Make.Obj("KrajEkran", null, typeof(KrajIgrice))).GetComponent<KrajIgrice>();
-		end.KojaIgrica = 4;
-		end.reklameParametar = "WatchOut";
-		end.loader = loader;
-		end.KlikZvuk = Make.Sound("KlikZvuk", end.transform, 0.2f);
-		texts[1] = Make.Text("ScoreNaslov", end.transform, new Vector3(-1f, 2f, 0));
-		texts[2] = Make.Text("BestNaslov", end.transform, new Vector3(-1f, 1.4f, 0));
-		texts[3] = Make.Text("CoinsNaslov", end.transform, new Vector3(-1f, 0.8f, 0));
-		game.ScoreText = Make.Text("Score", end.transform, new Vector3(1f, 2f, 0));
-		game.HighscoreText = Make.Text("Best", end.transform, new Vector3(1f, 1.4f, 0));
-		game.BrojkaCoinsFinal = Make.Text("Coins", end.transform, new Vector3(1f, 0.8f, 0));
-		Make.Button("RestartDugme", end.transform, new Vector3(-1.3f, -1.5f, 0));
-		Make.Button("QuitDugme", end.transform, new Vector3(1.3f, -1.5f, 0));
-		Make.Button("LeaderboardDugme", end.transform, new Vector3(0, -2.8f, 0));
-		game.KrajEkran = end.gameObject;
+		game.KrajEkran = Make.EndScreen("KrajEkran", null, Vector3.zero, 4, "WatchOut", loader, null, texts, 1,
+			out game.ScoreText, out game.HighscoreText, out game.BrojkaCoinsFinal).gameObject;
 
 		// The tutorial's hints: the middle one first; a later run starts at the last, Tap
 		ObjasnjenjeWatch tutorial = Make.Obj("Objasnjenje", null, typeof(ObjasnjenjeWatch)).GetComponent<ObjasnjenjeWatch>();

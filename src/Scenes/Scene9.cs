@@ -153,21 +153,8 @@ public static class Scene9
 		texts[12] = Make.Text("Tekst", Make.Button("NoDugme", revive.transform, new Vector3(1, -1, 0)).transform, Vector3.zero);
 
 		// the end screen: this climb's points, the best, the coins collected
-		GameObject end = pudla.GameOverEkran = Make.Off(Make.Obj("GameOverEkran", view, new Vector3(0, 0, 8), typeof(KrajIgrice)));
-		KrajIgrice over = end.GetComponent<KrajIgrice>();
-		over.KlikZvuk = Make.Sound("KlikZvuk", end.transform, 0.2f);
-		over.KojaIgrica = 5;
-		over.reklameParametar = "KrajMiniIgriceJump";
-		over.loader = loader;
-		texts[1] = Make.Text("ScoreNaslov", end.transform, new Vector3(-1, 2, 0));
-		texts[2] = Make.Text("BestNaslov", end.transform, new Vector3(-1, 1, 0));
-		texts[3] = Make.Text("CoinsNaslov", end.transform, new Vector3(-1, 0, 0));
-		pudla.ScoreText = Make.Text("Score", end.transform, new Vector3(1, 2, 0));
-		pudla.HighScoreText = Make.Text("Best", end.transform, new Vector3(1, 1, 0));
-		pudla.brojCoinaFinal = Make.Text("Coins", end.transform, new Vector3(1, 0, 0));
-		Make.Button("RestartDugme", end.transform, new Vector3(-1.5f, -2, 0));
-		Make.Button("QuitDugme", end.transform, new Vector3(0, -2, 0));
-		Make.Button("LeaderboardDugme", end.transform, new Vector3(1.5f, -2, 0));
+		pudla.GameOverEkran = Make.EndScreen("GameOverEkran", view, new Vector3(0, 0, 8), 5, "KrajMiniIgriceJump", loader, null, texts, 1,
+			out pudla.ScoreText, out pudla.HighScoreText, out pudla.brojCoinaFinal).gameObject;
 
 		XMLJump xml = Make.Obj("XMLJump", null, typeof(XMLJump)).GetComponent<XMLJump>();
 		xml.ObicanFont = new Font();
