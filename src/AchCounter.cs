@@ -16,8 +16,8 @@ public class AchCounter : MonoBehaviour {
 
 	public GPlayScript gPlay;
 
-	int[] progresiAchievementa = new int[50];
-	int[] brojkeZaAchievemente = new int[]{100,100,100,100,100,50,50,10,10,20,20,20,20,20,20,20,1,10,20,30,40,50,1,1,10,20,1,30,50,20,30,1,40,1,100,50,100,150,200,250};
+	public int[] progresiAchievementa = new int[50];
+	public int[] brojkeZaAchievemente = new int[]{100,100,100,100,100,50,50,10,10,20,20,20,20,20,20,20,1,10,20,30,40,50,1,1,10,20,1,30,50,20,30,1,40,1,100,50,100,150,200,250};
 
 	void Start () {
 		// Keeps this counter alive across scene changes so one instance accumulates all progress.

@@ -22,17 +22,8 @@ public class GPlayScript : MonoBehaviour {
 		GoogleKonstante.leaderboard_banana_mania
 	};
 
-	// Steps each achievement needs, by AchCounter's index (the same counts as AchCounter's
-	// brojkeZaAchievemente). An index past the end has no known count and its progress is not reported.
-	int[] brojKoraka = new int[]{100,100,100,100,100,50,50,10,10,20,20,20,20,20,20,20,1,10,20,30,40,50,1,1,10,20,1,30,50,20,30,1,40,1,100,50,100,150,200,250};
-
-	// Steps made so far. AchCounter sends increments, so the running totals are kept here, starting
-	// from the progress that AchCounter saved.
-	int[] koraci = new int[50];
-
 	void Start () {
 		DontDestroyOnLoad(gameObject);
-		koraci = PlayerPrefsX.GetIntArray("progresiAchievementa",0,50);
 		Social.localUser.Authenticate(Ulogovan);
 	}
 
@@ -79,15 +70,17 @@ public class GPlayScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Adds kolicina steps to the achievement and reports how far it is, in percent.
+	/// AchCounter has added kolicina steps to the achievement: reports how far it is, in percent, from
+	/// AchCounter's running total and the steps it needs (brojkeZaAchievemente). An index past the end of
+	/// those has no known count and its progress is not reported.
 	/// </summary>
 	public void PodesiProgress(int redBrojAch, int kolicina){
-		koraci[redBrojAch] += kolicina;
-		if(redBrojAch >= brojKoraka.Length){
+		AchCounter brojac = GameObject.Find("AchievementsCounter").GetComponent<AchCounter>();
+		if(redBrojAch >= brojac.brojkeZaAchievemente.Length){
 			Debug.Log("Nema broja koraka za achievement " + redBrojAch);
 			return;
 		}
-		double procenat = System.Math.Min(100.0, koraci[redBrojAch] * 100.0 / brojKoraka[redBrojAch]);
+		double procenat = System.Math.Min(100.0, brojac.progresiAchievementa[redBrojAch] * 100.0 / brojac.brojkeZaAchievemente[redBrojAch]);
 		Social.ReportProgress(IdAchievementa(redBrojAch), procenat, null);
 	}
 
@@ -98,10 +91,9 @@ public class GPlayScript : MonoBehaviour {
 		}
 	}
 
-	// Sent by SaveGame.Load once the loaded game is in PlayerPrefs: the progress is read again and
-	// the main scene reloaded so the restored state shows.
+	// Sent by SaveGame.Load once the loaded game is in PlayerPrefs: the main scene is reloaded so the
+	// restored state shows.
 	void Restartuj(){
-		koraci = PlayerPrefsX.GetIntArray("progresiAchievementa",0,50);
 		SceneManager.LoadScene(1);
 	}
 }
