@@ -360,9 +360,8 @@ public static class Scene1
 		{
 			DressKitchen.Element[] elements = new DressKitchen.Element[Items];
 			for (int k = 0; k < Items; k++)
-				elements[k] = new DressKitchen.Element { elementName = "Kitchen" + names[c] + k, bought = k == 0, seen = k == 0,
-					active = k == 0, premium = k == Items - 1, unlockAtLvl = UnlockLevel(11 + c, k), price = Price(k),
-					Object1 = Make.Off(Make.Obj(names[c] + k, room.transform)), Object2 = Make.Off(Make.Obj(names[c] + k, rooms.rooms3D[5].transform)) };
+				elements[k] = CatalogueElement("Kitchen" + names[c] + k, 11 + c, k, Make.Obj(names[c] + k, room.transform),
+					Make.Obj(names[c] + k, rooms.rooms3D[5].transform));
 			decorKitchen.catArray[c] = new DressKitchen.Category { elements = elements };
 		}
 		kitchen.ControlRoomDecor = decorKitchen.transform;
@@ -382,6 +381,13 @@ public static class Scene1
 	static int Price(int k)
 	{
 		return k == 3 ? 100 : 0;
+	}
+
+	/// <summary>Element k of a category of a DressRoom catalogue (see UnlockLevel), showing object1 and object2.</summary>
+	static DressRoom.Element CatalogueElement(string name, int icon, int k, GameObject object1, GameObject object2)
+	{
+		return new DressRoom.Element { elementName = name, bought = k == 0, seen = k == 0, active = k == 0, premium = k == Items - 1,
+			unlockAtLvl = UnlockLevel(icon, k), price = Price(k), Object1 = Make.Off(object1), Object2 = Make.Off(object2) };
 	}
 
 	/// <summary>
@@ -440,10 +446,9 @@ public static class Scene1
 			DressBathRoom.Element[] elements = new DressBathRoom.Element[Items];
 			for (int k = 0; k < Items; k++)
 			{
-				DressBathRoom.Element e = elements[k] = new DressBathRoom.Element { elementName = "Bathroom" + names[c] + k, bought = k == 0,
-					seen = k == 0, active = k == 0, premium = k == Items - 1, unlockAtLvl = UnlockLevel(17 + c, k), price = Price(k) };
-				e.Object1 = Make.Off(c == 3 ? Make.Button(names[c] + k, bath.ToiletHolder, Vector3.zero, typeof(Animator)) : Make.Obj(names[c] + k, room.transform));
-				e.Object2 = Make.Off(Make.Obj(names[c] + k, rooms.rooms3D[6].transform));
+				DressBathRoom.Element e = elements[k] = CatalogueElement("Bathroom" + names[c] + k, 17 + c, k,
+					c == 3 ? Make.Button(names[c] + k, bath.ToiletHolder, Vector3.zero, typeof(Animator)) : Make.Obj(names[c] + k, room.transform),
+					Make.Obj(names[c] + k, rooms.rooms3D[6].transform));
 				if (c == 2)
 				{
 					Make.Obj("Color", e.Object1.transform, typeof(SpriteRenderer));
@@ -483,10 +488,9 @@ public static class Scene1
 		{
 			DressBedRoom.Element[] elements = new DressBedRoom.Element[Items];
 			for (int k = 0; k < Items; k++)
-				elements[k] = new DressBedRoom.Element { elementName = "Bedroom" + names[c] + k, bought = k == 0, seen = k == 0,
-					active = k == 0, premium = k == Items - 1, unlockAtLvl = UnlockLevel(22 + c, k), price = Price(k),
-					Object1 = Make.Off(c == 3 ? Make.Button(names[c] + k, bed.LapmsHolder, Vector3.zero) : Make.Obj(names[c] + k, room.transform)),
-					Object2 = Make.Off(Make.Obj(names[c] + k, rooms.rooms3D[7].transform)) };
+				elements[k] = CatalogueElement("Bedroom" + names[c] + k, 22 + c, k,
+					c == 3 ? Make.Button(names[c] + k, bed.LapmsHolder, Vector3.zero) : Make.Obj(names[c] + k, room.transform),
+					Make.Obj(names[c] + k, rooms.rooms3D[7].transform));
 			decorBedRoom.catArray[c] = new DressBedRoom.Category { elements = elements };
 		}
 		bed.ControlRoomDecor = decorBedRoom.transform;
@@ -495,7 +499,7 @@ public static class Scene1
 	/// <summary>
 	/// The pet's wardrobe DressCharacter (LevelController's DUCharacter; the level-up screens list its unlocks too): six
 	/// categories, the costumes first (element 0: none) and the eye colour last (colourable), each element an Object1 on
-	/// the pet and an Object2 in the dress-up room; its new-items badge on the HUD. Also the level star's Animator.
+	/// the pet and an Object2 in the dress-up room; its new-items badge on the HUD.
 	/// </summary>
 	static void Wardrobe()
 	{
@@ -510,10 +514,9 @@ public static class Scene1
 			DressCharacter.Element[] elements = new DressCharacter.Element[Items];
 			for (int k = 0; k < Items; k++)
 			{
-				DressCharacter.Element e = elements[k] = new DressCharacter.Element { elementName = "Pet" + names[c] + k, bought = k == 0,
-					seen = k == 0, active = k == 0, premium = k == Items - 1, unlockAtLvl = UnlockLevel(c, k), price = Price(k),
-					colorable = c == names.Length - 1, Object1 = Make.Off(Make.Obj(names[c] + k, avatar.transform)),
-					Object2 = Make.Off(Make.Obj(names[c] + k, rooms.rooms3D[8].transform)) };
+				DressCharacter.Element e = elements[k] = CatalogueElement("Pet" + names[c] + k, c, k, Make.Obj(names[c] + k, avatar.transform),
+					Make.Obj(names[c] + k, rooms.rooms3D[8].transform));
+				e.colorable = c == names.Length - 1;
 				if (e.colorable)
 				{
 					Make.Obj("Color", e.Object1.transform, typeof(SpriteRenderer));
