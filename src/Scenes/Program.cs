@@ -72,6 +72,28 @@ public static class Make
 	}
 
 	/// <summary>
+	/// A mini-game's pause menu (PauseScript), switched off: its title "Pauza" (into texts[title]), Resume, Restart,
+	/// Exit and How to, and the how-to view with its own Resume. click is its click sound, hud what it hides.
+	/// </summary>
+	public static PauseScript PauseMenu(string name, Transform parent, Vector3 localPosition, AudioSource click, GameObject hud,
+		GameObject loader, TextMesh[] texts, int title)
+	{
+		PauseScript pause = Off(Obj(name, parent, localPosition, typeof(PauseScript))).GetComponent<PauseScript>();
+		pause.KlikZvuk = click;
+		pause.HUD = hud;
+		pause.loader = loader;
+		pause.sveMaster = Obj("SveMaster", pause.transform);
+		texts[title] = Text("Pauza", pause.sveMaster.transform, new Vector3(0, 2, 0));
+		Button("ResumeDugme", pause.sveMaster.transform, new Vector3(0, 1, 0));
+		Button("RestartDugme", pause.sveMaster.transform, new Vector3(0, 0, 0));
+		Button("ExitDugme", pause.sveMaster.transform, new Vector3(0, -1, 0));
+		Button("HowToDugme", pause.sveMaster.transform, new Vector3(0, -2, 0));
+		pause.sveMasterTut = Off(Obj("SveMasterTut", pause.transform));
+		Button("ResumeDugme1", pause.sveMasterTut.transform, new Vector3(0, -2, 0));
+		return pause;
+	}
+
+	/// <summary>
 	/// A mini-game's end screen (KrajIgrice), switched off: its titles Score, Best and Coins (into texts from
 	/// `first` on, for the game's XML), the values (score, best, coins), Restart, Quit and Leaderboard. game is its
 	/// leaderboard index, adParameter the name it logs; click is its click sound (null: a sound of its own).

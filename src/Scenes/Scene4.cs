@@ -79,19 +79,7 @@ public static class Scene4
 		texts[9] = Make.Text("Tekst", Make.Button("NoDugme", k.revievEkran.transform, new Vector3(1, -1, 0)).transform, Vector3.zero);
 
 		// the pause menu (made after Kontrola, so that the Escape that closes it is not taken as a new pause)
-		k.PauzaMeni = Make.Off(Make.Obj("PauzaMeni", view, new Vector3(0, 0, -3), typeof(PauseScript)));
-		PauseScript pause = k.PauzaMeni.GetComponent<PauseScript>();
-		pause.KlikZvuk = k.dugme;
-		pause.HUD = k.HUD;
-		pause.loader = loader;
-		pause.sveMaster = Make.Obj("SveMaster", k.PauzaMeni.transform);
-		texts[0] = Make.Text("Pauza", pause.sveMaster.transform, new Vector3(0, 2, 0));
-		Make.Button("ResumeDugme", pause.sveMaster.transform, new Vector3(0, 1, 0));
-		Make.Button("RestartDugme", pause.sveMaster.transform, new Vector3(0, 0, 0));
-		Make.Button("ExitDugme", pause.sveMaster.transform, new Vector3(0, -1, 0));
-		Make.Button("HowToDugme", pause.sveMaster.transform, new Vector3(0, -2, 0));
-		pause.sveMasterTut = Make.Off(Make.Obj("SveMasterTut", k.PauzaMeni.transform));
-		Make.Button("ResumeDugme1", pause.sveMasterTut.transform, new Vector3(0, -2, 0));
+		k.PauzaMeni = Make.PauseMenu("PauzaMeni", view, new Vector3(0, 0, -3), k.dugme, k.HUD, loader, texts, 0).gameObject;
 
 		// the end screen: this flight, the best, the coins won (one a pole)
 		k.KrajEkran = Make.EndScreen("KrajEkran", view, new Vector3(0, 0, -3), 1, "KrajMiniIgriceFlappy", loader, k.dugme, texts, 1,

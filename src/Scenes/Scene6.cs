@@ -99,22 +99,10 @@ public static class Scene6
 		texts[10] = Make.Text("Tekst", Make.Button("NoDugme", k.revievEkran.transform, new Vector3(1, -1, 0)).transform, Vector3.zero);
 
 		// the pause menu (made after the HUD, so that the Escape that closes it is not taken as a new pause)
-		k.pauzaGame = Make.Off(Make.Obj("PauzaMeni", null, new Vector3(0, 0, -3), typeof(PauseScript)));
+		k.pauzaGame = Make.PauseMenu("PauzaMeni", null, new Vector3(0, 0, -3), k.dugme, k.HUD, loader, texts, 0).gameObject;
 		HUDSpikes hud = k.HUD.GetComponent<HUDSpikes>();
 		hud.HUD = k.HUD;
 		hud.pauzaGame = k.pauzaGame;
-		PauseScript pause = k.pauzaGame.GetComponent<PauseScript>();
-		pause.KlikZvuk = k.dugme;
-		pause.HUD = k.HUD;
-		pause.loader = loader;
-		pause.sveMaster = Make.Obj("SveMaster", k.pauzaGame.transform);
-		texts[0] = Make.Text("Pauza", pause.sveMaster.transform, new Vector3(0, 2, 0));
-		Make.Button("ResumeDugme", pause.sveMaster.transform, new Vector3(0, 1, 0));
-		Make.Button("RestartDugme", pause.sveMaster.transform, new Vector3(0, 0, 0));
-		Make.Button("ExitDugme", pause.sveMaster.transform, new Vector3(0, -1, 0));
-		Make.Button("HowToDugme", pause.sveMaster.transform, new Vector3(0, -2, 0));
-		pause.sveMasterTut = Make.Off(Make.Obj("SveMasterTut", k.pauzaGame.transform));
-		Make.Button("ResumeDugme1", pause.sveMasterTut.transform, new Vector3(0, -2, 0));
 
 		// the end screen: this game's points, the best, the coins picked up
 		k.KrajEkran = Make.EndScreen("KrajEkran", null, new Vector3(0, 0, -3), 2, "KrajMiniIgriceSpikes", loader, k.dugme, texts, 1,
