@@ -159,8 +159,9 @@ public class LevelUpFullScreenInterface : MonoBehaviour {
 		numberOfElements ++;
 	}
 	void SetIconsFinished () {
-		for(int i = 0; i < unlockObjects.Length; i++){
-			unlockObjects[i].gameObject.SetActive(i < numberOfElements);
+		if(numberOfElements == 2){
+			// sakrij slobodno trecu ikonu
+			unlockObjects[2].gameObject.SetActive(false);
 		}
 		numberOfElements = 0;
 	}

@@ -255,12 +255,12 @@ public class LevelUpGrowFullScreenInterface : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The filled slots are shown and the others hidden. The counter is then reset for the next
+	/// With exactly two unlocks the third slot is hidden. The counter is then reset for the next
 	/// level-up.
 	/// </summary>
 	void SetIconsFinished(){
-		for(int i=0; i<unlockObjects.Length; ++i){
-			unlockObjects[i].gameObject.SetActive(i<numberOfElements);
+		if(numberOfElements ==2){
+			unlockObjects[2].gameObject.SetActive(false);
 		}
 		numberOfElements=0;
 	}

@@ -11,8 +11,12 @@ public static class Scene1
 	static readonly string[] Rooms = { "LivingRoom", "Kitchen", "BathRoom", "BedRoom", "DecorLiving", "DecorKitchen",
 		"DecorBathRoom", "DecorBedRoom", "DressUp", "MusicRoom", "PianoRoom", "RPSRoom", "SelfieRoom" };
 
-	/// <summary>Elements a decor category offers, and the colours of a colourable one.</summary>
-	const int Items = 5;
+	/// <summary>
+	/// The level-up icons (one a decor category: the wardrobe's 0..5, then the living room's, kitchen's, bathroom's and
+	/// bedroom's) and the level unlocks over them: three a level from 2 to 61 and two from 62 to 66, as LevelInfoMap and
+	/// the level-up screens show them. The colours of a colourable element.
+	/// </summary>
+	const int Icons = 28, Unlocks = 3 * 60 + 2 * 5;
 	static readonly Color[] Palette = { Color.white, Color.red, Color.green, Color.blue };
 
 	// What the parts of the scene share, set by Core.
@@ -208,13 +212,13 @@ public static class Scene1
 		decorLiving = Make.Obj("DressLiving", null, typeof(DressLiving)).GetComponent<DressLiving>();
 		Transform livingProps = Make.Obj("LivingRoomProps", rooms.accessoriesLivingRoom.transform).transform;
 		decorLiving.catArray = new[] {
-			LivingCategory(6, "Floor", DressLiving.Category.Type.Floor, livingProps, 15),
-			LivingCategory(7, "Wall", DressLiving.Category.Type.Wall, livingProps, 20),
-			LivingCategory(8, "Rug", DressLiving.Category.Type.Rug, livingProps, 10),
+			LivingCategory(6, "Floor", DressLiving.Category.Type.Floor, livingProps, 30),
+			LivingCategory(7, "Wall", DressLiving.Category.Type.Wall, livingProps, 40),
+			LivingCategory(8, "Rug", DressLiving.Category.Type.Rug, livingProps, 20),
 			LivingCategory(9, "GameConsole", DressLiving.Category.Type.GameConsole, livingProps, 0),
-			LivingCategory(10, "DentistConsole", DressLiving.Category.Type.DentistConsole, livingProps, 5) };
-		decorLiving.palette = new DressLiving.ColoringPalette[Items];
-		for (int i = 0; i < Items; i++)
+			LivingCategory(10, "DentistConsole", DressLiving.Category.Type.DentistConsole, livingProps, 10) };
+		decorLiving.palette = new DressLiving.ColoringPalette[Items(0)]; // a palette for each element of the longest category
+		for (int i = 0; i < decorLiving.palette.Length; i++)
 			decorLiving.palette[i] = new DressLiving.ColoringPalette { name = "Palette" + i, list = Palette };
 		decorLiving.MainDressUpBadge = Make.Off(Make.Obj("MainDressUpBadge", hud.transform));
 		decorLiving.newElementsCountBadge = Make.Text("NewElementsCount", decorLiving.MainDressUpBadge.transform, Vector3.zero);
@@ -358,8 +362,8 @@ public static class Scene1
 		decorKitchen.catArray = new DressKitchen.Category[names.Length];
 		for (int c = 0; c < names.Length; c++)
 		{
-			DressKitchen.Element[] elements = new DressKitchen.Element[Items];
-			for (int k = 0; k < Items; k++)
+			DressKitchen.Element[] elements = new DressKitchen.Element[Items(11 + c)];
+			for (int k = 0; k < elements.Length; k++)
 				elements[k] = CatalogueElement("Kitchen" + names[c] + k, 11 + c, k, Make.Obj(names[c] + k, room.transform),
 					Make.Obj(names[c] + k, rooms.rooms3D[5].transform));
 			decorKitchen.catArray[c] = new DressKitchen.Category { elements = elements };
@@ -368,25 +372,31 @@ public static class Scene1
 	}
 
 	/// <summary>
-	/// The five elements of a decor category: 0 is there from the start, 1 and 2 come free with a level, 3 is bought
-	/// with coins, 4 is premium (the full game). UnlockLevel gives the level of 1 and 2 in two rounds over all
-	/// categories in the order of the level-up icons (icon: the category's icon index, 0..27), so that a level
-	/// unlocks two or three elements; the others are open from level 1.
+	/// The elements of a decor category (icon: its level-up icon): 0 is there from the start, 1 is bought with coins,
+	/// 2 is premium (the full game), and from 3 on each comes free with a level. The level unlocks go round the
+	/// categories in the order of their icons, unlock u to category u % Icons, so a category has one element a round.
 	/// </summary>
+	static int Items(int icon)
+	{
+		return 3 + (Unlocks - icon + Icons - 1) / Icons;
+	}
+
+	/// <summary>The level of element k of a category (see Items): unlock u at level 2 + u / 3 up to 61, then two a level.</summary>
 	static int UnlockLevel(int icon, int k)
 	{
-		return k == 1 || k == 2 ? 2 + icon * 2 / 5 + 11 * (k - 1) : 1;
+		int u = icon + Icons * (k - 3);
+		return k < 3 ? 1 : u < 180 ? 2 + u / 3 : 62 + (u - 180) / 2;
 	}
 
 	static int Price(int k)
 	{
-		return k == 3 ? 100 : 0;
+		return k == 1 ? 100 : 0;
 	}
 
 	/// <summary>Element k of a category of a DressRoom catalogue (see UnlockLevel), showing object1 and object2.</summary>
 	static DressRoom.Element CatalogueElement(string name, int icon, int k, GameObject object1, GameObject object2)
 	{
-		return new DressRoom.Element { elementName = name, bought = k == 0, seen = k == 0, active = k == 0, premium = k == Items - 1,
+		return new DressRoom.Element { elementName = name, bought = k == 0, seen = k == 0, active = k == 0, premium = k == 2,
 			unlockAtLvl = UnlockLevel(icon, k), price = Price(k), Object1 = Make.Off(object1), Object2 = Make.Off(object2) };
 	}
 
@@ -436,15 +446,15 @@ public static class Scene1
 		decorBathRoom = Make.Obj("DressBathRoom", null, typeof(DressBathRoom)).GetComponent<DressBathRoom>();
 		decorBathRoom.MainDressUpBadge = decorLiving.MainDressUpBadge;
 		decorBathRoom.newElementsCountBadge = decorLiving.newElementsCountBadge;
-		decorBathRoom.palette = new DressBathRoom.ColoringPalette[Items];
-		for (int i = 0; i < Items; i++)
+		decorBathRoom.palette = new DressBathRoom.ColoringPalette[Items(0)];
+		for (int i = 0; i < decorBathRoom.palette.Length; i++)
 			decorBathRoom.palette[i] = new DressBathRoom.ColoringPalette { list = Palette };
 		string[] names = { "Wall", "Floor", "Rug", "Toilet", "Bathtub" };
 		decorBathRoom.catArray = new DressBathRoom.Category[names.Length];
 		for (int c = 0; c < names.Length; c++)
 		{
-			DressBathRoom.Element[] elements = new DressBathRoom.Element[Items];
-			for (int k = 0; k < Items; k++)
+			DressBathRoom.Element[] elements = new DressBathRoom.Element[Items(17 + c)];
+			for (int k = 0; k < elements.Length; k++)
 			{
 				DressBathRoom.Element e = elements[k] = CatalogueElement("Bathroom" + names[c] + k, 17 + c, k,
 					c == 3 ? Make.Button(names[c] + k, bath.ToiletHolder, Vector3.zero, typeof(Animator)) : Make.Obj(names[c] + k, room.transform),
@@ -486,8 +496,8 @@ public static class Scene1
 		decorBedRoom.catArray = new DressBedRoom.Category[names.Length];
 		for (int c = 0; c < names.Length; c++)
 		{
-			DressBedRoom.Element[] elements = new DressBedRoom.Element[Items];
-			for (int k = 0; k < Items; k++)
+			DressBedRoom.Element[] elements = new DressBedRoom.Element[Items(22 + c)];
+			for (int k = 0; k < elements.Length; k++)
 				elements[k] = CatalogueElement("Bedroom" + names[c] + k, 22 + c, k,
 					c == 3 ? Make.Button(names[c] + k, bed.LapmsHolder, Vector3.zero) : Make.Obj(names[c] + k, room.transform),
 					Make.Obj(names[c] + k, rooms.rooms3D[7].transform));
@@ -511,8 +521,8 @@ public static class Scene1
 		wardrobe.catArray = new DressCharacter.Category[names.Length];
 		for (int c = 0; c < names.Length; c++)
 		{
-			DressCharacter.Element[] elements = new DressCharacter.Element[Items];
-			for (int k = 0; k < Items; k++)
+			DressCharacter.Element[] elements = new DressCharacter.Element[Items(c)];
+			for (int k = 0; k < elements.Length; k++)
 			{
 				DressCharacter.Element e = elements[k] = CatalogueElement("Pet" + names[c] + k, c, k, Make.Obj(names[c] + k, avatar.transform),
 					Make.Obj(names[c] + k, rooms.rooms3D[8].transform));
@@ -1258,11 +1268,11 @@ public static class Scene1
 	static DressLiving.Category LivingCategory(int icon, string name, DressLiving.Category.Type type, Transform parent, int localization)
 	{
 		DressLiving.Category category = new DressLiving.Category { categoryName = name, categoryType = type,
-			elements = new DressLiving.Element[Items] };
-		for (int k = 0; k < Items; k++)
+			elements = new DressLiving.Element[Items(icon)] };
+		for (int k = 0; k < category.elements.Length; k++)
 		{
 			DressLiving.Element e = category.elements[k] = new DressLiving.Element { elementName = name + k, unlocked = k == 0,
-				bought = k == 0, seen = k == 0, active = k == 0, unlockAtLvl = UnlockLevel(icon, k), price = Price(k), premium = k == Items - 1,
+				bought = k == 0, seen = k == 0, active = k == 0, unlockAtLvl = UnlockLevel(icon, k), price = Price(k), premium = k == 2,
 				localizationIndex = localization + k, mat = new Material(), materialElements = new DressLiving.MaterialProps { xTiling = 1, yTiling = 1 } };
 			e.Object1 = Make.Off(Make.Obj(name + k, parent));
 			e.Object2 = Make.Off(Make.Obj(name + k + "Shadow", parent));

@@ -21,18 +21,17 @@ public class DecorTests
 			game.Run("wait 1");
 			SetCoins(game, 120);
 			string output = game.Run("wait 3", "tap Dialogs/VolumeAndroid/XButton",
-				// the living room's rugs: 1 comes with a later level, 3 costs 100 (coloured, then bought), 4 is premium
-				"tap RoomDecorBut", "wait 1", "tap Category2", "show SelectButton",
-				"tap ArrowRight", "tap ArrowRight", "tap Color2", "wait 2", "tap SelectButton",
+				// the living room's rugs: 1 costs 100 (coloured, then bought), 2 is premium, 3 comes with a later level
+				"tap RoomDecorBut", "wait 1", "tap Category2", "tap ArrowRight", "tap ArrowRight", "show SelectButton",
+				"tap ArrowLeft", "tap ArrowLeft", "tap Color2", "wait 2", "tap SelectButton",
 				"tap ArrowRight", "show SelectButton", "tap SelectButton", "wait 1", "show FullScreens", "tap XButton", "wait 1",
 				// the kitchen: a lamp the 20 coins left do not pay for
-				"tap KitchenBut", "wait 1", "tap RoomDecorBut", "wait 1", "tap Category5", "tap ArrowRight", "tap ArrowRight",
+				"tap KitchenBut", "wait 1", "tap RoomDecorBut", "wait 1", "tap Category5",
 				"tap SelectButton", "show Dialogs", "tap NotEnoughCoinsX", "tap DecorExit", "wait 1",
 				// the bathroom: a rug coloured, not bought
 				"tap BathBut", "wait 1", "tap RoomDecorBut", "wait 1", "tap Category2", "tap Color3", "wait 2", "tap DecorExit", "wait 1",
 				// the bedroom: the same, and from its dialog to the coins shop
-				"tap BedBut", "wait 1", "tap RoomDecorBut", "wait 1", "tap Category3", "tap ArrowRight", "tap ArrowRight",
-				"tap SelectButton", "tap GoToShopButton", "wait 1", "show FullScreens", "tap XButton", "wait 1");
+				"tap BedBut", "wait 1", "tap RoomDecorBut", "wait 1", "tap Category3", "tap SelectButton", "tap GoToShopButton", "wait 1", "show FullScreens", "tap XButton", "wait 1");
 
 			Assert.DoesNotContain("Exception", output);
 			Assert.Contains("SelectButton\n  LockedUntilLevel\n", output);
@@ -43,15 +42,15 @@ public class DecorTests
 			Assert.Contains("FullScreens\n  Full Screen (6) - Coins Shop\n", output);
 			var prefs = game.Prefs();
 			Assert.Equal("20", prefs["coinsCount"]);
-			Assert.Equal("0,0,0,1,0", prefs["boughtLiving2"]);
-			Assert.Equal("3", prefs["livingActive2"]);
-			Assert.Equal("2", prefs["colorActiveLivingC2E3"]);
+			Assert.Equal("0,1,0,0,0,0,0,0,0,0", prefs["boughtLiving2"]);
+			Assert.Equal("1", prefs["livingActive2"]);
+			Assert.Equal("2", prefs["colorActiveLivingC2E1"]);
 			Assert.Equal("3", prefs["colorActiveBathC2E1"]);
-			Assert.Equal("0,0,0,0,0", prefs["boughtBedroom3"]);
+			Assert.Equal("0,0,0,0,0,0,0,0,0", prefs["boughtBedroom3"]);
 
 			// The bought rug is still the living room's after a restart.
 			string again = game.Run("wait 3", "show LivingRoomProps");
-			Assert.Matches(new Regex(@"LivingRoomProps\n  Rug3\n"), again);
+			Assert.Matches(new Regex(@"LivingRoomProps\n  Rug1\n"), again);
 			Assert.Equal("20", game.Prefs()["coinsCount"]);
 		}
 	}
@@ -64,29 +63,29 @@ public class DecorTests
 			game.Run("wait 1");
 			SetCoins(game, 120);
 			string output = game.Run("wait 3", "tap Dialogs/VolumeAndroid/XButton",
-				// costume 1 comes with a later level, 3 is bought for 100, 4 is premium
-				"tap DressUpBut", "wait 1", "tap Category0", "show SelectButton", "tap ArrowRight", "tap ArrowRight",
-				"tap SelectButton", "show DressUp", "tap ArrowRight", "tap SelectButton", "wait 1", "show FullScreens", "tap XButton", "wait 1",
+				// costume 1 is bought for 100, 2 is premium, 3 comes with a later level
+				"tap DressUpBut", "wait 1", "tap Category0", "tap ArrowRight", "tap ArrowRight", "show SelectButton", "tap ArrowLeft",
+				"tap ArrowLeft", "tap SelectButton", "show DressUp", "tap ArrowRight", "tap SelectButton", "wait 1", "show FullScreens", "tap XButton", "wait 1",
 				// back in: the costume is on; a hat for 100 is too dear; hat 0 takes the costume off; the eyes get colour 2
-				"tap DressUpBut", "wait 1", "show ElementName", "tap Category1", "tap ArrowRight", "tap ArrowRight", "tap ArrowRight",
-				"tap SelectButton", "show Dialogs", "tap NotEnoughCoinsX", "tap ArrowRight", "tap ArrowRight", "tap SelectButton",
+				"tap DressUpBut", "wait 1", "show ElementName", "tap Category1", "tap ArrowRight",
+				"tap SelectButton", "show Dialogs", "tap NotEnoughCoinsX", "tap ArrowLeft", "tap SelectButton",
 				"tap EyeColor", "tap Color2", "wait 2", "tap DecorExit", "wait 1", "show Avatar");
 
 			Assert.DoesNotContain("Exception", output);
 			Assert.Contains("SelectButton\n  LockedUntilLevel\n", output);
-			Assert.Contains("DressUp\n  Costume3\n", output);
+			Assert.Contains("DressUp\n  Costume1\n", output);
 			Assert.Contains("ShowDialog : NotEnoughCoins", output);
 			Assert.Contains("Dialogs\n  NotEnoughCoins\n", output);
 			Assert.Contains("FullScreens\n  BuyFullGame\n", output);
 			Assert.Contains("costume selected", output);
-			Assert.Contains("ElementName \"PetCostume3\"", output);
+			Assert.Contains("ElementName \"PetCostume1\"", output);
 			string pet = output.Substring(output.LastIndexOf("\nAvatar\n"));
 			Assert.Contains("  Hat0\n", pet);
 			Assert.Contains("  Eyes0\n", pet);
 			Assert.DoesNotContain("Costume", pet);
 			var prefs = game.Prefs();
 			Assert.Equal("20", prefs["coinsCount"]);
-			Assert.Equal("0,0,0,1,0", prefs["boughtCharacter0"]);
+			Assert.Equal("0,1,0,0,0,0,0,0,0,0", prefs["boughtCharacter0"]);
 			Assert.Equal("0", prefs["costumeSelected"]);
 			Assert.Equal("0", prefs["characterActive0"]);
 			Assert.Equal("2", prefs["colorActiveCharacterC5E0"]);

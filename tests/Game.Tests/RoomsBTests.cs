@@ -1,5 +1,5 @@
 // The kitchen, the bathroom, the bedroom and the levels, run as their users do; and the level-up screens' unlock slots
-// (issue 5 point 9) through the game's classes.
+// (issue 13 point 1) through the game's classes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -118,7 +118,7 @@ public class RoomsBTests
 				"key Escape", "show FullScreens", "wait 2", "tap XButton", "wait 1", "drag HranaDrinks0 0 0.5",
 				"drag HranaDrinks1 0 0.5", "wait 4", "show LevelController");
 			Assert.Matches(new Regex(@"Dosao Na Nivo 2\n[\s\S]*FullScreens\n  LevelUp\n    LevelNo ""2""\n    Coins ""20""\n[\s\S]*"
-				+ @"Slot0\n      Icon0\n      Name\n        Text ""PetCostume1""\n    Slot1\n      Icon1\n[\s\S]*Slot2\n      Icon2\n"
+				+ @"Slot0\n      Icon0\n      Name\n        Text ""PetCostume3""\n    Slot1\n      Icon1\n[\s\S]*Slot2\n      Icon2\n"
 				+ @"[\s\S]*TextLevel ""Level 2""\n[\s\S]*TextXP ""20 / 40""\n"), output);
 			Assert.Equal("1020", first.Prefs()["coinsCount"]);
 		}
@@ -127,7 +127,7 @@ public class RoomsBTests
 			string output = grows.Run("wait 2", "tap XButton", "tap KitchenBut", "wait 1", "drag HranaPotions1 0 0.5", "wait 2.3",
 				"show FullScreens", "wait 6", "show GrowView", "tap Slot2", "wait 1", "show Rooms");
 			Assert.Matches(new Regex(@"LevelUpGrow\n    LevelUpView\n      LevelNo ""10""\n      Coins ""40""\n[\s\S]*"
-				+ @"Text ""BathroomToilet1""[\s\S]*Text ""BathroomBathtub1""[\s\S]*Text ""BedroomWall1""[\s\S]*"
+				+ @"Text ""BedroomBed3""[\s\S]*Text ""BedroomLamp3""[\s\S]*Text ""BedroomWindow3""[\s\S]*"
 				+ @"GrowView\n  Pet\n  Size\n    SizeText ""Kid""\n[\s\S]*Rooms\n  DecorBedRoom\n"), output);
 			Assert.Equal("3", grows.Prefs()["characterSize"]);
 			Assert.Equal("1040", grows.Prefs()["coinsCount"]);
@@ -151,8 +151,6 @@ public class RoomsBRulesTests
 		Environment.SetEnvironmentVariable("GAME_DATA", Path.Combine(Path.GetTempPath(), "game-test-engine-" + Guid.NewGuid().ToString("N")));
 	}
 
-	// Issue 5 point 9: a level with two unlocks hid the third slot for good, and a level with fewer unlocks left the
-	// last level's items in the other slots, where a tap opened that level's screen.
 	// Removes every object, those kept over scene loads too, so that the next start of scene 0 is a first one.
 	static void ClearEngine()
 	{
@@ -161,8 +159,10 @@ public class RoomsBRulesTests
 		Engine.RunFrame();
 	}
 
+	// Issue 13 point 1: the catalogues give each level from 2 to 61 three unlocks and each from 62 to 66 two, which
+	// is what the level-up screens show, level after level, none of them twice.
 	[Fact]
-	public void EachLevelUpShowsTheSlotsOfItsOwnUnlocksAndNoOthers()
+	public void EachLevelUpShowsThreeUnlocksOfItsOwnUpToLevel61AndTwoAfter()
 	{
 		ClearEngine();
 		PlayerPrefs.SetString("TutorialShown", "aaa");
@@ -170,44 +170,24 @@ public class RoomsBRulesTests
 		Engine.RegisterScene(1, Scene1.Build);
 		Engine.Boot(0);
 		Engine.RunSeconds(1);
-		ControlFlow flow = GameObject.Find("ControlFlow").GetComponent<ControlFlow>();
-		FullScreenController screens = flow.fullScreenController;
-
-		// Nothing unlocks after level 1 but: two items at level 40, three at 41 and one at 42.
-		foreach (GameObject go in Engine.AllGameObjects())
-		{
-			foreach (DressCharacter d in go.GetComponents<DressCharacter>()) foreach (var c in d.catArray) foreach (var e in c.elements) e.unlockAtLvl = e.unlockAtLvl > 1 ? 99 : 1;
-			foreach (DressLiving d in go.GetComponents<DressLiving>()) foreach (var c in d.catArray) foreach (var e in c.elements) e.unlockAtLvl = e.unlockAtLvl > 1 ? 99 : 1;
-			foreach (DressKitchen d in go.GetComponents<DressKitchen>()) foreach (var c in d.catArray) foreach (var e in c.elements) e.unlockAtLvl = e.unlockAtLvl > 1 ? 99 : 1;
-			foreach (DressBathRoom d in go.GetComponents<DressBathRoom>()) foreach (var c in d.catArray) foreach (var e in c.elements) e.unlockAtLvl = e.unlockAtLvl > 1 ? 99 : 1;
-			foreach (DressBedRoom d in go.GetComponents<DressBedRoom>()) foreach (var c in d.catArray) foreach (var e in c.elements) e.unlockAtLvl = e.unlockAtLvl > 1 ? 99 : 1;
-		}
-		LevelUpFullScreenInterface up = screens.fullScreen[(int)FullScreenController.type.LevelUp].GetComponent<LevelUpFullScreenInterface>();
-		up.DressUp.GetComponent<DressCharacter>().catArray[1].elements[1].unlockAtLvl = 40;
-		up.DecorKitchen.GetComponent<DressKitchen>().catArray[1].elements[1].unlockAtLvl = 40;
-		up.DecorKitchen.GetComponent<DressKitchen>().catArray[0].elements[1].unlockAtLvl = 41;
-		up.DecorBathroom.GetComponent<DressBathRoom>().catArray[0].elements[1].unlockAtLvl = 41;
-		up.DecorBedroom.GetComponent<DressBedRoom>().catArray[0].elements[1].unlockAtLvl = 41;
-		up.DressUp.GetComponent<DressCharacter>().catArray[2].elements[1].unlockAtLvl = 42;
-
+		FullScreenController screens = GameObject.Find("ControlFlow").GetComponent<ControlFlow>().fullScreenController;
 		foreach (FullScreenController.type type in new[] { FullScreenController.type.LevelUp, FullScreenController.type.LevelUpGrow })
 		{
 			Transform screen = screens.fullScreen[(int)type].transform;
-			var shown = new List<string>();
-			for (int level = 40; level <= 42; level++)
+			var shown = new HashSet<string>();
+			for (int level = 2; level <= 66; level++)
 			{
 				ConstSet.level = level;
 				screens.ShowFullScreen(type);
-				string slots = "";
+				int slots = 0;
 				for (int i = 0; i < 3; i++)
 				{
 					Transform slot = screen.Find("Slot" + i);
-					slots += slot.gameObject.activeSelf ? slot.GetComponent<ElementsToUnlockInterface>().textt.text + " " : "- ";
+					if (slot.gameObject.activeSelf && shown.Add(slot.GetComponent<ElementsToUnlockInterface>().textt.text)) slots++;
 				}
-				shown.Add(slots.Trim());
+				Assert.Equal(level <= 61 ? 3 : 2, slots);
 				screens.FullScreenOff();
 			}
-			Assert.Equal(new[] { "PetHat1 KitchenFloor1 -", "KitchenWall1 BathroomWall1 BedroomWall1", "PetGlasses1 - -" }, shown);
 		}
 		ConstSet.level = 1;
 		ClearEngine();

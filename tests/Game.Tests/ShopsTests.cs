@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -199,6 +200,9 @@ public class ShopsTests
 				"tap Level2", "wait 1", "show Elements", "show Level2",
 				// Level 1 unlocks nothing: the unlocks are put away and level 2 is marked locked again.
 				"tap Level1", "wait 1", "show Level2",
+				// Issue 13 point 1: three unlocks a level up to 61 and two after, each level its own.
+				"tap Level4", "wait 1", "show Elements", "tap Level16", "wait 1", "show Elements", "tap Level30", "wait 1", "show Elements",
+				"tap Level50", "wait 1", "show Elements", "tap Level64", "wait 1", "show Elements",
 				"tap AchButton", "wait 1",
 				"tap EditNameButton", "wait 1", "type Bobby", "wait 1", "prefs ImeKaraktera",
 				"tap XButton", "wait 1", "show Rooms" }));
@@ -208,6 +212,15 @@ public class ShopsTests
 			Assert.Contains("Size \"Baby\"", output);
 			Assert.Matches(new Regex(@"Elements\n  ElementsBackground\n  UnlockText ""Unlocks at level 2""\n  Element0\n    Icon0\n"
 				+ @"    Name\n      Text ""\w+""\n  Element1\n    Icon1\n.*\n.*\n  Element2\n    Icon2\n"), output);
+			var names = new List<string>();
+			foreach (string level in new[] { "4", "16", "30", "50", "64" })
+			{
+				string shown = Regex.Match(output, @"UnlockText ""Unlocks at level " + level + @"""\n((?:    .*\n|  Element\d\n)*)").Groups[1].Value;
+				MatchCollection items = Regex.Matches(shown, @"Text ""(.+)""");
+				Assert.Equal(level == "64" ? 2 : 3, items.Count);
+				foreach (Match item in items) names.Add(item.Groups[1].Value);
+			}
+			Assert.Equal(14, names.Distinct().Count());
 			Assert.Contains("[social] achievements:", output);
 			Assert.Contains("ImeKaraktera = Bobby", output);
 			Assert.Contains("Rooms\n  LivingRoom\n", output);
