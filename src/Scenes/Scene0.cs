@@ -1,7 +1,7 @@
 /*
  * Scene 0, the entry scene: what persists across scenes (ConstSet, Comunication, SoundController, AchCounter,
- * SaveGame, GooglePlay) and a main camera. Comunication's handshake with the phone starts the game; its loader
- * loads scene 1, or 11 on the first run.
+ * SaveGame, GooglePlay, ScreenShot) and a main camera. Comunication's handshake with the phone starts the game; its
+ * loader loads scene 1, or 11 on the first run.
  */
 using UnityEngine;
 
@@ -19,6 +19,7 @@ public static class Scene0
 		GPlayScript gPlay = Make.Obj("GooglePlay", null, typeof(GPlayScript)).GetComponent<GPlayScript>();
 		Make.Obj("AchievementsCounter", null, typeof(AchCounter)).GetComponent<AchCounter>().gPlay = gPlay;
 		Make.Obj("SaveGame", null, typeof(SaveGame));
+		Make.Obj("ScreenShot", null, typeof(ScreenShot));
 
 		SoundController sound = Make.Obj("SoundController", null, typeof(SoundController)).GetComponent<SoundController>();
 		sound.Sounds = new AudioSource[SoundCount];

@@ -164,7 +164,7 @@ public static class Scene1
 		level.vreme2 = Make.Text("Vreme2", level.transform, Vector3.zero);
 		level.specialOfferDugme = Make.Obj("SpecialOfferButton", hud.transform);
 
-		coins = Make.Obj("CoinsController", hud.transform, typeof(CoinsController)).GetComponent<CoinsController>();
+		coins = Make.Obj("ControlCoins", hud.transform, typeof(CoinsController)).GetComponent<CoinsController>();
 		coins.HudCamera = hudCamera;
 		coins.coinsHolder = Make.Button("CoinsHolder", hud.transform, new Vector3(3, 8, 0), typeof(CoinsHolderButton)).transform;
 		coins.coinsHolder.GetComponent<CoinsHolderButton>().pozadina = Make.Obj("Background", coins.coinsHolder, typeof(SpriteRenderer)).transform;
@@ -800,7 +800,7 @@ public static class Scene1
 
 	/// <summary>
 	/// The mini-games menu: eight game buttons (scenes 3 to 10) and four other-game buttons, numbered by
-	/// SliderClicker; X and Back to the room.
+	/// SliderClicker, each other game with its download or open icon; X and Back to the room.
 	/// </summary>
 	static void MiniGames(GameObject screen)
 	{
@@ -810,6 +810,13 @@ public static class Scene1
 		menu.backButton = Make.Button("BackButton", screen.transform, new Vector3(-4, 8, 0)).transform;
 		Transform list = NumberedButtons(screen, "MiniGame", new[] { "BubbleSmash", "Flappy", "XO", "Spikes", "Snake", "WatchOut",
 			"Jump", "BananaMania", "LadyDog", "Panda", "Pinocchio", "Dog" });
+		for (int i = 0; i < 4; i++)
+		{
+			IfGameIsInstalledIconChange icon = list.GetChild(8 + i).gameObject.AddComponent<IfGameIsInstalledIconChange>();
+			icon.type = (IfGameIsInstalledIconChange.gameFieldType)i;
+			icon._download = Make.Obj("Download", icon.transform).transform;
+			icon._openGame = Make.Obj("OpenGame", icon.transform).transform;
+		}
 	}
 
 	/// <summary>
@@ -1015,7 +1022,7 @@ public static class Scene1
 			Transform potion = Make.Button("Hrana" + i, screen.transform, new Vector3(-3 + 2 * i, 0, 0)).transform;
 			shop.ceneProizvoda[i] = Make.Text("Price", potion, new Vector3(0, -1, 0));
 			shop.hraneZaPozicije[i] = potion;
-			shop.hraneKojePadaju[i] = Make.Obj(potions[i], prefabs, typeof(SpriteRenderer));
+			shop.hraneKojePadaju[i] = Make.Obj("Hrana" + i, prefabs, typeof(SpriteRenderer), typeof(PadajPotion));
 		}
 	}
 
@@ -1164,6 +1171,16 @@ public static class Scene1
 		Rate2(dialogs.dialogs[(int)DialogController.type.Rate2]);
 		VolumeAndroid(dialogs.dialogs[(int)DialogController.type.VolumeAndroid]);
 		NotEnoughCoins(dialogs.dialogs[(int)DialogController.type.NotEnoughCoins]);
+		AfterInApp(dialogs.dialogs[11]);
+	}
+
+	/// <summary>The thanks for a purchase (ShowDialog opens dialogs[11] for AfterInAPP): OK and X close it.</summary>
+	static void AfterInApp(GameObject dialog)
+	{
+		AfterInAppDialog thanks = dialog.AddComponent<AfterInAppDialog>();
+		thanks.ControlDialogs = flowObject.transform;
+		thanks.xButton = Make.Button("AfterInAppX", dialog.transform, new Vector3(3, 3, 0)).transform;
+		thanks.okButton = Make.Button("AfterInAppOk", dialog.transform, new Vector3(0, -2, 0)).transform;
 	}
 
 	/// <summary>Not enough coins: to the coins shop, or X.</summary>

@@ -18,7 +18,7 @@ public static class Scene12
 		Camera hudCamera = Make.Obj("HudCamera", null, new Vector3(0, 0, -10), typeof(Camera)).GetComponent<Camera>();
 		GameObject loader = Make.Off(Make.Obj("Loader", null, typeof(Loader)));
 
-		CoinsController coins = Make.Obj("CoinsController", null, typeof(CoinsController)).GetComponent<CoinsController>();
+		CoinsController coins = Make.Obj("ControlCoins", null, typeof(CoinsController)).GetComponent<CoinsController>();
 		coins.HudCamera = hudCamera;
 		coins.coinsHolder = Make.Obj("CoinsHolder", coins.transform, new Vector3(-1.8f, 4.4f, 0), typeof(CoinsHolderButton)).transform;
 		coins.coinsHolder.GetComponent<CoinsHolderButton>().pozadina = Make.Obj("Background", coins.coinsHolder, typeof(SpriteRenderer)).transform;

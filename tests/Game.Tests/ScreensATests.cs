@@ -209,7 +209,9 @@ public class ScreensATests
 	{
 		using (var game = new GameProcess())
 		{
-			string first = Started(game, "tap GameConsole", "wait 1", "tap LadyDog", "tap Panda", "tap Pinocchio", "tap Dog", "tap XButton");
+			string first = Started(game, "tap GameConsole", "wait 1", "show List", "tap LadyDog", "tap Panda", "tap Pinocchio", "tap Dog", "tap XButton");
+			// The phone has none of them: each offers its download.
+			Assert.Contains("  LadyDog\n    Download\n  Panda\n    Download\n  Pinocchio\n    Download\n  Dog\n    Download\n", first);
 			Assert.Contains("[platform] OtvoriIgru(LadyDog)\n", first);
 			Assert.Contains("[platform] OtvoriIgru(Pinocchio)\n", first);
 			Assert.Contains("[platform] OtvoriIgru(Dog)\n", first);

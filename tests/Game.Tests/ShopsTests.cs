@@ -1,9 +1,10 @@
 // Coins, the food shop, the offers, save and load and the level info map, run from the start; and the faults
-// mended in them (issue 5 points 2, 7 and 8).
+// mended in them (issue 5 points 2, 7 and 8); a purchase the phone answers (issue 13 point 6).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 public class ShopsTests
@@ -223,14 +224,17 @@ public class ShopsTests
 		{
 			game.Run("wait 1");
 			string output = game.Run(Commands(ToTheLivingRoom, new[] {
-				"tap KitchenBut", "wait 1", "tap PotionsButton", "wait 1", "tap Hrana0", "tap Hrana1",
+				"tap KitchenBut", "wait 1", "tap PotionsButton", "wait 1", "tap Hrana0", "tap Hrana1", "wait 1",
 				// 3000 coins for a size potion: not enough.
 				"tap Hrana3", "show FullScreens", "show Dialogs",
 				"tap ExitButton", "wait 1", "show Rooms/Kitchen", "pause", "resume", "wait 1", "show CoinsHolder" }));
 
-			Assert.Matches(new Regex(@"FullScreens\n  FoodShop\n    Basket\n      HungryPotion\(Clone\)\n      EnergyPotion\(Clone\)\n"
+			Assert.Matches(new Regex(@"FullScreens\n  FoodShop\n    Basket\n      Hrana1\(Clone\)\n      Hrana0\(Clone\)\n"
 				+ @"    ExitButton\n    CoinsHolderButton\n    Hrana0\n      Price ""100""\n    Hrana1\n      Price ""200""\n"
 				+ @"    Hrana2\n      Price ""400""\n    Hrana3\n      Price ""3000""\n"), output);
+			// Each bought potion jumps into the basket.
+			Assert.Equal(2, Count(output, "pocinje da skace"));
+			Assert.Equal(2, Count(output, "zavrsio skok"));
 			Assert.Contains("Dialogs\n  NotEnoughCoins", output);
 			Assert.Contains("Kitchen\n  KontrolaHrane\n  FoodSlot0\n    HranaPotions0\n  FoodSlot1\n    HranaPotions1\n", output);
 			Assert.Contains("CoinsText \"700\"", output);
@@ -238,5 +242,39 @@ public class ShopsTests
 			Assert.Equal("2,1,0,0", game.Prefs()["kolicinaNamirnicaPotions"]);
 			Assert.DoesNotContain("Exception", output);
 		}
+	}
+}
+
+/// <summary>The phone's answer to a completed purchase (Comunication.Kupljeno), sent in-process: the stand-in never sends it.</summary>
+[Collection("engine")]
+public class PurchaseRulesTests
+{
+	static PurchaseRulesTests()
+	{
+		Environment.SetEnvironmentVariable("GAME_DATA", Path.Combine(Path.GetTempPath(), "game-test-engine-" + Guid.NewGuid().ToString("N")));
+	}
+
+	[Fact]
+	public void APurchaseInTheMainSceneAddsTheCoinsAndThanksInADialogThatXCloses()
+	{
+		PlayerPrefs.SetString("TutorialShown", "aaa");
+		Engine.RegisterScene(0, Scene0.Build);
+		Engine.RegisterScene(1, Scene1.Build);
+		Engine.Boot(0);
+		Engine.Boot(1);
+		Engine.RunSeconds(1);
+		int coins = ConstSet.coinsCount;
+
+		GameObject.Find("Comunication").SendMessage("Kupljeno", "");
+		Engine.RunSeconds(0.5f);
+
+		Assert.Equal(coins + 10000, PlayerPrefs.GetInt("coinsCount"));
+		Assert.Equal(1, PlayerPrefs.GetInt("fullGame"));
+		Assert.NotNull(GameObject.Find("AfterInAppX"));
+		Player.Run(new StringReader("tap AfterInAppX"));
+		Assert.Null(GameObject.Find("AfterInAppX"));
+		// What the purchase leaves in the shared state.
+		PlayerPrefs.DeleteKey("fullGame");
+		ConstSet.fullGame = false;
 	}
 }
