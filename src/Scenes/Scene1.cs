@@ -99,10 +99,11 @@ public static class Scene1
 		for (int i = 0; i < fullScreens.fullScreen.Length; i++)
 			fullScreens.fullScreen[i] = Make.Off(Make.Obj(((FullScreenController.type)i).ToString(), screens));
 
-		dialogs.dialogs = new GameObject[Enum.GetNames(typeof(DialogController.type)).Length];
+		// ShowDialog opens dialogs[0..19] in the order of DialogController.type, but GamesReward has none and AfterInAPP is 11.
+		dialogs.dialogs = new GameObject[Enum.GetNames(typeof(DialogController.type)).Length - 1];
 		Transform dialogHolder = Make.Obj("Dialogs", null).transform;
 		for (int i = 0; i < dialogs.dialogs.Length; i++)
-			dialogs.dialogs[i] = Make.Off(Make.Obj(((DialogController.type)i).ToString(), dialogHolder));
+			dialogs.dialogs[i] = Make.Off(Make.Obj((i == 11 ? DialogController.type.AfterInAPP : (DialogController.type)i).ToString(), dialogHolder));
 
 		hud = flow.CommonInterfaceAndBubbles = Make.Obj("CommonInterfaceAndBubbles", null);
 		flow.roomsTransitionEffect = Make.Obj("RoomsTransitionEffect", null);
