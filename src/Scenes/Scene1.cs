@@ -891,9 +891,9 @@ public static class Scene1
 	}
 
 	/// <summary>
-	/// The share screen: the picture, and the buttons save-and-close, Instagram, Twitter, Facebook and share, in the
-	/// order CheckAppsAndReorderShareImageBtns keeps them. ScreenShotController takes the picture (the HUD hidden
-	/// meanwhile) and opens this screen.
+	/// The share screen: the picture in its frame (AdjustPictureFrame places it from the picture's ratio), and the
+	/// buttons save-and-close, Instagram, Twitter, Facebook and share, in the order CheckAppsAndReorderShareImageBtns
+	/// keeps them. ScreenShotController takes the picture (the HUD hidden meanwhile) and opens this screen.
 	/// </summary>
 	static void ShareImage(GameObject screen)
 	{
@@ -908,6 +908,10 @@ public static class Scene1
 		shot.picture = Make.Obj("Picture", screen.transform, new Vector3(0, 1, 0), typeof(MeshRenderer));
 		shot.takenPic = new Material();
 		shot.picture.GetComponent<MeshRenderer>().material = shot.takenPic;
+		AdjustPictureFrame frame = Make.Obj("Frame", screen.transform, new Vector3(0, 1, 0), typeof(AdjustPictureFrame)).GetComponent<AdjustPictureFrame>();
+		frame.leftFrame = Make.Obj("LeftFrame", frame.transform).transform;
+		frame.rightFrame = Make.Obj("RightFrame", frame.transform).transform;
+		frame.scalableFrame = Make.Obj("ScalableFrame", frame.transform).transform;
 		shot.ObjectsToTurnOffDurringScreenshot = new[] { hud };
 		shot.ctrlFlow = flow;
 	}

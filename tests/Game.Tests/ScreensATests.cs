@@ -164,6 +164,19 @@ public class ScreensATests
 		}
 	}
 
+	// Issue 13 point 3: the photo has the screen's size (ratio 0.5625), and the share screen has the frame placed from it.
+	[Fact]
+	public void ThePhotoHasTheScreensSizeAndTheShareScreenItsFrame()
+	{
+		using (var game = new GameProcess())
+		{
+			string run = Started(game, "tap ScreenshotBut", "wait 2", "show ShareImage/Frame");
+			byte[] png = File.ReadAllBytes(Path.Combine(game.DataFolder, "Tooth", "Photo01.png"));
+			Assert.Equal(new byte[] { 0, 0, 4, 56, 0, 0, 7, 128 }, png[16..24]); // 1080 x 1920
+			Assert.Contains("Frame\n  LeftFrame\n  RightFrame\n  ScalableFrame", run);
+		}
+	}
+
 	[Fact]
 	public void TheRecordButtonStartsAndStopsARecordingAndOffersToShareIt()
 	{
