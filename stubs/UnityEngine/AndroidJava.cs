@@ -3,9 +3,10 @@
 // (as UnitySendMessage does): UpaljenUnity -> Comunication.UpaliIgru("pali"); ProveriInternet -> ProverioNet("ima");
 // ProveraVideoReklama -> ProverioVideoReklame("ima"); ProveriVideoReklame -> KomunikacijaZmija.ProverioReklame("ima");
 // PustiVideoReklame -> OdgledaoVideoReklame; ProveriInstaliraneAplikacije -> PodesavamAkoNemaInstalirane for every app;
-// CallFollowVK etc. -> the matching "done" callback; SkloniChartboost -> ChartboostOff; OtvoriLink opens its page
-// (`[url]`). Purchases are never answered (unpaid). NotifikacijaStandardna is kept by id, CancelNotifications clears
-// them. Everything else is only printed.
+// CallFollowVK etc. -> the matching "done" callback; SkloniChartboost -> ChartboostOff; Reklame (an ad) sends the app
+// to the background and back (OnApplicationPause true, then false); OtvoriLink opens its page (`[url]`). Purchases are
+// never answered (unpaid). NotifikacijaStandardna is kept by id, CancelNotifications clears them. Everything else is
+// only printed.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -73,6 +74,13 @@ namespace UnityEngine
 				case "CallFollowOnTwitter": Answer("Comunication", "ZapratioTW", ""); break;
 				case "CallGoogleInvite": Answer("Comunication", "GoogleInviteSuccesfull", ""); break;
 				case "SkloniChartboost": Answer("Comunication", "ChartboostOff", ""); break;
+				case "Reklame": // the ad takes the screen: the app goes to the background, and back a frame later
+					Engine.NextFrame(() =>
+					{
+						Engine.SendToAll("OnApplicationPause", true);
+						Engine.NextFrame(() => Engine.SendToAll("OnApplicationPause", false));
+					});
+					break;
 				case "OtvoriLink": Engine.Print("[url] " + shown[0]); break;
 				case "NotifikacijaStandardna":
 					int seconds = Convert.ToInt32(args[2]);

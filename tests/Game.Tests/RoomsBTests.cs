@@ -109,20 +109,33 @@ public class RoomsBTests
 		}
 	}
 
+	// Issue 13 point 7: the ad shown when the pet falls asleep gives the screen back, so a pause sends the reminders.
+	[Fact]
+	public void AfterTheAdOfFallingAsleepAPauseLeavesTheRemindersOnThePhone()
+	{
+		using (var game = Started())
+		{
+			string run = game.Run("wait 2", "tap XButton", "tap BedBut", "wait 400", "tap Lamp0", "wait 1", "pause", "platform");
+			Assert.Contains("[platform] Reklame(Sleep)", run);
+			Assert.Equal(5, Regex.Matches(run.Substring(run.LastIndexOf("notifications:")), "\n  id ").Count);
+		}
+	}
+
 	[Fact]
 	public void CareGivesXpTheLevelUpsShowTheirUnlocksThePetGrowsEveryFiveLevelsAndAboveTheTop()
 	{
 		using (var first = Started("s kolicinaNamirnicaPotions=0,1,0,0"))
 		{
 			string output = first.Run("wait 2", "tap XButton", "tap KitchenBut", "wait 1", "drag HranaPotions1 0 0.5", "wait 2.3",
-				"key Escape", "show FullScreens", "wait 2", "tap XButton", "wait 1", "drag HranaDrinks0 0 0.5",
+				"key Escape", "show FullScreens", "wait 2", "tap XButton", "wait 1", "tap KitchenBut", "wait 1", "drag HranaDrinks0 0 0.5",
 				"drag HranaDrinks1 0 0.5", "wait 4", "show LevelController");
 			Assert.Matches(new Regex(@"Dosao Na Nivo 2\n[\s\S]*FullScreens\n  LevelUp\n    LevelNo ""2""\n    Coins ""20""\n[\s\S]*"
 				+ @"Slot0\n      Icon0\n      Name\n        Text ""PetCostume1""\n    Slot1\n      Icon1\n[\s\S]*Slot2\n      Icon2\n"
 				+ @"[\s\S]*TextLevel ""Level 2""\n[\s\S]*TextXP ""20 / 40""\n"), output);
 			Assert.Equal("1020", first.Prefs()["coinsCount"]);
 		}
-		using (var grows = Started("i experience=860", "i level=9", "i characterSize=2", "s kolicinaNamirnicaPotions=0,1,0,0"))
+		// A paid game, so no ad follows the level-up (its return would open the living room before the decor).
+		using (var grows = Started("i experience=860", "i level=9", "i characterSize=2", "s kolicinaNamirnicaPotions=0,1,0,0", "i fullGame=1"))
 		{
 			string output = grows.Run("wait 2", "tap XButton", "tap KitchenBut", "wait 1", "drag HranaPotions1 0 0.5", "wait 2.3",
 				"show FullScreens", "wait 6", "show GrowView", "tap Slot2", "wait 1", "show Rooms");
@@ -136,7 +149,8 @@ public class RoomsBTests
 		{
 			string output = top.Run("wait 2", "tap XButton", "tap KitchenBut", "wait 1", "drag HranaPotions1 0 0.5", "wait 3",
 				"show FullScreens", "tap XButton", "wait 1", "show Rooms");
-			Assert.Matches(new Regex(@"FullScreens\n  LevelUpAboveMax\n    LevelNo ""67""\n    Coins ""200""\n[\s\S]*Rooms\n  Kitchen\n"), output);
+			// X: the ad, whose return opens the living room.
+			Assert.Matches(new Regex(@"FullScreens\n  LevelUpAboveMax\n    LevelNo ""67""\n    Coins ""200""\n[\s\S]*Reklame\(LevelUp\)[\s\S]*Rooms\n  LivingRoom\n"), output);
 			Assert.Equal("67", top.Prefs()["level"]);
 		}
 	}
