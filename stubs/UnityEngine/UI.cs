@@ -88,9 +88,11 @@ namespace UnityEngine.UI
 			get { return ReferenceEquals(Focused, this); }
 		}
 
+		// The field takes the focus and its own keyboard: a keyboard opened before is closed.
 		public void ActivateInputField()
 		{
 			focused = this;
+			if (TouchScreenKeyboard.Current != null) TouchScreenKeyboard.Current.active = false;
 		}
 
 		public override void Select()

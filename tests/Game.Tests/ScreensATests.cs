@@ -145,6 +145,19 @@ public class ScreensATests
 		}
 	}
 
+	// Issue 13 point 8: the naming screen's keyboard, left open by its X, took what was typed into the tapped fields.
+	[Fact]
+	public void AfterTheNamingScreensXTypingGoesToTheTappedInputField()
+	{
+		using (var game = new GameProcess())
+		{
+			string run = game.Run("wait 1", "tap SkipTutorialBut", "tap xDugme", "wait 3", "tap Dialogs/VolumeAndroid/XButton", "tap CoinsBut",
+				"tap SubscribeRow", "wait 1", "tap NameDugme", "type Ana", "tap EmailDugme", "type ana@example.com", "tap SendDugme");
+			Assert.Contains("Dobar je Email", run);
+			Assert.DoesNotContain("NIJE", run);
+		}
+	}
+
 	[Fact]
 	public void ThePictureIsSavedUnderTheDataFolderAndSharedOrSavedToTheGallery()
 	{
