@@ -2,7 +2,8 @@
  * Sits on the parent of a level-up item's name. After the name is set, AdjustTextFunct breaks a
  * long name at its spaces into lines of at most maxZnakovaURedu characters, so it fits under the
  * item's icon. It does so for every TextMesh directly under this object (the name and its shadow,
- * where there is one); a single word longer than a line stays whole.
+ * where there is one); a single word longer than a line stays whole. Arabic (shaped, reversed) is
+ * broken so that its lines read from the top in order.
  */
 using UnityEngine;
 
@@ -25,6 +26,10 @@ public class FixTextLevelUpItems : MonoBehaviour
 	private string PrelomiTekst(string tekst)
 	{
 		string[] reci = tekst.Split(new char[] {' ', '\n'}, System.StringSplitOptions.RemoveEmptyEntries);
+		// Arabic comes shaped for display, its words in reverse: the lines are filled from its last word (the first
+		// read), each word put before the line's others, so the top line holds the first words.
+		bool zdesna = System.Text.RegularExpressions.Regex.IsMatch(tekst, "[\u0600-\u06FF\uFB50-\uFDFF\uFE70-\uFEFF]");
+		if(zdesna) System.Array.Reverse(reci);
 		string rezultat = string.Empty;
 		int duzinaReda = 0;
 		for(int i = 0; i < reci.Length; i++)
@@ -36,7 +41,7 @@ public class FixTextLevelUpItems : MonoBehaviour
 			}
 			else if(duzinaReda + 1 + reci[i].Length <= maxZnakovaURedu)
 			{
-				rezultat += " " + reci[i];
+				rezultat = zdesna ? rezultat.Insert(rezultat.LastIndexOf('\n') + 1, reci[i] + " ") : rezultat + " " + reci[i];
 				duzinaReda += 1 + reci[i].Length;
 			}
 			else

@@ -190,6 +190,25 @@ public class ScreensATests
 		}
 	}
 
+	// Issue 13 point 9: a two-line Arabic item name reads from its top line, so the bottom line then the top one (as
+	// shown, right to left) make the whole name shaped for display.
+	[Fact]
+	public void TwoLineArabicItemNamesInTheLevelMapReadInOrder()
+	{
+		using (var game = new GameProcess())
+		{
+			string run = Started(game, "tap SettingsBut", "tap LanguageButton", "tap Arabic", "tap XButton", "wait 1", "tap LevelBut",
+				"wait 1", "tap Level5", "wait 1", "show Elements", "tap Level6", "wait 1", "show Elements", "tap Level15", "wait 1", "show Elements");
+			XmlDocument doc = new XmlDocument();
+			doc.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "Lokalizacija", "Main", "Arapski.xml"));
+			var names = new System.Collections.Generic.HashSet<string>();
+			foreach (XmlNode t in doc.SelectNodes("//t")) names.Add(ArabicFixer.Fix(t.InnerText));
+			MatchCollection broken = Regex.Matches(run, @"Text ""(.+)\\n(.+)""");
+			Assert.NotEmpty(broken);
+			foreach (Match m in broken) Assert.Contains(m.Groups[2].Value + " " + m.Groups[1].Value, names);
+		}
+	}
+
 	[Fact]
 	public void TheRecordButtonStartsAndStopsARecordingAndOffersToShareIt()
 	{
