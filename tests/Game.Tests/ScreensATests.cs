@@ -145,6 +145,19 @@ public class ScreensATests
 		}
 	}
 
+	// Issue 13 point 8: the naming screen's keyboard, left open by its X, took what was typed into the tapped fields.
+	[Fact]
+	public void AfterTheNamingScreensXTypingGoesToTheTappedInputField()
+	{
+		using (var game = new GameProcess())
+		{
+			string run = game.Run("wait 1", "tap SkipTutorialBut", "tap xDugme", "wait 3", "tap Dialogs/VolumeAndroid/XButton", "tap CoinsBut",
+				"tap SubscribeRow", "wait 1", "tap NameDugme", "type Ana", "tap EmailDugme", "type ana@example.com", "tap SendDugme");
+			Assert.Contains("Dobar je Email", run);
+			Assert.DoesNotContain("NIJE", run);
+		}
+	}
+
 	[Fact]
 	public void ThePictureIsSavedUnderTheDataFolderAndSharedOrSavedToTheGallery()
 	{
@@ -161,6 +174,38 @@ public class ScreensATests
 			Assert.True(File.Exists(photo));
 			Assert.True(File.Exists(Path.Combine(game.DataFolder, "Tooth", "Photo02.png")));
 			Assert.Equal("2", game.Prefs()["brojka"]);
+		}
+	}
+
+	// Issue 13 point 3: the photo has the screen's size (ratio 0.5625), and the share screen has the frame placed from it.
+	[Fact]
+	public void ThePhotoHasTheScreensSizeAndTheShareScreenItsFrame()
+	{
+		using (var game = new GameProcess())
+		{
+			string run = Started(game, "tap ScreenshotBut", "wait 2", "show ShareImage/Frame");
+			byte[] png = File.ReadAllBytes(Path.Combine(game.DataFolder, "Tooth", "Photo01.png"));
+			Assert.Equal(new byte[] { 0, 0, 4, 56, 0, 0, 7, 128 }, png[16..24]); // 1080 x 1920
+			Assert.Contains("Frame\n  LeftFrame\n  RightFrame\n  ScalableFrame", run);
+		}
+	}
+
+	// Issue 13 point 9: a two-line Arabic item name reads from its top line, so the bottom line then the top one (as
+	// shown, right to left) make the whole name shaped for display.
+	[Fact]
+	public void TwoLineArabicItemNamesInTheLevelMapReadInOrder()
+	{
+		using (var game = new GameProcess())
+		{
+			string run = Started(game, "tap SettingsBut", "tap LanguageButton", "tap Arabic", "tap XButton", "wait 1", "tap LevelBut",
+				"wait 1", "tap Level5", "wait 1", "show Elements", "tap Level6", "wait 1", "show Elements", "tap Level15", "wait 1", "show Elements");
+			XmlDocument doc = new XmlDocument();
+			doc.Load(Path.Combine(AppContext.BaseDirectory, "Resources", "Lokalizacija", "Main", "Arapski.xml"));
+			var names = new System.Collections.Generic.HashSet<string>();
+			foreach (XmlNode t in doc.SelectNodes("//t")) names.Add(ArabicFixer.Fix(t.InnerText));
+			MatchCollection broken = Regex.Matches(run, @"Text ""(.+)\\n(.+)""");
+			Assert.NotEmpty(broken);
+			foreach (Match m in broken) Assert.Contains(m.Groups[2].Value + " " + m.Groups[1].Value, names);
 		}
 	}
 
