@@ -1027,12 +1027,12 @@ public static class Scene1
 		shop.holderZaKupljenuHranu = Make.Obj("Basket", screen.transform, new Vector3(0, -5, 0), typeof(AddedFood)).transform;
 		Make.Button("ExitButton", screen.transform, new Vector3(4, 8, 0));
 		Make.Button("CoinsHolderButton", screen.transform, new Vector3(-4, 8, 0));
-		string[] potions = { "EnergyPotion", "HungryPotion", "MaxPotion", "SizePotion" };
+		const int potions = 4; // energy, hungry, max and size
 		Transform prefabs = Make.Off(Make.Obj("Potions", screen.transform)).transform;
-		shop.hraneZaPozicije = new Transform[potions.Length];
-		shop.hraneKojePadaju = new GameObject[potions.Length];
-		shop.ceneProizvoda = new TextMesh[potions.Length];
-		for (int i = 0; i < potions.Length; i++)
+		shop.hraneZaPozicije = new Transform[potions];
+		shop.hraneKojePadaju = new GameObject[potions];
+		shop.ceneProizvoda = new TextMesh[potions];
+		for (int i = 0; i < potions; i++)
 		{
 			Transform potion = Make.Button("Hrana" + i, screen.transform, new Vector3(-3 + 2 * i, 0, 0)).transform;
 			shop.ceneProizvoda[i] = Make.Text("Price", potion, new Vector3(0, -1, 0));
