@@ -184,42 +184,42 @@ public class AnimController : MonoBehaviour {
                     StopCoroutine("Sleep");
                     ConstSet.boredAnimIndex = 1;
                     PlayAnimation(25);
-                    timeForSuccessiveAnims = Time.time + animArray[2].animLength;
+                    timeForSuccessiveAnims = Time.time + animArray[25].animLength;
                 }
                 else if (ConstSet.boredAnimIndex == 1)
                 {
                     StopCoroutine("Sleep");
                     ConstSet.boredAnimIndex = 2;
                     PlayAnimation(2);
-                    timeForSuccessiveAnims = Time.time + animArray[15].animLength;
+                    timeForSuccessiveAnims = Time.time + animArray[2].animLength;
                 }
                 else if (ConstSet.boredAnimIndex == 2)
                 {
                     StopCoroutine("Sleep");
                     ConstSet.boredAnimIndex = 3;
                     PlayAnimation(25);
-                    timeForSuccessiveAnims = Time.time + animArray[15].animLength;
+                    timeForSuccessiveAnims = Time.time + animArray[25].animLength;
                 }
                 else if (ConstSet.boredAnimIndex == 3)
                 {
                     StopCoroutine("Sleep");
                     ConstSet.boredAnimIndex = 4;
                     PlayAnimation(25);
-                    timeForSuccessiveAnims = Time.time + animArray[3].animLength;
+                    timeForSuccessiveAnims = Time.time + animArray[25].animLength;
                 }
                 else if (ConstSet.boredAnimIndex == 4)
                 {
                     StopCoroutine("Sleep");
                     ConstSet.boredAnimIndex = 5;
                     PlayAnimation(3);
-                    timeForSuccessiveAnims = Time.time + animArray[15].animLength;
+                    timeForSuccessiveAnims = Time.time + animArray[3].animLength;
                 }
                 else if (ConstSet.boredAnimIndex == 5)
                 {
                     StopCoroutine("Sleep");
                     ConstSet.boredAnimIndex = 0;
                     PlayAnimation(25);
-                    timeForSuccessiveAnims = Time.time + animArray[15].animLength;
+                    timeForSuccessiveAnims = Time.time + animArray[25].animLength;
                 }
 
             }
