@@ -228,6 +228,7 @@ public class BathroomDecorInterface : MonoBehaviour {
 
 		// On press, only record which button was hit; nothing acts until release.
 		if (Input.GetMouseButtonDown (0)) {
+			tempTransform = null;
 
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
