@@ -197,6 +197,7 @@ public class BedroomDecorInterface : MonoBehaviour {
 		// Press phase: remember which of the known buttons the ray hit.
 		if (Input.GetMouseButtonDown (0)) {
 
+			tempTransform = null;
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit;
 
