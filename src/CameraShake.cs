@@ -11,12 +11,12 @@ public class CameraShake : MonoBehaviour {
 	
 	void OnEnable(){
 
-		originalPos = camTransform.position;
+		originalPos = camTransform.localPosition;
 	}
 
 	void OnDisable(){
 
-		camTransform.position = originalPos;
+		camTransform.localPosition = originalPos;
 
 	}
 
