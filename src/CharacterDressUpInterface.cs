@@ -396,6 +396,8 @@ public class CharacterDressUpInterface : MonoBehaviour
         logicScript.ResetElements();
 
         logicScript.ResetCategory(logicScript.getCurrentCategoryIndex());
+        logicScript.ActivateAllButCostumes();
+        logicScript.DeactivateCostumes();
 		// Unlike the other buttons, this always calls ViewNextNewElement and does not check for
 		// unseen elements first.
 		logicScript.ViewNextNewElement(5);
@@ -583,6 +585,7 @@ public class CharacterDressUpInterface : MonoBehaviour
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit lookTarget;
 
+            tempTransform = null;
             if (Physics.Raycast(ray, out lookTarget))
             {
                 if (lookTarget.transform == btn0)
