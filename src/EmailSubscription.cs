@@ -331,8 +331,6 @@ public class EmailSubscription : MonoBehaviour {
 		//saljenje
 
 		WWWForm form = new WWWForm ();
-		form.headers ["Method"] = "POST";
-		form.headers ["Accept"] = "applicaton/json";
 		
 		string jezik;
 
@@ -368,6 +366,8 @@ public class EmailSubscription : MonoBehaviour {
 		form.AddField ("list", kojaLista);
 
 		Dictionary<string, string> headers = form.headers;
+		headers ["Method"] = "POST";
+		headers ["Accept"] = "applicaton/json";
 		//www
 
 		WWW w = new WWW(subscribeUrl, form.data, headers);
@@ -415,9 +415,9 @@ public class EmailSubscription : MonoBehaviour {
 		
 		//za svaki karakter u stringu
 		for (int i = 0; i < str.Length; i++)
-			if (char.IsNumber(str[i]))
-				return true;
-		return false;
+			if (!char.IsNumber(str[i]))
+				return false;
+		return true;
 		
 	}
 
