@@ -42,7 +42,7 @@ public class IksOksXML : MonoBehaviour {
 		
 		for (int i = 0; i < brojkeZaTekstove.Length; i++) {
 			Tekstovi[i].text = entriesNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
-			size = float.Parse(entriesNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			size = float.Parse(entriesNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 			zaSkaliranje.x = size;
 			zaSkaliranje.y = size;
 			zaSkaliranje.z = size;
