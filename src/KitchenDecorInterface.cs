@@ -163,6 +163,7 @@ public class KitchenDecorInterface : MonoBehaviour {
 		// releasing over btn2 does nothing.
 		if (Input.GetMouseButtonDown(0))
 		{
+			tempTransform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			if (Physics.Raycast(ray, out hit)) 
