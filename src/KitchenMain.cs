@@ -151,7 +151,8 @@ public class KitchenMain : MonoBehaviour {
                 selectedFood.transform.position = pocetnaPozHrana;
                 selectedFood.gameObject.SetActive(false);
             } else {
-                PojeoHranuSaImenom(selectedFood.gameObject.name);
+                if(selectedFood.gameObject.name.Contains("Potions") || (EnergyControllerTrans.GetComponent<EnergyController>().m_kitchenEnergy < 100 && !ConstSet.isSick && !ConstSet.canPiss))
+                    PojeoHranuSaImenom(selectedFood.gameObject.name);
                 selectedFood.transform.position = pocetnaPozHrana;
                 selectedFood.gameObject.SetActive(false);
 

@@ -283,7 +283,16 @@ public class ScreensATests
 	{
 		using (var game = new GameProcess())
 		{
-			string run = Started(game, "tap KitchenBut", "wait 1", "drag HranaDrinks1 0 0.5", "wait 1", "drag HranaDrinks1 3 -4", "wait 1",
+			// A full pet refuses the drink, and a refused drink counts for nothing.
+			string full = Started(game, "tap KitchenBut", "wait 1", "drag HranaDrinks1 0 0.5", "wait 1");
+			Assert.Contains("NotHungry", full);
+			Assert.DoesNotContain("achievement_15", full);
+
+			// A hungry pet at level 2, so that two drinks bring no level-up.
+			string prefs = Path.Combine(game.DataFolder, "prefs");
+			File.WriteAllText(prefs, File.ReadAllText(prefs).Replace("i EnergyKitchen=100", "i EnergyKitchen=50")
+				.Replace("i experience=0", "i experience=20").Replace("i level=1", "i level=2"));
+			string run = game.Run("wait 3", "tap VolumeAndroid/OkButton", "tap KitchenBut", "wait 1", "drag HranaDrinks1 0 0.5", "wait 1", "drag HranaDrinks1 3 -4", "wait 1",
 				"drag HranaDrinks1 0 0.5", "wait 1", "tap LevelBut", "wait 1", "tap AchButton", "wait 1", "key Escape", "wait 1",
 				"tap LivingBut", "wait 1", "tap DentistConsole", "wait 2");
 			Assert.Contains("[social] achievement achievement_15 5%", run);
@@ -291,7 +300,7 @@ public class ScreensATests
 			Assert.Equal(2, Regex.Matches(run, "achievement achievement_15").Count);
 			Assert.Contains("[social] achievement achievement_34 1%", run);
 
-			string again = game.Run("wait 3", "tap KitchenBut", "wait 1", "drag HranaDrinks1 0 0.5", "wait 1");
+			string again = game.Run("wait 3", "tap VolumeAndroid/OkButton", "tap KitchenBut", "wait 1", "drag HranaDrinks1 0 0.5", "wait 1");
 			Assert.Contains("[social] achievement achievement_15 15%", again);
 		}
 	}
