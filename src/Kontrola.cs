@@ -228,6 +228,7 @@ public class Kontrola : MonoBehaviour {
 				PauzaMeni.SetActive(true);
 			}
 			AnimacijaDugmeta(pom,1);
+			pom = "";
 		}
 	}
 	void Pocni(){
