@@ -480,6 +480,12 @@ public class LevelController : MonoBehaviour {
                 current_level = current_level + levelsCountInRanges[i];
             }
 
+            if (level_index == 0)
+            {
+                level_index = levelsCountInRanges.Length - 1;
+                xp_reminder = ConstSet.xp - xpGaps[level_index];
+            }
+
             level_modulo = xp_reminder / xpDiffBetweenLevels[level_index];
             current_level = current_level + level_modulo;
 
@@ -497,6 +503,8 @@ public class LevelController : MonoBehaviour {
                 start = false;
 
                 Debug.Log("Prolaziiii ovdeeee");
+                temp_rest_xp = rest_xp;
+                temp_diff_between_lvls = xpDiffBetweenLevels[level_index];
                 ShowLevelAndXPInstant(current_level, percentage, rest_xp, xpDiffBetweenLevels[level_index]);
 
             }
