@@ -163,6 +163,7 @@ public class LivingRoomDecorInterface : MonoBehaviour {
 		// button, so dragging off a button cancels the tap.
 		if (Input.GetMouseButtonDown(0))
 		{
+			tempTransform = null;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			if (Physics.Raycast(ray, out hit)) 
