@@ -119,6 +119,8 @@ public class Manager : MonoBehaviour
 
     private bool KrajIgre;
 
+    private bool cekaReset;
+
     private int[][] mat;
 
     private string pom = string.Empty;
@@ -697,6 +699,7 @@ public class Manager : MonoBehaviour
 	private IEnumerator SacekajIResetuj(float t, int rez)
 	{
 		mozeDaIgra = false;
+		cekaReset = true;
 		switch (rez)
 		{
 		case 1:
@@ -804,6 +807,7 @@ public class Manager : MonoBehaviour
 		mozeDaIgra = true;
 		ConstSet.miniGamesCounter++;
 		ConstSet.finishedMiniGame = true;
+		cekaReset = false;
 	}
 
 	public bool ProveriKrajIgre(int vrednost)
@@ -1084,6 +1088,8 @@ public class Manager : MonoBehaviour
 					{
 						if (Tezina != 3)
 						{
+							PostaviTezinu(3);
+							ZvukHard.Play();
 							Resetuj(3);
 							brojPobedaNaTezini = 0;
 						}
@@ -1097,6 +1103,17 @@ public class Manager : MonoBehaviour
 						}
 					} else if (text == "2PL") {
 						DugmeZvuk.Play();
+						if (cekaReset)
+						{
+							cekaReset = false;
+							brojIgara++;
+							if (brojIgara % 2 == 0 && GameObject.Find("Comunication") != null)
+							{
+								GameObject.Find("Comunication").SendMessage("Reklame", "KrajMiniIgriceIksOks");
+							}
+							ConstSet.miniGamesCounter++;
+							ConstSet.finishedMiniGame = true;
+						}
 						mozeDaIgra = true;
 						Poruka.SetActive(false);
 						Multiplayer.SetActive(true);

@@ -32,7 +32,7 @@ public static class Scene5
 		coins.GetComponent<CoinsHolderButton>().pozadina = Make.Obj("Pozadina", coins.transform, typeof(SpriteRenderer)).transform;
 		Make.Button("ExitDugme", game.transform, new Vector3(-2.2f, 4.5f, 0));
 
-		// one player: the difficulty tabs (the highlight of the chosen one; Hard has none) and "2 players"
+		// one player: the difficulty tabs (the highlight of the chosen one; Hard and Expert share the last) and "2 players"
 		GameObject singleBar = Make.Obj("GornjiSingle", game.transform, new Vector3(0, 3.8f, 0));
 		GameObject[] tabs = new GameObject[3];
 		string[] levels = { "Easy", "Medium", "Hard", "Expert" };
