@@ -109,6 +109,10 @@ public class NameYourPet : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(0.1f);
 		if (imeObjekta == "xDugme") {
+			if(keyboard!=null && keyboard.active)
+			{
+				UgasiTastaturu();
+			}
 			loader.SetActive(true);
 			this.gameObject.SetActive (false);
 
