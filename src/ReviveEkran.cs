@@ -6,6 +6,7 @@ public class ReviveEkran : MonoBehaviour {
 public GameObject ceoHUD;
 		void OnEnable(){
 		ceoHUD.SetActive(false);
+		rez2dKamera = string.Empty;
 		KontrolaDijalogaZmija.DijalogPrikazan = true;
 		
 	}
