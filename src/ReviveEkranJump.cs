@@ -4,7 +4,7 @@ using UnityEngine;
 public class ReviveEkranJump : MonoBehaviour {
 	
 	public Camera HudCamera;
-	private string rez2dKamera;
+	private string rez2dKamera = string.Empty;
 
 	
 	public Pudla kontrola;
