@@ -28,6 +28,7 @@ public class ReviveEkranMajmuni : MonoBehaviour
 		
 		
 		kontrolaMajmuni.pauza = true ;
+		rez2dKamera = string.Empty;
 	}
 
 
