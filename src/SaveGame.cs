@@ -9,6 +9,7 @@ public class SaveGame : MonoBehaviour
 	string putanja;
 	PlayerData loadovani_podaci=new PlayerData();
 	public static int brojZaUcitavanjeVremenaFajla;
+	static float dodatoVremeSesije;
 
 	void Awake() 
 	{	
@@ -229,7 +230,8 @@ public class SaveGame : MonoBehaviour
 			vremeFajla=	System.DateTime.Now.ToBinary().ToString ();
 			sesija=PlayerPrefs.GetInt("Sesija");
 			ukupnoVremeUApplikaciji=PlayerPrefs.GetFloat("ukupnoVremeUApplikaciji",0);
-			ukupnoVremeUApplikaciji+=Time.realtimeSinceStartup;
+			ukupnoVremeUApplikaciji+=Time.realtimeSinceStartup-SaveGame.dodatoVremeSesije;
+			SaveGame.dodatoVremeSesije=Time.realtimeSinceStartup;
 			PlayerPrefs.SetFloat("ukupnoVremeUApplikaciji",ukupnoVremeUApplikaciji);
 			PlayerPrefs.Save();
 
@@ -770,8 +772,14 @@ public class SaveGame : MonoBehaviour
 			BinaryFormatter bf = new BinaryFormatter();
 			bf.Binder = new PlayerDataBinder();
 			FileStream file = File.Open (Application.persistentDataPath+"/playerInfo.dat", FileMode.Open);
-			loadovani_podaci = (PlayerData)bf.Deserialize(file);
-			file.Close();
+			try
+			{
+				loadovani_podaci = (PlayerData)bf.Deserialize(file);
+			}
+			finally
+			{
+				file.Close();
+			}
 
 
 			if(GameObject.Find ("EnergyControler")!=null) GameObject.Find("EnergyControler").SetActive(false);
@@ -843,8 +851,18 @@ public class SaveGame : MonoBehaviour
 				BinaryFormatter bf = new BinaryFormatter();
 				bf.Binder = new PlayerDataBinder();
 				FileStream file = File.Open (Application.persistentDataPath+"/playerInfo"+i.ToString ()+".dat", FileMode.Open);
-				loadovani_podaci = (PlayerData)bf.Deserialize(file);
-				file.Close();
+				try
+				{
+					loadovani_podaci = (PlayerData)bf.Deserialize(file);
+				}
+				catch (SerializationException)
+				{
+					continue;
+				}
+				finally
+				{
+					file.Close();
+				}
 				Zapamti_U_PPNaPocetku();
 			}
 		}
