@@ -52,10 +52,9 @@ public class SoundController : MonoBehaviour
         if (Sounds[soundIndex] != null)
         {
             Sounds[soundIndex].Play();
+            StopCoroutine("SoundIsOn");
+            StartCoroutine("SoundIsOn", Sounds[soundIndex].clip.length);
         }
-
-        StopCoroutine("SoundIsOn");
-        StartCoroutine("SoundIsOn", Sounds[soundIndex].clip.length);
     }
 
     IEnumerator SoundIsOn(float time)
@@ -72,7 +71,7 @@ public class SoundController : MonoBehaviour
             return;
         }
 
-        if (!Sounds[soundIndex].isPlaying)
+        if (Sounds[soundIndex] != null && !Sounds[soundIndex].isPlaying)
         {
             Sounds[soundIndex].Play();
         }
