@@ -49,6 +49,7 @@ public class SpecialRoomController : MonoBehaviour {
 		StartCoroutine ("Music");
 
 		seconds = 120;
+		coroutineOn = false;
 		timerOn = true;
 		ConstSet.fromBrushingRoom=true;
 		ConstSet.fromBrushingRoomForControlFlow=true;
@@ -132,8 +133,8 @@ public class SpecialRoomController : MonoBehaviour {
 				characterAnim.SetInteger ("idAnim", 0);
 			}else if (seconds < 1) {
 				// This branch repeats every second after zero because timerOn stays true.
-				// coroutineOn keeps the sounds and payout to a single run, and OnEnable does not
-				// reset it.
+				// coroutineOn keeps the sounds and payout to a single run per session, and OnEnable
+				// resets it.
 				if (!coroutineOn) {
 					SoundController.sc.StopLoopSound (60);
 					coroutineOn = true;
