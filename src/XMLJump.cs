@@ -51,7 +51,7 @@ public class XMLJump : MonoBehaviour {
 			Tekstovi[i].text = tabele.ChildNodes[brojkeZaTekstove[i]].InnerText;
 			
 			//podesi size u skladu sa normirnim podatkom
-			skala = float.Parse(tabele.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			skala = float.Parse(tabele.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 			
 			
 			p.x = skala;
