@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 
 public class XMLMini : MonoBehaviour {
 	public Font ObicanFont;
@@ -43,7 +44,7 @@ public class XMLMini : MonoBehaviour {
 		
 		for (int i = 0; i < brojkeZaTekstove.Length; i++) {
 			Tekstovi[i].text = entriesNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
-			size = float.Parse(entriesNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			size = float.Parse(entriesNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 			zaSkaliranje.x = size;
 			zaSkaliranje.y = size;
 			zaSkaliranje.z = size;
