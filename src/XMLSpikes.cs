@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using ArabicSupport;
 using UnityEngine.UI;
 
@@ -52,7 +53,7 @@ public class XMLSpikes : MonoBehaviour {
 		{
 			Tekstovi[i].text= node.ChildNodes[brojkeZaTekstove[i]].InnerText;
 
-			vel=float.Parse (node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value);
+			vel=float.Parse (node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value, CultureInfo.InvariantCulture);
 			skal.x=vel;
 			skal.y=vel;
 			skal.z=vel;
