@@ -51,7 +51,7 @@ public class XMLWatchOut : MonoBehaviour {
 		{
 			Tekstovi[i].text = node.ChildNodes[ brojkeZaTekstove[i] ].InnerText;
 			
-			sc = float.Parse(node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			sc = float.Parse(node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 			
 			skalaZaTekstove.x = sc;
 			skalaZaTekstove.y = sc; 
