@@ -38,6 +38,11 @@ public class kretanjeZombija : MonoBehaviour {
 	float ubrzanje;
 	int brojacDuploJaci;
 	bool flekaDuploJaci,flekaPropusti=true;
+	float pocetnaBrzina;
+	
+	void Awake(){
+		pocetnaBrzina=brzinaZombija;
+	}
 	
 	void OnEnable(){//zato sto je pool objekat
 		jednomSkren1=true;
@@ -61,6 +66,8 @@ public class kretanjeZombija : MonoBehaviour {
 		}else if(DuploJaci==true){
 			brojacDuploJaci=0;
 			brzinaZombija=-3f-ubrzanje;
+		}else if(UbrazavaOdPola==true){
+			brzinaZombija=pocetnaBrzina;
 		}else if(ObicniBrzi==true){
 			brzinaZombija=-3f-ubrzanje;
 		}else if(MenjajuPravac==true){
