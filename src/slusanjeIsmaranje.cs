@@ -195,6 +195,12 @@ public class slusanjeIsmaranje : MonoBehaviour
 
     void OnDisable()
     {
+        if(Prica){
+            Prica = false;
+            ConstSet.isSpeaking = false;
+            AvatarAnimator.SetFloat("OtvaranjeUsta", 0f);
+            AnimController.AnimCtrl.PlayDefaultAnimationFromListening ();
+        }
         if(pricaoNesto){
             AnimController.AnimCtrl.DeactivateListenBubble();
             this.gameObject.SetActive( false );
