@@ -4,6 +4,7 @@
  * and sets every label to the Thai or the ordinary font and material. It then copies each label's
  * text and a uniform scale from the XML.
  */
+using System.Globalization;
 using System.Xml;
 using UnityEngine;
 
@@ -63,7 +64,7 @@ public class xmlParserMajmuni : MonoBehaviour {
             Tekstovi[i].text = node.ChildNodes[brojkeZaTekstove[i]].InnerText;
             // The node's first attribute holds the scale, so a value of 0.8 sets the label's
             // localScale to (0.8, 0.8, 0.8).
-            fs = float.Parse(node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+            fs = float.Parse(node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
             todo.x = fs;
             todo.y = fs;
             todo.z = fs;
