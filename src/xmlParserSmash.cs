@@ -77,7 +77,7 @@ public class xmlParserSmash: MonoBehaviour
         {
             Tekstovi[i].text = rootStringNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
 			
-			modelSize = float.Parse(rootStringNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			modelSize = float.Parse(rootStringNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 			
 			tempSCALE.x=modelSize;
 			tempSCALE.y=modelSize;
