@@ -5,7 +5,8 @@ public class HolderNestajajuceplatforme : MonoBehaviour {
 	public void NamestiNaPoziciji(Vector3 Pozicija, int pomoc)
 	{
 		int i  = 0;
-		for(; transform.GetChild(i).gameObject.activeInHierarchy;i++);
+		for(; i < transform.childCount && transform.GetChild(i).gameObject.activeInHierarchy;i++);
+		if(i >= transform.childCount) return;
 		transform.GetChild(i).position = Pozicija;
 		transform.GetChild(i).gameObject.SetActive(true);
 		
