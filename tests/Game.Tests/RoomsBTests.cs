@@ -153,6 +153,13 @@ public class RoomsBTests
 			Assert.Matches(new Regex(@"FullScreens\n  LevelUpAboveMax\n    LevelNo ""67""\n    Coins ""200""\n[\s\S]*Reklame\(LevelUp\)[\s\S]*Rooms\n  LivingRoom\n"), output);
 			Assert.Equal("67", top.Prefs()["level"]);
 		}
+		// Past the last range's threshold the levels go on at that range's step.
+		using (var past = Started("i experience=190400", "i level=211"))
+		{
+			string output = past.Run("wait 2", "tap XButton", "show LevelController");
+			Assert.Contains("TextLevel \"Level 211\"\n", output);
+			Assert.Contains("TextXP \"0 / 1200\"\n", output);
+		}
 	}
 }
 
@@ -203,6 +210,11 @@ public class RoomsBRulesTests
 				screens.FullScreenOff();
 			}
 		}
+		// A size potion moves the growth levels, so the pet can grow at a level that unlocks nothing: no slot is left over.
+		ConstSet.level = 70;
+		screens.ShowFullScreen(FullScreenController.type.LevelUpGrow);
+		for (int i = 0; i < 3; i++)
+			Assert.False(screens.fullScreen[(int)FullScreenController.type.LevelUpGrow].transform.Find("Slot" + i).gameObject.activeSelf);
 		ConstSet.level = 1;
 		ClearEngine();
 	}
