@@ -127,7 +127,7 @@ public class ScreensATests
 				game.Env["NEWSLETTER_URL"] = listening.Substring(listening.IndexOf("http://"));
 				string run = Started(game, "tap CoinsBut", "tap SubscribeRow", "wait 1", "tap SendDugme", "show Subscribe/Panel/Form",
 					"tap NameDugme", "type 12345", "tap EmailDugme", "type ana.example", "tap SendDugme", "tap NameDugme", "type Ana",
-					"tap EmailDugme", "type ana@mail.com", "tap SendDugme", "wait 2", "show Dialogs", "tap RewardX", "wait 1");
+					"tap EmailDugme", "type ana@mail.b2b.com", "tap SendDugme", "wait 2", "show Dialogs", "tap RewardX", "wait 1");
 				Assert.Contains("ErrorName\n    Text \"Please enter your name.\"\n  ErrorEmail\n    Text \"Please enter a valid email address.\"", run);
 				Assert.Equal(2, Regex.Matches(run, "NIJE DOBAR Email").Count);
 				Assert.Contains("[platform] LogujFlurryDogadjaj(Subscribe: Subscribe Uspesan)", run);
@@ -141,7 +141,7 @@ public class ScreensATests
 			}
 			string recorded = server.StandardOutput.ReadToEnd();
 			Assert.Single(Regex.Matches(recorded, "subscribed "));
-			Assert.Contains("subscribed name=Ana email=ana@mail.com list=LIST_ID_ENGLISH game=MyVirtualTooth", recorded);
+			Assert.Contains("subscribed name=Ana email=ana@mail.b2b.com list=LIST_ID_ENGLISH game=MyVirtualTooth", recorded);
 		}
 	}
 
