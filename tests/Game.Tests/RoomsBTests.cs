@@ -1,5 +1,5 @@
 // The kitchen, the bathroom, the bedroom and the levels, run as their users do; and the level-up screens' unlock slots
-// (issue 13 point 1) through the game's classes.
+// through the game's classes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -109,7 +109,7 @@ public class RoomsBTests
 		}
 	}
 
-	// Issue 13 point 7: the ad shown when the pet falls asleep gives the screen back, so a pause sends the reminders.
+	// The ad shown when the pet falls asleep gives the screen back, so a pause sends the reminders.
 	[Fact]
 	public void AfterTheAdOfFallingAsleepAPauseLeavesTheRemindersOnThePhone()
 	{
@@ -180,7 +180,7 @@ public class RoomsBRulesTests
 		Engine.RunFrame();
 	}
 
-	// Issue 13 point 1: the catalogues give each level from 2 to 61 three unlocks and each from 62 to 66 two, which
+	// The catalogues give each level from 2 to 61 three unlocks and each from 62 to 66 two, which
 	// is what the level-up screens show, level after level, none of them twice.
 	[Fact]
 	public void EachLevelUpShowsThreeUnlocksOfItsOwnUpToLevel61AndTwoAfter()

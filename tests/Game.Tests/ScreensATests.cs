@@ -145,7 +145,7 @@ public class ScreensATests
 		}
 	}
 
-	// Issue 13 point 8: the naming screen's keyboard, left open by its X, took what was typed into the tapped fields.
+	// The naming screen's keyboard, left open by its X, took what was typed into the tapped fields.
 	[Fact]
 	public void AfterTheNamingScreensXTypingGoesToTheTappedInputField()
 	{
@@ -177,7 +177,7 @@ public class ScreensATests
 		}
 	}
 
-	// Issue 13 point 3: the photo has the screen's size (ratio 0.5625), and the share screen has the frame placed from it.
+	// The photo has the screen's size (ratio 0.5625), and the share screen has the frame placed from it.
 	[Fact]
 	public void ThePhotoHasTheScreensSizeAndTheShareScreenItsFrame()
 	{
@@ -190,7 +190,7 @@ public class ScreensATests
 		}
 	}
 
-	// Issue 13 point 9: a two-line Arabic item name reads from its top line, so the bottom line then the top one (as
+	// A two-line Arabic item name reads from its top line, so the bottom line then the top one (as
 	// shown, right to left) make the whole name shaped for display.
 	[Fact]
 	public void TwoLineArabicItemNamesInTheLevelMapReadInOrder()

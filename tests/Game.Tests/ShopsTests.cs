@@ -1,5 +1,5 @@
 // Coins, the food shop, the offers, save and load and the level info map, run from the start; and the faults
-// mended in them (issue 5 points 2, 7 and 8); a purchase the phone answers (issue 13 point 6).
+// mended in them; a purchase the phone answers.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -106,7 +106,7 @@ public class ShopsTests
 		}
 	}
 
-	// Issue 5 point 2: a save takes the energies the pet has now (EnergyController.SaveEnergies first), and a load
+	// A save takes the energies the pet has now (EnergyController.SaveEnergies first), and a load
 	// keeps the energy controller from writing its own over the loaded ones as the main scene restarts.
 	[Fact]
 	public void ASaveKeepsTheEnergiesOfThatMomentAndALoadBringsThemBack()
@@ -157,7 +157,7 @@ public class ShopsTests
 		}
 	}
 
-	// Issue 5 point 7: level 5 starts the special offer, but not for one who has bought the game. The pet is a hungry
+	// Level 5 starts the special offer, but not for one who has bought the game. The pet is a hungry
 	// potion (20 XP) below level 5; a level-up also saves the game (GPlayScript.AutoSave).
 	[Fact]
 	public void LevelFiveStartsTheSpecialOfferOnlyForThoseWhoHaveNotBoughtTheGame()
@@ -201,7 +201,7 @@ public class ShopsTests
 				"tap Level2", "wait 1", "show Elements", "show Level2",
 				// Level 1 unlocks nothing: the unlocks are put away and level 2 is marked locked again.
 				"tap Level1", "wait 1", "show Level2",
-				// Issue 13 point 1: three unlocks a level up to 61 and two after, each level its own.
+				// Three unlocks a level up to 61 and two after, each level its own.
 				"tap Level4", "wait 1", "show Elements", "tap Level16", "wait 1", "show Elements", "tap Level30", "wait 1", "show Elements",
 				"tap Level50", "wait 1", "show Elements", "tap Level64", "wait 1", "show Elements",
 				"tap AchButton", "wait 1",
@@ -229,7 +229,7 @@ public class ShopsTests
 		}
 	}
 
-	// Also issue 5 point 8: the coins CheckIsEnoughCoins takes for a potion were not stored, so a pause gave them back.
+	// The coins CheckIsEnoughCoins takes for a potion were not stored, so a pause gave them back.
 	[Fact]
 	public void PotionsBoughtWithCoinsInTheFoodShopWaitInTheKitchenAndStayPaidAfterAPause()
 	{

@@ -1,5 +1,5 @@
 // The tutorial (scene 11, the first run of a fresh data folder), run as its users do; and the reminder it schedules
-// for the sleeping pet (issue 5 point 5).
+// for the sleeping pet.
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -41,7 +41,7 @@ public class TutorialTests
 		}
 	}
 
-	// Issue 5 point 5: paused while the pet sleeps, the tutorial scheduled the "rested" reminder after the rest it
+	// Paused while the pet sleeps, the tutorial scheduled the "rested" reminder after the rest it
 	// already had (bed × t_upBedE) instead of the rest it still needs ((100 − bed) × t_upBedE, as EnergyController does).
 	[Fact]
 	public void ThePetPausedAsleepIsRemindedWhenItWillBeRested()
