@@ -14,7 +14,7 @@ public class AfterInAppDialog : MonoBehaviour {
 
 	void Update(){
 		if(Input.GetKeyUp(KeyCode.Escape)){
-			SoundController.sc.PlaySound (0);
+			SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 			XButtonClicked();
 		}
 		
@@ -42,11 +42,11 @@ public class AfterInAppDialog : MonoBehaviour {
 				
 				if(hit.transform == tempTransform){
 					if(hit.transform == xButton){
-						SoundController.sc.PlaySound (0);
+						SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 					if(hit.transform == okButton){
-						SoundController.sc.PlaySound (0);
+						SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 				}

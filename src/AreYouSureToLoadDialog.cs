@@ -17,7 +17,7 @@ public class AreYouSureToLoadDialog : MonoBehaviour {
 				GameObject.Find ("Comunication").SendMessage ("SkloniChartboost");
 			}
 			else{
-				SoundController.sc.PlaySound (0);
+				SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 				XButtonClicked();
 			}
 		}
@@ -43,7 +43,7 @@ public class AreYouSureToLoadDialog : MonoBehaviour {
 				
 				if(hit.transform == tempTransform){
 					if(hit.transform == xButton){
-						SoundController.sc.PlaySound (0);
+						SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 				}

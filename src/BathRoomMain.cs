@@ -619,7 +619,7 @@ public class BathRoomMain : MonoBehaviour {
 
 	IEnumerator ButtonScrub () {
 		//*********** SOUND ***********
-		SoundController.sc.PlaySound(0);
+		SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 		//*****************************
 		yield return new WaitForSeconds(0.2f);
 		ConstSet.sceneIndexToLoad = 12;

@@ -65,12 +65,12 @@ public class BedRoomMain : MonoBehaviour {
             if(GameObject.Find("Comunication") != null) {
                 GameObject.Find("Comunication").SendMessage("LogujFlurryDogadjaj" , "Popio Energy Potion iz Spavace Sobe");
             }
-            SoundController.sc.PlaySound(57);
+            SoundController.sc.PlaySound(SoundIndex.zvuk_coinsSpent);
             EnergyControllerTrans.GetComponent<EnergyController>().PopioPotionEnergijaSpavanje();
             points[0]--;
             potionsAmount.text = points[0].ToString();
         } else {
-            SoundController.sc.PlaySound(28); // ovaj nema pozitivan OK , nema sta da se kaze!
+            SoundController.sc.PlaySound(SoundIndex.zvuk_refillCoins); // ovaj nema pozitivan OK , nema sta da se kaze!
         }
         PlayerPrefsX.SetIntArray("kolicinaNamirnicaPotions" , points);
     }

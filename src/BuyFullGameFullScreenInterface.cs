@@ -68,7 +68,7 @@ public class BuyFullGameFullScreenInterface : MonoBehaviour {
         }
         if (Input.GetKeyUp(KeyCode.Escape))
         {
-            SoundController.sc.PlaySound(0);
+            SoundController.sc.PlaySound(SoundIndex.zvuk_close);
             XButtonClicked();
         }
         if (Input.GetMouseButtonDown(0))
@@ -99,12 +99,12 @@ public class BuyFullGameFullScreenInterface : MonoBehaviour {
                 {
                     if (hit.transform == xButton)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         XButtonClicked();
                     }
                     if (hit.transform == buyFullGameButton)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         buyFullGameButtonClicked();
                     }
                 }

@@ -74,7 +74,7 @@ public class BuySpecialOfferFullScreenInterface : MonoBehaviour {
         }
         if (Input.GetKeyUp(KeyCode.Escape))
         {
-            SoundController.sc.PlaySound(0);
+            SoundController.sc.PlaySound(SoundIndex.zvuk_close);
             XButtonClicked();
         }
         if (Input.GetMouseButtonDown(0))
@@ -105,12 +105,12 @@ public class BuySpecialOfferFullScreenInterface : MonoBehaviour {
                 {
                     if (hit.transform == xButton)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         XButtonClicked();
                     }
                     if (hit.transform == buyFullGameButton)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         buyFullGameButtonClicked();
                     }
                 }

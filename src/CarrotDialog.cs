@@ -13,7 +13,7 @@ public class CarrotDialog : MonoBehaviour {
 
 	void Update(){
 		if(Input.GetKeyUp(KeyCode.Escape)){
-			SoundController.sc.PlaySound (0);
+			SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 			XButtonClicked();
 		}
 		
@@ -38,7 +38,7 @@ public class CarrotDialog : MonoBehaviour {
 				
 				if(hit.transform == tempTransform){
 					if(hit.transform == xButton){
-						SoundController.sc.PlaySound (0);
+						SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 				}

@@ -148,11 +148,11 @@ public class CharacterDressUpInterface : MonoBehaviour
         {
             if (logicScript.IsCurrentElementSelected())
             {
-                SoundController.sc.PlaySound(0);
+                SoundController.sc.PlaySound(SoundIndex.zvuk_close);
             }
             else
             {
-                SoundController.sc.PlaySound(57);
+                SoundController.sc.PlaySound(SoundIndex.zvuk_coinsSpent);
             }
 
             logicScript.SetActiveProp(logicScript.getCurrentCategoryIndex(), logicScript.getCurrentElementIndex(logicScript.getCurrentCategoryIndex()));
@@ -164,7 +164,7 @@ public class CharacterDressUpInterface : MonoBehaviour
         // bought. The same SetOnEnd and GetActiveData pair as on leaving the screen runs first.
         if (logicScript.IsCurrentElementPremium() && !ConstSet.fullGame)
         {
-            SoundController.sc.PlaySound(28);
+            SoundController.sc.PlaySound(SoundIndex.zvuk_refillCoins);
             logicScript.SetOnEnd();
             logicScript.GetActiveData();
 
@@ -177,7 +177,7 @@ public class CharacterDressUpInterface : MonoBehaviour
             // balance passed to SmanjiBrojKoina is reduced by 50.
             if (logicScript.getCurrentElementPrice() <= ConstSet.coinsCount)
             {
-                SoundController.sc.PlaySound(57);
+                SoundController.sc.PlaySound(SoundIndex.zvuk_coinsSpent);
 
                 ControlCoins.GetComponent<CoinsController>().SmanjiBrojKoina(logicScript.getCurrentElementPrice());
 
@@ -192,7 +192,7 @@ public class CharacterDressUpInterface : MonoBehaviour
             else
             {
                 // Too few coins: SetOnEnd runs and the coins dialog opens, and nothing is bought.
-                SoundController.sc.PlaySound(28);
+                SoundController.sc.PlaySound(SoundIndex.zvuk_refillCoins);
                 logicScript.SetOnEnd();
 
                 ControlFlow.GetComponent<ControlFlow>().DialogNotEnoughCoins();
@@ -203,7 +203,7 @@ public class CharacterDressUpInterface : MonoBehaviour
         // SetSelectButton.
         if(logicScript.IsCurrentElementLocked())
         {
-            SoundController.sc.PlaySound(28);
+            SoundController.sc.PlaySound(SoundIndex.zvuk_refillCoins);
         }
     }
 
@@ -573,7 +573,7 @@ public class CharacterDressUpInterface : MonoBehaviour
             // the exit button.
             if (Input.GetKeyUp(KeyCode.Escape) && !ConstSet.dialogActive)
             {
-                SoundController.sc.PlaySound(0);
+                SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                 Exit();
             }
         
@@ -664,7 +664,7 @@ public class CharacterDressUpInterface : MonoBehaviour
                 {
                     if (lookTarget.transform == btn0)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         ClickOnCostumesButton(NextOrPrev.next);
 
 
@@ -672,35 +672,35 @@ public class CharacterDressUpInterface : MonoBehaviour
 
                     if (lookTarget.transform == btn1)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         ClickOnNonCostumesButton(1, NextOrPrev.next);
                     }
 
 
                     if (lookTarget.transform == btn2)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         ClickOnNonCostumesButton(2, NextOrPrev.next);
                     }
 
 
                     if (lookTarget.transform == btn3)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         ClickOnNonCostumesButton(3, NextOrPrev.next);
                     }
 
 
                     if (lookTarget.transform == btn4)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         ClickOnNonCostumesButton(4, NextOrPrev.next);
                     }
 
 
                     if (lookTarget.transform == btn5)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         ClickOnNonCostumesButton(5, NextOrPrev.next);
                     }
 
@@ -708,14 +708,14 @@ public class CharacterDressUpInterface : MonoBehaviour
                     {
 						//oci            
 
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 
                         ClickOnEyeColorButton();
                     }
 
                     if (lookTarget.transform == btnLeft)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         // se pomera u levo po trenutno aktivnoj kategoriji
                         if (activeButtonIndex == 0)
                         {
@@ -729,7 +729,7 @@ public class CharacterDressUpInterface : MonoBehaviour
                     }
                     if (lookTarget.transform == btnRight)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         // Same routing as the left arrow but stepping forward; highlight 6 is
                         // ignored here too.
                         if (activeButtonIndex == 0)
@@ -751,7 +751,7 @@ public class CharacterDressUpInterface : MonoBehaviour
 
 					if (lookTarget.transform == btnCoins)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						// The same end-of-screen pair runs before opening the coins shop, as on
 						// Exit and in OnDisable.
 						logicScript.SetOnEnd();
@@ -762,7 +762,7 @@ public class CharacterDressUpInterface : MonoBehaviour
 
                     if (lookTarget.transform == btnExit)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         Exit();
                     }
                 }

@@ -229,7 +229,7 @@ public class CoinsShopFullScreenInterface : MonoBehaviour {
     {
         int brojDugmeta = buttonOrderNumber - 1;
         Debug.Log("Button clicked : " + brojDugmeta);
-        SoundController.sc.PlaySound(0);
+        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 
         if (brojDugmeta == 0)
         {
@@ -328,7 +328,7 @@ public class CoinsShopFullScreenInterface : MonoBehaviour {
         // Escape is ignored while ConstSet.dialogActive is true.
         if (Input.GetKeyUp(KeyCode.Escape) && ConstSet.dialogActive == false)
         {
-            SoundController.sc.PlaySound(0);
+            SoundController.sc.PlaySound(SoundIndex.zvuk_close);
             BackButtonClicked();
         }
         if (Input.GetMouseButtonDown(0))
@@ -362,12 +362,12 @@ public class CoinsShopFullScreenInterface : MonoBehaviour {
                 {                    
                     if (hit.transform == xButton)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         XButtonClicked();
                     }
                     if (hit.transform == backButton)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         BackButtonClicked();
                     }
                 }

@@ -617,7 +617,7 @@ public class ControlAnimations : MonoBehaviour
 		StopCoroutine("Wait");
 		Debug.Log("PoceoGolicanje");
 		PlayAnimBre(16);
-		SoundController.sc.PlaySound(0);
+		SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 
 		Invoke("PustiMazenjeEx1", 3f);
 		vremeMazenja = Time.time;

@@ -130,7 +130,7 @@ public class ControlBubbles : MonoBehaviour {
 
     void ClickedHungry()
     {
-        SoundController.sc.PlaySound(0);
+        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
         if (ConstSet.activeRoomIndex != 1)
         {
             Camera.main.GetComponent<MediatorAnimatorController>().ControlFlow.GetComponent<ControlFlow>().ActivateKitchen();
@@ -139,7 +139,7 @@ public class ControlBubbles : MonoBehaviour {
 
     void ClickedTired()
     {
-        SoundController.sc.PlaySound(0);
+        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
         if (ConstSet.activeRoomIndex != 3)
         {
             Camera.main.GetComponent<MediatorAnimatorController>().ControlFlow.GetComponent<ControlFlow>().ActivateBedRoom();
@@ -148,7 +148,7 @@ public class ControlBubbles : MonoBehaviour {
 
     void ClickedSick()
     {
-        SoundController.sc.PlaySound(0);
+        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
         if (GameObject.Find("Comunication") != null)
         {
             GameObject.Find("Comunication").SendMessage("LogujFlurryDogadjaj", "Ordinacija iz Bubble-a");
@@ -159,7 +159,7 @@ public class ControlBubbles : MonoBehaviour {
 
     void ClickedPiss()
     {
-        SoundController.sc.PlaySound(0);
+        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 
         if (ConstSet.activeRoomIndex != 2)
         {
@@ -169,7 +169,7 @@ public class ControlBubbles : MonoBehaviour {
 
     void ClickedBorred()
     {
-        SoundController.sc.PlaySound(0);
+        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 
         if (!ConstSet.isSick)
         {

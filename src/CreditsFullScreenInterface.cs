@@ -23,7 +23,7 @@ public class CreditsFullScreenInterface : MonoBehaviour
 	{
 		int buttonIndex = buttonOrderNumber - 1;
 		
-		SoundController.sc.PlaySound(0);
+		SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 		
 		Debug.Log("Credits full screen interface clicked button : " + buttonIndex.ToString());
 	}
@@ -42,7 +42,7 @@ public class CreditsFullScreenInterface : MonoBehaviour
 		// Escape acts as the back button, but not while ConstSet.dialogActive is set.
 		if(Input.GetKeyUp(KeyCode.Escape) && !ConstSet.dialogActive)
 		{
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 
 			BackButtonClicked();
 		}
@@ -89,19 +89,19 @@ public class CreditsFullScreenInterface : MonoBehaviour
 				{
 					if (hit.transform == xButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 
 						XButtonClicked();
 					}
 					if (hit.transform == backButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 
 						BackButtonClicked();
 					}
 					if (hit.transform == incompetechLink)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						
 						// With no "Comunication" object in the scene, the link still plays its
 						// sound but opens nothing.
@@ -112,7 +112,7 @@ public class CreditsFullScreenInterface : MonoBehaviour
 					}
 					if (hit.transform == ccatribLink)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						
 						if (GameObject.Find("Comunication")!=null)
 						{

@@ -234,7 +234,7 @@ public class DentistController : MonoBehaviour {
 				GameObject.Find ("Comunication").SendMessage ("SkloniChartboost");
 			}
 			else{
-				SoundController.sc.PlaySound (0);
+				SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 				XButtonClicked();
 			}
 		}
@@ -287,7 +287,7 @@ public class DentistController : MonoBehaviour {
 				
 				if(hit.transform == tempTransform){
 					if(hit.transform == xButton){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 				}

@@ -254,20 +254,20 @@ public class EmailSubscription : MonoBehaviour {
 		
 		if (imeObjekta == "xDugmeSubscribe") {
 			
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 			ControlFlow.GetComponent<ControlFlow>().FullScreenCoinsShop();
 			
 		} else if (imeObjekta == "NameDugme") {
 
-			SoundController.sc.PlaySound(0);	
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);	
 
 		} else if (imeObjekta == "EmailDugme") {
 	
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 	
 		} else if (imeObjekta == "SendDugme") {
 
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 
 			bool imeIspravno = false;
 			bool emailIspravan = false;

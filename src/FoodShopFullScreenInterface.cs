@@ -69,7 +69,7 @@ public class FoodShopFullScreenInterface : MonoBehaviour
 		//Exit
 		if(Input.GetKeyUp(KeyCode.Escape) && !ConstSet.dialogActive)
 		{
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 			Exit();
 		}
 	
@@ -100,19 +100,19 @@ public class FoodShopFullScreenInterface : MonoBehaviour
 		{
 			if(imeObjekta=="ExitButton")
 			{
-				SoundController.sc.PlaySound(0);
+				SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 				Exit();
 			}
 			else if(imeObjekta.Contains("Hrana"))
 			{
-				SoundController.sc.PlaySound(0);
+				SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 				// Takes the digits after the five letters of "Hrana", so "Hrana2" buys item 2.
 				int kojaHrana = int.Parse(imeObjekta.Substring(5));
 				KupiHranu(kojaHrana);
 			}
 			else if(imeObjekta=="CoinsHolderButton")
 			{
-				SoundController.sc.PlaySound(0);
+				SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 				shopIzFrizidera = true;
 				ControlFlow.GetComponent<ControlFlow>().FullScreenCoinsShop();
 			}
@@ -150,13 +150,13 @@ public class FoodShopFullScreenInterface : MonoBehaviour
 				}
 				
 				SoundController.sc.StopSounds();
-				SoundController.sc.PlaySound(57);
+				SoundController.sc.PlaySound(SoundIndex.zvuk_coinsSpent);
 				InstancirajHranu(kojaHrana);
 				KupioHranu(kojaHrana);
 			}
 			else
 			{
-				SoundController.sc.PlaySound(28);
+				SoundController.sc.PlaySound(SoundIndex.zvuk_refillCoins);
 				shopIzFrizidera = true;
 				ControlFlow.GetComponent<ControlFlow>().DialogNotEnoughCoins();
 			}

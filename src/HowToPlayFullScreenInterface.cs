@@ -16,7 +16,7 @@ public class HowToPlayFullScreenInterface : MonoBehaviour
 		// Turns a 1-based button number into a 0-based index, so 1 becomes 0; the index is only
 		// logged.
 		int index = buttonOrderNumber - 1;
-		SoundController.sc.PlaySound(0);
+		SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 			
 		Debug.Log("How To Play full screen interface clicked button : " +  index);
 	}
@@ -36,7 +36,7 @@ public class HowToPlayFullScreenInterface : MonoBehaviour
 		// Escape is ignored while ConstSet.dialogActive is set.
 		if(Input.GetKeyUp(KeyCode.Escape) && !ConstSet.dialogActive)
 		{
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 			BackButtonClicked();
 		}
 		if (Input.GetMouseButtonDown(0)) 
@@ -71,12 +71,12 @@ public class HowToPlayFullScreenInterface : MonoBehaviour
 				{
 					if(hit.transform==xButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 					if(hit.transform==backButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						BackButtonClicked();
 					}
 				}

@@ -92,9 +92,9 @@ public class KitchenDecorInterface : MonoBehaviour {
 			// An item that is already selected is handled the same way as one that is not; only
 			// the sound differs.
 			if (logicScript.IsCurrentElementSelected())
-				SoundController.sc.PlaySound (0);
+				SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 			else
-				SoundController.sc.PlaySound (57);
+				SoundController.sc.PlaySound (SoundIndex.zvuk_coinsSpent);
             // Makes the shown item active for its category, stores that choice, and switches the
             // button to Selected.
             logicScript.SetActiveProp(logicScript.getCurrentCategoryIndex(), logicScript.getCurrentElementIndex(logicScript.getCurrentCategoryIndex()));
@@ -104,7 +104,7 @@ public class KitchenDecorInterface : MonoBehaviour {
 		// Without the full game a premium item cannot be taken, so the logic is wound down before
 		// the full-game offer opens.
 		if (logicScript.IsCurrentElementPremium() && !ConstSet.fullGame) {
-			SoundController.sc.PlaySound (28);
+			SoundController.sc.PlaySound (SoundIndex.zvuk_refillCoins);
 			logicScript.SetOnEnd ();
 			logicScript.GetActiveData ();
 			ControlFlow.GetComponent<ControlFlow>().FullScreenBuyFullGame ();
@@ -112,7 +112,7 @@ public class KitchenDecorInterface : MonoBehaviour {
 		if (logicScript.IsCurrentElementBuyable ()) {
 			// An equal amount is enough: a price of 50 with 50 coins buys the item and leaves 0.
 			if (logicScript.getCurrentElementPrice () <= ConstSet.coinsCount) {
-				SoundController.sc.PlaySound (57);
+				SoundController.sc.PlaySound (SoundIndex.zvuk_coinsSpent);
 				// Coins are taken before the item is marked bought; the item is then applied like
 				// a plain selection.
 				ControlCoins.GetComponent<CoinsController> ().SmanjiBrojKoina (logicScript.getCurrentElementPrice ());
@@ -123,7 +123,7 @@ public class KitchenDecorInterface : MonoBehaviour {
 			} else {
 				// When coins run short, only SetOnEnd runs before the dialog; the premium path
 				// also calls GetActiveData.
-				SoundController.sc.PlaySound (28);
+				SoundController.sc.PlaySound (SoundIndex.zvuk_refillCoins);
 				logicScript.SetOnEnd ();
 				ControlFlow.GetComponent<ControlFlow>().DialogNotEnoughCoins ();
 			}
@@ -131,7 +131,7 @@ public class KitchenDecorInterface : MonoBehaviour {
 		
 		}
 		if (logicScript.IsCurrentElementLocked ()) {
-			SoundController.sc.PlaySound (28);
+			SoundController.sc.PlaySound (SoundIndex.zvuk_refillCoins);
 		}
     }
 
@@ -155,7 +155,7 @@ public class KitchenDecorInterface : MonoBehaviour {
 	void Update() {
 		// Escape is ignored while a dialog is open.
 		if (Input.GetKeyUp (KeyCode.Escape) && !ConstSet.dialogActive) {
-			SoundController.sc.PlaySound (0);
+			SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 			Exit();
 		}
 		// A tap counts only when the press and the release raycasts hit the same button: the press
@@ -214,52 +214,52 @@ public class KitchenDecorInterface : MonoBehaviour {
 			RaycastHit testHit;
 			if (Physics.Raycast(ray, out testHit) && testHit.transform == tempTransform) {
 					if (testHit.transform == btn0) {                        
-                        SoundController.sc.PlaySound (0);
+                        SoundController.sc.PlaySound (SoundIndex.zvuk_close);
                         ClickOnButton(0, NextOrPrev.next);
 					}
 					if (testHit.transform == btn1) {                        
-                        SoundController.sc.PlaySound (0);
+                        SoundController.sc.PlaySound (SoundIndex.zvuk_close);
                         ClickOnButton(1, NextOrPrev.next);
 					}
 					if (testHit.transform == btn2) {                        
-                        SoundController.sc.PlaySound (0);
+                        SoundController.sc.PlaySound (SoundIndex.zvuk_close);
                         ClickOnButton(2, NextOrPrev.next);
 					}
 					if (testHit.transform == btn3) {                        
-                        SoundController.sc.PlaySound (0);
+                        SoundController.sc.PlaySound (SoundIndex.zvuk_close);
                         ClickOnButton(3, NextOrPrev.next);
 					}
 					if (testHit.transform == btn4) {                        
-                        SoundController.sc.PlaySound (0);
+                        SoundController.sc.PlaySound (SoundIndex.zvuk_close);
                         ClickOnButton(4, NextOrPrev.next);
 					}
                     if (testHit.transform == btn5)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         ClickOnButton(5, NextOrPrev.next);
                     }
 					if (testHit.transform == btnLeft) {                        
-                        SoundController.sc.PlaySound (0);
+                        SoundController.sc.PlaySound (SoundIndex.zvuk_close);
                         // The arrows reuse the highlighted category, so pressing left after btn3
                         // steps back within category 3.
                         ClickOnButton(activeButtonIndex, NextOrPrev.previous);
                     }
 					if (testHit.transform == btnRight) {                        
-                        SoundController.sc.PlaySound (0);
+                        SoundController.sc.PlaySound (SoundIndex.zvuk_close);
                         ClickOnButton(activeButtonIndex, NextOrPrev.next);
 					}
 					if (testHit.transform == btnSelect) {
 						ClickedSelectedButton ();
 					}
 					if (testHit.transform == btnCoins) {
-						SoundController.sc.PlaySound (0);
+						SoundController.sc.PlaySound (SoundIndex.zvuk_close);
                         logicScript.SetOnEnd();
                         logicScript.GetActiveData();
 						ControlFlow.GetComponent<ControlFlow>().FullScreenCoinsShop ();
 					}
 					if (testHit.transform == btnExit) {
 						
-						SoundController.sc.PlaySound (0);
+						SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 						Exit();
 					}
 			}

@@ -117,15 +117,15 @@ public class KitchenMain : MonoBehaviour {
             if(Physics.Raycast(ray , out hit)) {
                 if(hit.transform == tempTransform) {
                     if(hit.transform == potionsButton) {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         PotionsClicked();
                     }
                     if(hit.transform == strelicaLevo) {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         PomeriLevo();
                     }
                     if(hit.transform == strelicaDesno) {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         PomeriDesno();
                     }
                 }

@@ -19,7 +19,7 @@ public class LanguageFullScreenInterface : MonoBehaviour
 		// Button numbers are 1-based, so button 3 selects langIndex 2, which must be a valid index
 		// into selectedLanguage.
 		int index = buttonOrderNumber - 1;
-		SoundController.sc.PlaySound(0);
+		SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 		DeselectAllLanguages();
 		SelectLanguage(index);
 	}
@@ -61,7 +61,7 @@ public class LanguageFullScreenInterface : MonoBehaviour
 	{
 		if(Input.GetKeyUp(KeyCode.Escape) && !ConstSet.dialogActive)
 		{
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 			BackButtonClicked();
 		}
 		if (Input.GetMouseButtonDown(0)) 
@@ -95,12 +95,12 @@ public class LanguageFullScreenInterface : MonoBehaviour
 				{
 					if(hit.transform==xButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 					if(hit.transform==backButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						BackButtonClicked();
 					}
 				}

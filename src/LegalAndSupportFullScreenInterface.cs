@@ -26,7 +26,7 @@ public class LegalAndSupportFullScreenInterface : MonoBehaviour
 	{
 		// The sound and the action run 0.2 seconds after the tap.
 		yield return new WaitForSeconds(0.2f);
-		SoundController.sc.PlaySound(0);
+		SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 		// Button 1 maps to contact, 2 to privacy, 3 to credits and 4 to FAQ; any other number does
 		// nothing.
 		switch(buttonindex)
@@ -85,7 +85,7 @@ public class LegalAndSupportFullScreenInterface : MonoBehaviour
 	{
 		if(Input.GetKeyUp(KeyCode.Escape) && !ConstSet.dialogActive)
 		{
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 			BackButtonClicked();
 		}
 		if (Input.GetMouseButtonDown(0)) 
@@ -119,12 +119,12 @@ public class LegalAndSupportFullScreenInterface : MonoBehaviour
 				{
 					if(hit.transform==xButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 					if(hit.transform==backButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						BackButtonClicked();
 					}
 				}

@@ -85,7 +85,7 @@ public class LevelInfoFullScreenInterface : MonoBehaviour
 	private void ButtonClicked(int buttonOrderNumber)
 	{
 		int index = buttonOrderNumber - 1;
-		SoundController.sc.PlaySound(0);
+		SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 		
 		Debug.Log("LevelInfo full screen interface clicked button : " +  index);
 	}
@@ -127,7 +127,7 @@ public class LevelInfoFullScreenInterface : MonoBehaviour
 	{
 		if(Input.GetKeyUp(KeyCode.Escape) && !ConstSet.dialogActive)
 		{
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 			BackButtonClicked();
 		}
 		if (Input.GetMouseButtonDown(0)) 
@@ -178,29 +178,29 @@ public class LevelInfoFullScreenInterface : MonoBehaviour
 					// Both X buttons act the same.
 					if(hit.transform==xButton || hit.transform==xButton2)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 					if(hit.transform==backButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						BackButtonClicked();
 					}
 					if(hit.transform==MapButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						SetMapActive();
 					}
 					if(hit.transform==EditNameButton)
 					{
 						Debug.Log("************ EDIT NAME BTN ******************");
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						ActivateWithoutElements();
 					}
 					if(hit.transform==AchButton)
 					{
 						Debug.Log("************ AchButton BTN ******************");
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						// Looked up by name on each tap and called by message, so the handler is
 						// whatever component on the GameObject named GooglePlay has that method.
 						GameObject.Find("GooglePlay").SendMessage("PrikaziAchivmente");

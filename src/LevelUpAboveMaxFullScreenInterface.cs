@@ -47,7 +47,7 @@ public class LevelUpAboveMaxFullScreenInterface : MonoBehaviour {
 
 	void ButtonClicked (int buttonOrderNumber) {
 		int buttonIndex = buttonOrderNumber - 1;
-		SoundController.sc.PlaySound(0);
+		SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 		Debug.Log("LevelUp full screen interface clicked button : " + buttonIndex.ToString());
 	}
 	
@@ -78,7 +78,7 @@ public class LevelUpAboveMaxFullScreenInterface : MonoBehaviour {
 	void Update () {
 		if (Input.GetKeyUp(KeyCode.Escape) && !ConstSet.dialogActive && !(colliderForbid.gameObject.activeInHierarchy))
 		{
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 			XButtonClicked();
 		}
 		if(Input.GetMouseButtonDown(0))
@@ -106,15 +106,15 @@ public class LevelUpAboveMaxFullScreenInterface : MonoBehaviour {
 			{
 				if(hit.transform == tempTransform){
 					if(hit.transform == xButton && hit.transform == tempTransform){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 					if(hit.transform == backButton && hit.transform == tempTransform){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						BackButtonClicked();
 					}
 					if(hit.transform == BckGrndColl && hit.transform == tempTransform){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 				}

@@ -59,7 +59,7 @@ public class LevelUpAboveMaxFullScreenInterfaceTutorial : MonoBehaviour
 	void ButtonClicked(int buttonOrderNumber)
 	{
 		int buttonIndex = buttonOrderNumber - 1;
-		SoundController.sc.PlaySound(0);
+		SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 		Debug.Log ("LevelUp full screen interface clicked button : " + buttonIndex);
 
 	}
@@ -92,7 +92,7 @@ public class LevelUpAboveMaxFullScreenInterfaceTutorial : MonoBehaviour
 			// Escape is also ignored while ConstSet.dialogActive is set, so an open dialog keeps
 			// this panel up.
 			if (!ConstSet.dialogActive && !colliderForbid.gameObject.activeInHierarchy) {
-				SoundController.sc.PlaySound(0);
+				SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 				XButtonClicked ();
 			}
 		}
@@ -127,18 +127,18 @@ public class LevelUpAboveMaxFullScreenInterfaceTutorial : MonoBehaviour
 				
 				if(hit.transform==xButton&&tempTransform==xButton)
 				{
-					SoundController.sc.PlaySound(0);
+					SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 					XButtonClicked();
 				}
 				
 				if(hit.transform==backButton&&tempTransform==backButton)
 				{
-					SoundController.sc.PlaySound(0);
+					SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 					BackButtonClicked();
 				}
 				if(hit.transform==BckGrndColl&&tempTransform==BckGrndColl)
 				{
-					SoundController.sc.PlaySound(0);
+					SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 					XButtonClicked();
 					
 				}

@@ -201,7 +201,7 @@ public class LevelUpFullScreenInterface : MonoBehaviour {
 
 	void ButtonClicked (int buttonOrderNumber) {
 		int buttonIndex = buttonOrderNumber - 1;
-		SoundController.sc.PlaySound(0);
+		SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 		Debug.Log("LevelUp full screen interface clicked button : " + buttonIndex.ToString());
 	}
 	
@@ -232,7 +232,7 @@ public class LevelUpFullScreenInterface : MonoBehaviour {
 	void Update () {
 		if (Input.GetKeyUp(KeyCode.Escape) && !ConstSet.dialogActive && !(colliderForbid.gameObject.activeInHierarchy))
 		{
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 			XButtonClicked();
 		}
 		if(Input.GetMouseButtonDown(0))
@@ -269,27 +269,27 @@ public class LevelUpFullScreenInterface : MonoBehaviour {
 			{
 				if(hit.transform == tempTransform){
 					if(hit.transform == xButton && hit.transform == tempTransform){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 					if(hit.transform == backButton && hit.transform == tempTransform){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						BackButtonClicked();
 					}
 					if(hit.transform == unlockObjects[0] && hit.transform == tempTransform){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						OpenDress(catIndexElement1);
 					}
 					if(hit.transform == unlockObjects[1] && hit.transform == tempTransform){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						OpenDress(catIndexElement2);
 					}
 					if(hit.transform == unlockObjects[2] && hit.transform == tempTransform){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						OpenDress(catIndexElement3);
 					}
 					if(hit.transform == BckGrndColl && hit.transform == tempTransform){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 				}

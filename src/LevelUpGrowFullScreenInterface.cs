@@ -380,28 +380,28 @@ public class LevelUpGrowFullScreenInterface : MonoBehaviour {
 			if(Physics.Raycast(ray,out hit)){
 				if(hit.transform == tempTransform){
 					if(hit.transform == xButton){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 					if(hit.transform == backButton){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						BackButtonClicked();
 					}
 					if(hit.transform == unlockObjects[0]){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						OpenDress(catIndexElement1);
 					}
 					if(hit.transform == unlockObjects[1]){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						OpenDress(catIndexElement2);
 					}
 					if(hit.transform == unlockObjects[2]){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						OpenDress(catIndexElement3);
 					}
 					// A tap on the background collider closes the screen just like X.
 					if(hit.transform == BckGrndColl){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 				}

@@ -87,9 +87,9 @@ public class LivingRoomDecorInterface : MonoBehaviour {
 	void ClickedSelectedButton() {
 		if (logicScript.IsCurrentElementSelect()){ 
 			if (logicScript.IsCurrentElementSelected())
-				SoundController.sc.PlaySound (0);
+				SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 			else
-				SoundController.sc.PlaySound (57);
+				SoundController.sc.PlaySound (SoundIndex.zvuk_coinsSpent);
             logicScript.SetActiveProp(logicScript.getCurrentCategoryIndex(), logicScript.getCurrentElementIndex(logicScript.getCurrentCategoryIndex()));
 			logicScript.SetActiveDataForCategory (logicScript.getCurrentCategoryIndex());
 			SetSelectButton (SelectButtonType.Selected);
@@ -97,7 +97,7 @@ public class LivingRoomDecorInterface : MonoBehaviour {
 		// Premium items need the full game; the logic is wound down before the full-screen offer
 		// replaces this screen.
 		if (logicScript.IsCurrentElementPremium() && !ConstSet.fullGame) {
-			SoundController.sc.PlaySound (28);
+			SoundController.sc.PlaySound (SoundIndex.zvuk_refillCoins);
 			logicScript.SetOnEnd ();
 			logicScript.GetActiveData ();
 			ControlFlow.GetComponent<ControlFlow>().FullScreenBuyFullGame ();
@@ -106,7 +106,7 @@ public class LivingRoomDecorInterface : MonoBehaviour {
 			// A purchase needs a price no higher than the coin count; a price of 30 with 20 coins
 			// opens the not-enough-coins dialog instead.
 			if (logicScript.getCurrentElementPrice () <= ConstSet.coinsCount) {
-				SoundController.sc.PlaySound (57);
+				SoundController.sc.PlaySound (SoundIndex.zvuk_coinsSpent);
 				// Coins are taken first; then the item is marked bought and made active for its
 				// category, like a selection.
 				ControlCoins.GetComponent<CoinsController> ().SmanjiBrojKoina (logicScript.getCurrentElementPrice ());
@@ -115,7 +115,7 @@ public class LivingRoomDecorInterface : MonoBehaviour {
 				logicScript.SetActiveDataForCategory (logicScript.getCurrentCategoryIndex ());
 				SetSelectButton (SelectButtonType.Selected);
 			} else {
-				SoundController.sc.PlaySound (28);
+				SoundController.sc.PlaySound (SoundIndex.zvuk_refillCoins);
 				logicScript.SetOnEnd ();
 				ControlFlow.GetComponent<ControlFlow>().DialogNotEnoughCoins ();
 			}
@@ -123,7 +123,7 @@ public class LivingRoomDecorInterface : MonoBehaviour {
 		
 		}
 		if (logicScript.IsCurrentElementLocked ()) {
-			SoundController.sc.PlaySound (28);
+			SoundController.sc.PlaySound (SoundIndex.zvuk_refillCoins);
 		}
 	}
 
@@ -156,7 +156,7 @@ public class LivingRoomDecorInterface : MonoBehaviour {
 
 		// Escape leaves the screen unless a dialog is open.
 		if (Input.GetKeyUp (KeyCode.Escape) && !ConstSet.dialogActive) {
-			SoundController.sc.PlaySound (0);
+			SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 			Exit();
 		}
 		// The press remembers which button was hit, and the release acts only if it hits that same
@@ -211,37 +211,37 @@ public class LivingRoomDecorInterface : MonoBehaviour {
 			RaycastHit testHit;
 			if (Physics.Raycast(ray, out testHit) && testHit.transform == tempTransform) {
 					if (testHit.transform == btn0) {                        
-                        SoundController.sc.PlaySound (0);
+                        SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 						// Categories without coloring hide the palette before browsing.
 						DeactivateColoringButtons ();
                         ClickOnButton(0, NextOrPrev.next);
 					}
 					if (testHit.transform == btn1) {                        
-                        SoundController.sc.PlaySound (0);
+                        SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 						DeactivateColoringButtons ();
                         ClickOnButton(1, NextOrPrev.next);
 					}
 					if (testHit.transform == btn2) {                        
-                        SoundController.sc.PlaySound (0);
+                        SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 						// The palette is set up before ClickOnButton because it reads the next
 						// item's index while category 2 still shows the old item.
 						ActivateColoringButtons (2, NextOrPrev.next);
                         ClickOnButton(2, NextOrPrev.next);
                     }
 					if (testHit.transform == btn3) {                        
-						SoundController.sc.PlaySound (0);
+						SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 						DeactivateColoringButtons ();
                         ClickOnButton(3, NextOrPrev.next);
 					}
 					if (testHit.transform == btn4) {                        
-						SoundController.sc.PlaySound (0);
+						SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 						DeactivateColoringButtons ();
                         ClickOnButton(4, NextOrPrev.next);
 					}
 					// The arrows keep the palette only while category 2 is highlighted, and set it
 					// up for the previous or next item before ClickOnButton moves there.
 					if (testHit.transform == btnLeft) {                        
-                        SoundController.sc.PlaySound (0);
+                        SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 						// za coloranje
 						if (activeButtonIndex != 2) { // fiksno
 							DeactivateColoringButtons ();
@@ -251,7 +251,7 @@ public class LivingRoomDecorInterface : MonoBehaviour {
                         ClickOnButton(activeButtonIndex, NextOrPrev.previous);
                     }
 					if (testHit.transform == btnRight) {                        
-                        SoundController.sc.PlaySound (0);
+                        SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 						if (activeButtonIndex != 2) { // fiksno
 							DeactivateColoringButtons ();
 						} else {
@@ -263,14 +263,14 @@ public class LivingRoomDecorInterface : MonoBehaviour {
 						ClickedSelectedButton ();
 					}
 					if (testHit.transform == btnCoins) {
-						SoundController.sc.PlaySound (0);
+						SoundController.sc.PlaySound (SoundIndex.zvuk_close);
                         logicScript.SetOnEnd();
                         logicScript.GetActiveData();
 						ControlFlow.GetComponent<ControlFlow>().FullScreenCoinsShop ();
 					}
 					if (testHit.transform == btnExit) {
 						
-						SoundController.sc.PlaySound (0);
+						SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 						Exit();
 
 					}

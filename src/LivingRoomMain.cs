@@ -207,7 +207,7 @@ public class LivingRoomMain : MonoBehaviour
                     {
                         if (hit.transform == gameConsoleButtons[i])
                         {
-                            SoundController.sc.PlaySound(0);
+                            SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                             GameConsoleClicked();
                         }
                     }
@@ -216,7 +216,7 @@ public class LivingRoomMain : MonoBehaviour
                     {
 						if (hit.transform == dentistConsoleButtons[x])
                         {
-                            SoundController.sc.PlaySound(0);
+                            SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                             DentistConsoleClicked();
                         }
                     }

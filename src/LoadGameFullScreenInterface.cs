@@ -10,14 +10,14 @@ public class LoadGameFullScreenInterface : MonoBehaviour {
 	
 	void ButtonClicked (int buttonOrderNumber){
 		int temp = buttonOrderNumber-1;
-		SoundController.sc.PlaySound(0);
+		SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 		Debug.Log("LoadGame full screen interface clicked button : "+temp);
 		SaveGame.control.Load();
 	}
 	
 	void Update(){
 		if (Input.GetKeyUp(KeyCode.Escape) && ConstSet.dialogActive==false){
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 			BackButtonClicked();
 		}
 	}

@@ -155,7 +155,7 @@ public class MainInterface : MonoBehaviour {
 					{
 						if (hit.transform == buttons[i])
 						{
-							SoundController.sc.PlaySound(0);
+							SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 							ButtonClicked((ConstSet.MainIButtons)i);
 						}
 					}

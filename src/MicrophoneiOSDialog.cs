@@ -39,7 +39,7 @@ public class MicrophoneiOSDialog : MonoBehaviour {
             {
                 if (hit.transform == tempTransform && hit.transform == xButton)
                 {
-                    SoundController.sc.PlaySound(0);
+                    SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                     XButtonClicked();
                 }
             }

@@ -30,7 +30,7 @@ public class MiniGamesFullScreenInterface : MonoBehaviour
     void ButtonClicked(int buttonOrderNumber)
     {
         int temp = buttonOrderNumber - 1;
-        SoundController.sc.PlaySound(0);
+        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
         Debug.Log("MiniGames full screen interface clicked button : "+temp);
         Debug.Log("Fali loader");
 		
@@ -113,7 +113,7 @@ public class MiniGamesFullScreenInterface : MonoBehaviour
     {
         if (Input.GetKeyUp(KeyCode.Escape) && ConstSet.dialogActive==false)
         {
-            SoundController.sc.PlaySound(0);
+            SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 
             BackButtonClicked();
         }
@@ -146,12 +146,12 @@ public class MiniGamesFullScreenInterface : MonoBehaviour
                 {
                     if (hit.transform == xButton)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         XButtonClicked();
                     }
                     if (hit.transform == backButton)
                     {
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                         BackButtonClicked();
                     }
                 }

@@ -97,7 +97,7 @@ public class NameYourPet : MonoBehaviour {
 
 	private void KlikNa2DObjekat (string imeObjekta)
 	{
-		SoundController.sc.PlaySound(0);
+		SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 		StartCoroutine ("SacekajZbogZvukaDugmeta", imeObjekta);
 	}
 

@@ -28,7 +28,7 @@ public class NotEnoughCoinsDialog : MonoBehaviour {
 			}
 			else
 			{
-				SoundController.sc.PlaySound(0);
+				SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 				XButtonClicked();
 			}
 		}
@@ -62,13 +62,13 @@ public class NotEnoughCoinsDialog : MonoBehaviour {
 				{
 					if(hit.transform==xButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 				
 					if(hit.transform==GoToShopButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						GoToShop();
 					}
 				}

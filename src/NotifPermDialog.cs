@@ -24,7 +24,7 @@ public class NotifPermDialog : MonoBehaviour {
 			}
 			else
 			{
-				SoundController.sc.PlaySound(0);
+				SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 				XButtonClicked();
 			}
 		}
@@ -51,7 +51,7 @@ public class NotifPermDialog : MonoBehaviour {
 			{
 				if(hit.transform==tempTransform && hit.transform==xButton)
 				{
-					SoundController.sc.PlaySound(0);
+					SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 					XButtonClicked();
 				}
 			}

@@ -22,7 +22,7 @@ public class PrivacyFullScreenInterface : MonoBehaviour {
 	
 	void ButtonClicked (int buttonOrderNumber){
 		int temp = buttonOrderNumber-1;
-		SoundController.sc.PlaySound(0);
+		SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 		
 		// temp is buttonOrderNumber - 1. Every case only logs, and values outside 0 to 8 do
 		// nothing beyond the click sound.
@@ -67,7 +67,7 @@ public class PrivacyFullScreenInterface : MonoBehaviour {
 	
 	void Update(){
 		if (Input.GetKeyUp(KeyCode.Escape) && ConstSet.dialogActive==false){
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 			BackButtonClicked();
 		}
 
@@ -90,11 +90,11 @@ public class PrivacyFullScreenInterface : MonoBehaviour {
 			if(Physics.Raycast(ray,out hit)){
 				if(hit.transform == tempTransform){
 					if(hit.transform == xButton){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 					if(hit.transform == backButton){
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						BackButtonClicked();
 					}
 				}

@@ -42,7 +42,7 @@ public class Rate2Dialog : MonoBehaviour {
 			}
 			else
 			{
-				SoundController.sc.PlaySound(0);
+				SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 				InterstititalOn();
 			}
 		}
@@ -81,19 +81,19 @@ public class Rate2Dialog : MonoBehaviour {
 				{
 					if(hit.transform==xButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						InterstititalOn();
 					}
 				
 					if(hit.transform==okButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						Rate();
 					}
 
 					if(hit.transform==noButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						InterstititalOn();
 					}
 				}

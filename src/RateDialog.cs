@@ -31,7 +31,7 @@ public class RateDialog : MonoBehaviour {
 			}
 			else
 			{
-				SoundController.sc.PlaySound(0);
+				SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 				XButtonClicked();
 			}
 		}
@@ -75,25 +75,25 @@ public class RateDialog : MonoBehaviour {
 				{
 					if(hit.transform==xButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						InterstitialOn();
 					}
 
 					if(hit.transform==SmileySad)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						InterstitialOn();
 					}
 
 					if(hit.transform==SmileyNeutral)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						InterstitialOn();
 					}
 
 					if(hit.transform==SmileyHappy)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						Rate();
 					}
 				}

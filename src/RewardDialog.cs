@@ -46,7 +46,7 @@ public class RewardDialog : MonoBehaviour {
 			}
 			else
 			{
-				SoundController.sc.PlaySound(0);
+				SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 				XButtonClicked();
 			}
 		}
@@ -80,13 +80,13 @@ public class RewardDialog : MonoBehaviour {
 				{
 					if(hit.transform==xButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 
 					if(hit.transform==bckCollider)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 				}

@@ -10,7 +10,7 @@ public class SaveGameFullScreenInterface : MonoBehaviour {
 	
 	void ButtonClicked (int buttonOrderNumber){
 		int temp = buttonOrderNumber-1;
-		SoundController.sc.PlaySound(0);
+		SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 		Debug.Log("SaveGame full screen interface clicked button : "+temp);
 		try
 		{
@@ -24,7 +24,7 @@ public class SaveGameFullScreenInterface : MonoBehaviour {
 	}
 	void Update(){
 		if (Input.GetKeyUp(KeyCode.Escape)){
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 			BackButtonClicked();
 		}
 	}

@@ -28,7 +28,7 @@ public class SettingsFullScreenInterface : MonoBehaviour
 	private void ButtonClicked(int buttonOrderNumber)
 	{
 		int index = buttonOrderNumber - 1;
-		SoundController.sc.PlaySound(0);
+		SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 		Debug.Log("Settings full screen interface clicked button : " + index);
 		switch(index)
 		{
@@ -94,7 +94,7 @@ public class SettingsFullScreenInterface : MonoBehaviour
 	{
 		if(Input.GetKeyUp(KeyCode.Escape) && !ConstSet.dialogActive)
 		{
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 			BackButtonClicked();
 		}
 		if (Input.GetMouseButtonDown(0))
@@ -123,22 +123,22 @@ public class SettingsFullScreenInterface : MonoBehaviour
 				{
 					if(hit.transform==xButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 					if(hit.transform==backButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						BackButtonClicked();
 					}
 					if(hit.transform==soundButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						SoundClicked();
 					}
 					if(hit.transform==notificationButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						NotificationClicked();
 					}
 				}

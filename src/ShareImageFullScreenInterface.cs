@@ -33,7 +33,7 @@ public class ShareImageFullScreenInterface : MonoBehaviour
 
 	private void ButtonClicked(int index)
 	{
-		SoundController.sc.PlaySound(0);
+		SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 		switch(index)
 		{
 			case 0:
@@ -59,7 +59,7 @@ public class ShareImageFullScreenInterface : MonoBehaviour
 	{
 		if(Input.GetKeyUp(KeyCode.Escape) && !ConstSet.dialogActive)
 		{
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 			ControlFlow.GetComponent<ControlFlow>().ActivateAppropriateRoom();
 		}
 		if (Input.GetMouseButtonDown(0))

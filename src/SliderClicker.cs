@@ -78,12 +78,12 @@ public class SliderClicker : MonoBehaviour
 	{
 		if (dugme.name == "XButton")
 		{
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 			transform.parent.SendMessage("XButtonClicked");
 		}
 		else if (dugme.name == "BackButton")
 		{
-			SoundController.sc.PlaySound(0);
+			SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 			transform.parent.SendMessage("BackButtonClicked");
 		}
 		else

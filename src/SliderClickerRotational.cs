@@ -71,7 +71,7 @@ public class SliderClickerRotational : MonoBehaviour
 
     private void Kliknuto_Dugme(int indeks_dugmeta,Vector3 pozicijaDugmeta)
     {
-        SoundController.sc.PlaySound(0);
+        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
         if (pozicijaDugmeta.x < 0)
         {
             brzina_kretanja = -1;

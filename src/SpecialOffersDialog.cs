@@ -25,7 +25,7 @@ public class SpecialOffersDialog : MonoBehaviour {
 			}
 			else
 			{
-				SoundController.sc.PlaySound(0);
+				SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 				XButtonClicked();
 			}
 		}
@@ -52,7 +52,7 @@ public class SpecialOffersDialog : MonoBehaviour {
 			{
 				if(hit.transform==tempTransform && hit.transform==xButton)
 				{
-					SoundController.sc.PlaySound(0);
+					SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 					XButtonClicked();
 				}
 			}

@@ -77,7 +77,7 @@ public class SpecialRoomController : MonoBehaviour {
 			if(Comunication.Chartboost){
 				GameObject.Find ("Comunication").SendMessage ("SkloniChartboost");
 			}else{
-				SoundController.sc.PlaySound (0);
+				SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 				XButtonClicked ();
 			}
 		} 
@@ -102,7 +102,7 @@ public class SpecialRoomController : MonoBehaviour {
 				Debug.Log ("kliknuto na : " + hit.transform.gameObject.name);
 				if (hit.transform == tempTransform) {
 					if (hit.transform == xButton) {
-						SoundController.sc.PlaySound (0);
+						SoundController.sc.PlaySound (SoundIndex.zvuk_close);
 						XButtonClicked ();
 					} 
 				}

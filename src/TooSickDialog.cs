@@ -37,7 +37,7 @@ public class TooSickDialog : MonoBehaviour {
 			}
 			else
 			{
-				SoundController.sc.PlaySound(0);
+				SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 				XButtonClicked();
 			}
 		}
@@ -91,37 +91,37 @@ public class TooSickDialog : MonoBehaviour {
 				{
 					if(hit.transform==xButton)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}
 
 					if(hit.transform==sickIcon1)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						DentistConsoleClicked();
 					}
 
 					if(hit.transform==sickIcon2)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						DentistConsoleClicked();
 					}
 
 					if(hit.transform==sickIcon3)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						DentistConsoleClicked();
 					}
 
 					if(hit.transform==sickIcon4)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						DentistConsoleClicked();
 					}
 
 					if(hit.transform==sickIcon5)
 					{
-						SoundController.sc.PlaySound(0);
+						SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						DentistConsoleClicked();
 					}
 				}

@@ -22,7 +22,7 @@ public class TryTheseDialog : MonoBehaviour {
             }
             else
             {
-                SoundController.sc.PlaySound(0);
+                SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                 XButtonClicked();
             }
         }
@@ -65,14 +65,14 @@ public class TryTheseDialog : MonoBehaviour {
 					// xButton
 					if (hit.transform == xButton)
 					{
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}	
 					
 					// colliderBack
 					if (hit.transform == colliderBack)
 					{
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}	
 				}

@@ -24,7 +24,7 @@ public class VolumeDialog : MonoBehaviour {
             }
             else
             {
-                SoundController.sc.PlaySound(0);
+                SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                 XButtonClicked();
             }
         }
@@ -67,14 +67,14 @@ public class VolumeDialog : MonoBehaviour {
 					// xButton
 					if (hit.transform == xButton)
 					{
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}	
 					
 					// okButton
 					if (hit.transform == okButton)
 					{
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 						
 					}	

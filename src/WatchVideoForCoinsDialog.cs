@@ -25,7 +25,7 @@ public class WatchVideoForCoinsDialog : MonoBehaviour {
             }
             else
             {
-                SoundController.sc.PlaySound(0);
+                SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                 XButtonClicked();
             }
         }
@@ -68,14 +68,14 @@ public class WatchVideoForCoinsDialog : MonoBehaviour {
 					// xButton
 					if (hit.transform == xButton)
 					{
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}	
 					
 					// watchButton
 					if (hit.transform == watchButton)
 					{
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						WatchVideo();
 					}	
 				}

@@ -25,7 +25,7 @@ public class WelcomeScrubDialog : MonoBehaviour {
             }
             else
             {
-                SoundController.sc.PlaySound(0);
+                SoundController.sc.PlaySound(SoundIndex.zvuk_close);
                 XButtonClicked();
             }
         }
@@ -68,14 +68,14 @@ public class WelcomeScrubDialog : MonoBehaviour {
 					// xButton
 					if (hit.transform == xButton)
 					{
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 					}	
 					
 					// okButton
 					if (hit.transform == okButton)
 					{
-                        SoundController.sc.PlaySound(0);
+                        SoundController.sc.PlaySound(SoundIndex.zvuk_close);
 						XButtonClicked();
 						
 					}	
