@@ -255,13 +255,10 @@ public class LevelUpGrowFullScreenInterface : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Slots without an unlock are hidden and their groups cleared; filled slots are shown. The
-	/// counter is then reset for the next level-up.
+	/// Slots without an unlock are hidden, so their old groups cannot be tapped; filled slots are
+	/// shown. The counter is then reset for the next level-up.
 	/// </summary>
 	void SetIconsFinished(){
-		if(numberOfElements<1) catIndexElement1=-1;
-		if(numberOfElements<2) catIndexElement2=-1;
-		if(numberOfElements<3) catIndexElement3=-1;
 		for(int i = 0; i < unlockObjects.Length; ++i){
 			unlockObjects[i].gameObject.SetActive(i<numberOfElements);
 		}
