@@ -798,16 +798,22 @@ public class Manager : MonoBehaviour
 		yield return new WaitForSeconds(t);
 		Poruka.SetActive(false);
 		WonCoins.SetActive(false);
+		ZavrsiPartiju();
+		Resetuj(Tezina);
+		mozeDaIgra = true;
+	}
+
+	// The end of a finished game after its result pause, also when 2PL cut the pause short.
+	private void ZavrsiPartiju()
+	{
+		cekaReset = false;
 		brojIgara++;
 		if (brojIgara % 2 == 0 && GameObject.Find("Comunication") != null)
 		{
 			GameObject.Find("Comunication").SendMessage("Reklame", "KrajMiniIgriceIksOks");
 		}
-		Resetuj(Tezina);
-		mozeDaIgra = true;
 		ConstSet.miniGamesCounter++;
 		ConstSet.finishedMiniGame = true;
-		cekaReset = false;
 	}
 
 	public bool ProveriKrajIgre(int vrednost)
@@ -1104,16 +1110,7 @@ public class Manager : MonoBehaviour
 					} else if (text == "2PL") {
 						DugmeZvuk.Play();
 						if (cekaReset)
-						{
-							cekaReset = false;
-							brojIgara++;
-							if (brojIgara % 2 == 0 && GameObject.Find("Comunication") != null)
-							{
-								GameObject.Find("Comunication").SendMessage("Reklame", "KrajMiniIgriceIksOks");
-							}
-							ConstSet.miniGamesCounter++;
-							ConstSet.finishedMiniGame = true;
-						}
+							ZavrsiPartiju();
 						mozeDaIgra = true;
 						Poruka.SetActive(false);
 						Multiplayer.SetActive(true);
