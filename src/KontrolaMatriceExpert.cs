@@ -1142,6 +1142,7 @@ public class KontrolaMatriceExpert : MonoBehaviour {
 					}else
 					{
 						bojeRepova.Insert(0,trenutnaBoja);
+						sviRepovi.Insert(0,new List<poljeMatrice>(tail));	// a growing step keeps its tail too, as a moving step does
 					}
 					
 					PodesiSledecePolje(pozicijaGlaveX,pozicijaGlaveY,smerKretanja);
@@ -1219,6 +1220,7 @@ public class KontrolaMatriceExpert : MonoBehaviour {
 								PomeriRep();
 								PomeriRep();
 								PomeriRep();
+								sviRepovi.RemoveRange(0,3);	// one tail a step: drop the three the shortening kept
 								trenutnaDuzina-=3;
 							}
 						}else if(polje==76)
@@ -1226,6 +1228,7 @@ public class KontrolaMatriceExpert : MonoBehaviour {
 							PomeriRep();
 							PomeriRep();
 							PomeriRep();
+							sviRepovi.RemoveRange(0,3);	// one tail a step: drop the three the shortening kept
 							trenutnaDuzina-=3;
 						}
 						
