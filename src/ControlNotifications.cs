@@ -371,16 +371,16 @@ public class ControlNotifications : MonoBehaviour
         if (tNotifDirty < 0)
             tNotifDirty = 0;
 
-        // The night test adds whole hours of delay (integer division) to the current hour without
-        // wrapping at 24. At 20:xx a 2 h delay gives 22 and is shifted, and at 10:xx a 12 h delay
-        // also gives 22 and is shifted.
+        // The night test adds whole hours of delay (integer division) to the current hour and reads
+        // that hour of the day. At 20:xx a 2 h delay gives 22 and is shifted, and at 08:xx a 20 h
+        // delay gives 04:xx tomorrow and is shifted to 09:00 tomorrow.
         int timeNow = System.DateTime.Now.Hour;
 
 
         //ukoliko vreme preklapa ove uslove onda vreme postavljamo od odredjenog vremena
-        if (timeNow + tNotifDirty / 3600 >= 22 || timeNow + tNotifDirty / 3600 <= 8)
+        if ((timeNow + tNotifDirty / 3600) % 24 >= 22 || (timeNow + tNotifDirty / 3600) % 24 <= 8)
         {
-            if (timeNow < 9)
+            if (timeNow + tNotifDirty / 3600 < 9)
             {
                 // Seconds left until 09:00 today, counted from the current hour, minute and
                 // second.
@@ -412,9 +412,9 @@ public class ControlNotifications : MonoBehaviour
 
         //ukoliko vreme preklapa ove uslove onda vreme postavljamo od odredjenog vremena
 
-        if (timeNow + tNotifBedroomSleeping / 3600 >= 22 || timeNow + tNotifBedroomSleeping / 3600 <= 8)
+        if ((timeNow + tNotifBedroomSleeping / 3600) % 24 >= 22 || (timeNow + tNotifBedroomSleeping / 3600) % 24 <= 8)
         {
-            if (timeNow < 9)
+            if (timeNow + tNotifBedroomSleeping / 3600 < 9)
             {
                 //9 je sat probudjenja
                 tNotifBedroomSleeping =(9*3600) - (timeNow * 3600 + DateTime.Now.Minute * 60 + DateTime.Now.Second);
@@ -444,9 +444,9 @@ public class ControlNotifications : MonoBehaviour
 
 
         //ukoliko vreme preklapa ove uslove onda vreme postavljamo od odredjenog vremena
-        if (timeNow + tNotifBedroomNotSleeping / 3600 >= 22 || timeNow + tNotifBedroomNotSleeping / 3600 <= 8)
+        if ((timeNow + tNotifBedroomNotSleeping / 3600) % 24 >= 22 || (timeNow + tNotifBedroomNotSleeping / 3600) % 24 <= 8)
         {
-            if (timeNow < 9)
+            if (timeNow + tNotifBedroomNotSleeping / 3600 < 9)
             {
                 //9 je sat probudjenja
                 tNotifBedroomNotSleeping = 9*3600 - (timeNow * 3600 + DateTime.Now.Minute * 60 + DateTime.Now.Second);
@@ -473,9 +473,9 @@ public class ControlNotifications : MonoBehaviour
 
 
         //ukoliko vreme preklapa ove uslove onda vreme postavljamo od odredjenog vremena
-        if (timeNow + tNotifKitchen / 3600 >= 22 || timeNow + tNotifKitchen / 3600 <= 8)
+        if ((timeNow + tNotifKitchen / 3600) % 24 >= 22 || (timeNow + tNotifKitchen / 3600) % 24 <= 8)
         {
-            if (timeNow < 9)
+            if (timeNow + tNotifKitchen / 3600 < 9)
             {
                 //9 je sat probudjenja
                 tNotifKitchen = 9*3600 - (timeNow * 3600 + DateTime.Now.Minute * 60 + DateTime.Now.Second);
@@ -507,9 +507,9 @@ public class ControlNotifications : MonoBehaviour
 
 
         //ukoliko vreme preklapa ove uslove onda vreme postavljamo od odredjenog vremena
-        if (timeNow + tNotifBathroom / 3600 >= 22 || timeNow + tNotifBathroom / 3600 <= 8)
+        if ((timeNow + tNotifBathroom / 3600) % 24 >= 22 || (timeNow + tNotifBathroom / 3600) % 24 <= 8)
         {
-            if(timeNow<9)
+            if(timeNow + tNotifBathroom / 3600 < 9)
             { 
                 //9 je sat probudjenja
                 tNotifBathroom = 9*3600 - (timeNow * 3600 + DateTime.Now.Minute * 60 + DateTime.Now.Second);
@@ -535,9 +535,9 @@ public class ControlNotifications : MonoBehaviour
 
 
         //ukoliko vreme preklapa ove uslove onda vreme postavljamo od odredjenog vremena
-        if (timeNow + tNotifLiving / 3600 >= 22 || timeNow + tNotifLiving / 3600 <= 8)
+        if ((timeNow + tNotifLiving / 3600) % 24 >= 22 || (timeNow + tNotifLiving / 3600) % 24 <= 8)
         {
-            if (timeNow < 9)
+            if (timeNow + tNotifLiving / 3600 < 9)
             {
                 //9 je sat probudjenja
                 tNotifLiving = 9*3600 - (timeNow * 3600 + DateTime.Now.Minute * 60 + DateTime.Now.Second);
