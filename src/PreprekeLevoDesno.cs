@@ -63,8 +63,8 @@ public class PreprekeLevoDesno : MonoBehaviour {
 			
 			preprekeDesno[nizindekasaDuel[prviIndeks]].GetComponent<Animation>().Play("prepreka");
 			preprekeLevo[nizindekasaDuel[prviIndeks]].GetComponent<Animation>().Play("preprekaLevo");
-			prviIndeks ++;
 			prepreke[nizindekasaDuel[prviIndeks]] = 1;
+			prviIndeks ++;
 		} // Duplje
 		
 	} // PrikaziPreprekuLevoiDesno
