@@ -33,9 +33,9 @@ public class CoinsShopFullScreenInterface : MonoBehaviour {
 
     void OnEnable()
     {
-        comm = GameObject.Find("Comunication").GetComponent<Comunication>();
         if (GameObject.Find("Comunication") != null)
         {
+            comm = GameObject.Find("Comunication").GetComponent<Comunication>();
             GameObject.Find("Comunication").SendMessage("ProveriVideoReklame");
         }
         Debug.Log("Ovde proveri dal je kupljena igra, dal ima video, dal je lajkuvao, tvituvao i ostalo");
