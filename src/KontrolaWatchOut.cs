@@ -310,12 +310,16 @@ public class KontrolaWatchOut : MonoBehaviour {
 	
 	public void PocniOpet()
 	{
+		Kraj = false;
 		VratiPozicije();
 		broj = 0;
 		Brojka.text = "0";
+		BrojkaCoins.text = "0";
+		Brzina = 0.06f;
+		BojaPoRedu = 0;
+		Belo.color = Boje[BojaPoRedu];
 		BrojKlikaLevo = 0;
 		BrojKlikaDesno = 0;
-		Kraj = false;
 	}
 	
 	public void KlikLevo()
